@@ -15,7 +15,6 @@ using SQLite;
 using Plugin.Connectivity;
 using System;
 using SPAJMobile.Utils;
-using Xamarin.Forms;
 using System.Reflection;
 using Android.Content.PM;
 using System.Security.Cryptography.X509Certificates;
@@ -209,6 +208,7 @@ namespace SPAJMobile
                             TERTANGGUNGJABATAN = 0,
                             HUBUNGAN_INT = 0,
                             HUBUNGAN = "Anak",
+                            PIN_LOGIN = currentIDStaterKit,
                             SETUJU_LAMPIRAN_GAIN_1 = false,
                             SETUJU_LAMPIRAN_GAIN_2 = false,
                             SETUJU_LAMPIRAN_GAIN_3 = false,
@@ -444,6 +444,69 @@ namespace SPAJMobile
             });
             return stream;
         }
+
+        /// <summary>
+        /// Reloads a starter kit from the API into TableStaterKit. Offline, or when the server does
+        /// not know the kit, the local row stays as it is.
+        /// </summary>
+        public static async Task RefreshStaterKit(string idStaterKit)
+        {
+            var kit = await GetFromApi<TableStaterKit>("api/user/RefreshStaterKit?ID=" + idStaterKit);
+            if (kit != null)
+            {
+                var local = CARDatabase.Connection.Table<TableStaterKit>().Where(p => p.ID_STATERKIT == idStaterKit).FirstOrDefault();
+                if (local == null)
+                {
+                    CARDatabase.Connection.Insert(kit);
+                }
+                else
+                {
+                    kit.ID = local.ID;
+                    CARDatabase.Connection.Update(kit);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reloads an additional-SPAJ starter kit, keyed by its access code, into
+        /// TableStaterkitSPAJTambahan, as RefreshStaterKit does.
+        /// </summary>
+        public static async Task RefreshStaterKitSpajTambahan(string pinLogin)
+        {
+            var kit = await GetFromApi<TableStaterkitSPAJTambahan>("api/user/RefreshStaterKitSPAJTambahan?PIN=" + pinLogin);
+            if (kit != null)
+            {
+                var local = CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Where(p => p.PIN_LOGIN.ToUpper() == pinLogin.ToUpper()).FirstOrDefault();
+                if (local == null)
+                {
+                    CARDatabase.Connection.Insert(kit);
+                }
+                else
+                {
+                    kit.ID = local.ID;
+                    CARDatabase.Connection.Update(kit);
+                }
+            }
+        }
+
+        private static async Task<T> GetFromApi<T>(string path) where T : class
+        {
+            if (!CrossConnectivity.Current.IsConnected)
+            {
+                return null;
+            }
+            try
+            {
+                HttpClient client = new HttpClient();
+                client.BaseAddress = new Uri(ApiUrl + "/");
+                string result = await client.GetStringAsync(path);
+                return JsonConvert.DeserializeObject<T>(result);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
     }
 
     public class RejectModelView
@@ -554,6 +617,23 @@ namespace SPAJMobile
         public bool Status { get; set; }
         public LoginInfoViewModelAgen Result { get; set; }
         public string Message { get; set; }
+    }
+    public class LoginInfoViewModelAgen
+    {
+        public string UserId { get; set; }
+        public string NamaAgen { get; set; }
+        public string NoLisensi { get; set; }
+    }
+    /// <summary>
+    /// Reply of Submit, SubmitSPAJTambahan and Draft. Error is only read when Status is true, and a
+    /// success gives the token the next draft must carry in TOKEN_UPDATE.
+    /// </summary>
+    public class SubmitViewModel
+    {
+        public bool Status { get; set; }
+        public int Error { get; set; }
+        public string Message { get; set; }
+        public string LastToken { get; set; }
     }
     public class ModelLoginAgen
     {

@@ -14,19 +14,77 @@ using Android.Telephony;
 using Android.Support.V4.Content;
 using Android.Speech;
 using Android.Support.V7.App;
-using static Android.Net.Wifi.WifiEnterpriseConfig;
 using Android.Net;
 using Newtonsoft.Json;
 using SPAJMobile.Utils.Tables;
 using Android.Widget;
 using SPAJMobile.Models;
+using SPAJMobile.ViewModels;
 using Java.Util;
 using AlertDialog = Android.Support.V7.App.AlertDialog;
 
 namespace SPAJMobile.Droid
 {
+    [Activity(Label = "SPAJ Mobile", MainLauncher = true)]
     public partial class MainActivity : BaseActivity
     {
+        HttpClient client;
+        Dialog dialog;
+        int pernah_balik = 0;
+        int pernah_submit = 0;
+        LoginViewModel loginViewModel = new LoginViewModel();
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+
+            App.Initialize();
+            client = new HttpClient();
+            client.BaseAddress = new System.Uri(App.ApiUrl + "/");
+
+            SetContentView(Resource.Layout.activity_main);
+            EditText txtLoginKodeAkses = FindViewById<EditText>(Resource.Id.txtLoginKodeAkses);
+            FindViewById<Button>(Resource.Id.btnLogin).Click += async delegate
+            {
+                await Login(txtLoginKodeAkses.Text);
+            };
+            FindViewById<Button>(Resource.Id.btnSubmit).Click += async delegate
+            {
+                await Submit();
+            };
+        }
+
+        /// <summary>
+        /// An access code with a starter kit starts the additional-SPAJ mode: the code keys the
+        /// draft and is the token sent with it.
+        /// </summary>
+        private async Task Login(string kodeAkses)
+        {
+            await loginViewModel.LoggingIn(kodeAkses);
+            BindingIdStaterKit staterKit = loginViewModel.BindingIdStarterKit;
+            if (staterKit == null || staterKit.STATUS != 1)
+            {
+                ShowAlert("Login", "Kode akses tidak ditemukan.", false, "");
+                return;
+            }
+
+            App.SPAJ_TAMBAHAN_MODE = true;
+            App.NO_SPAJ_SELECTED = kodeAkses.ToUpper();
+            string reply = JsonConvert.SerializeObject(staterKit);
+            if (App.CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Where(p => p.PIN_LOGIN == App.NO_SPAJ_SELECTED).FirstOrDefault() == null)
+            {
+                TableStaterkitSPAJTambahan row = JsonConvert.DeserializeObject<TableStaterkitSPAJTambahan>(reply);
+                row.PIN_LOGIN = App.NO_SPAJ_SELECTED;
+                App.CARDatabase.Connection.Insert(row);
+            }
+            await App.RefreshStaterKitSpajTambahan(App.NO_SPAJ_SELECTED);
+            App.CurrentUser = JsonConvert.DeserializeObject<Users>(reply);
+
+            await App.GetDataMaster();
+            App.Id_StaterKit_Selected = kodeAkses;
+            App.CurrentIDStaterKit = kodeAkses;
+        }
+
         /// <summary>
         /// This marks that the flow went back to the form and resets the submit count. Every failed
         /// check and every server failure calls it.
@@ -609,6 +667,33 @@ namespace SPAJMobile.Droid
             dialog.SetCanceledOnTouchOutside(false);
             dialog.SetCancelable(false);
             dialog.Show();
+        }
+
+        /// <summary>
+        /// OK on "submit" posts the form while the loading dialog shows; Batal only closes.
+        /// </summary>
+        void ConfirmationAlert(string title, string msg, string action)
+        {
+            AlertDialog.Builder builder = new AlertDialog.Builder(this);
+            builder.SetTitle(title);
+            builder.SetMessage(msg);
+            builder.SetPositiveButton("OK", async delegate
+            {
+                if (action.Equals("submit"))
+                {
+                    ShowLoadingDialog();
+                    await submit_aja();
+                    HideLoadingDialog();
+                }
+            });
+            builder.SetNegativeButton("Batal", delegate
+            {
+            });
+
+            Dialog confirmation = builder.Create();
+            confirmation.SetCanceledOnTouchOutside(false);
+            confirmation.SetCancelable(false);
+            confirmation.Show();
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Linq;
 using SPAJMobile.Utils;
 using SPAJMobile.Utils.Tables;
 using SQLite;
+using static SPAJMobile.Age;
 
 namespace SPAJMobile.Droid
 {

@@ -13,11 +13,9 @@ using Android.Views;
 using Android.Content;
 using SPAJMobile.Data;
 using Android.Net.Wifi;
-using SPAJMobile.Utils.Services;
 using Java.Net;
 using Newtonsoft.Json;
 using System.Text;
-using SPAJMobile.Data.Request;
 using SPAJMobile.Utils.Tables;
 using SPAJMobile.Utils;
 

@@ -595,6 +595,8 @@ namespace SPAJMobile.Utils.Tables
 
         public bool SETUJU_LAMPIRAN_RENSAZO { get; set; }
 
+        public bool SETUJU_LAMPIRAN_CARLISYA { get; set; }
+
         public int KUESIONER_1 { get; set; }
 
         public int KUESIONER_2 { get; set; }
@@ -632,12 +634,12 @@ namespace SPAJMobile.Utils.Tables
                     // Each get runs a fresh query and builds a new list, so adding to or removing
                     // from the returned list does not change the database, and two reads can
                     // differ if rows were written in between.
-                    return App.BelmeNex.Connection.Table<PenerimaManfaat>().Where(p => p.NOSPAJ == PIN_LOGIN). ToList();
+                    return App.CARDatabase.Connection.Table<PenerimaManfaat>().Where(p => p.NOSPAJ == PIN_LOGIN). ToList();
                 }
                 else
                 {
                     // No match gives an empty list, not null.
-                    return App.BelmeNex.Connection.Table<PenerimaManfaat>().Where(p => p.NOSPAJ == NOSPAJ).ToList();
+                    return App.CARDatabase.Connection.Table<PenerimaManfaat>().Where(p => p.NOSPAJ == NOSPAJ).ToList();
                 }
             }
         }
@@ -664,12 +666,12 @@ namespace SPAJMobile.Utils.Tables
 
         /// <summary>
         /// SQLite-net builds a new instance through this parameterless constructor for every row it
-        /// reads back, so each loaded record also picks up App.BelmeNex.Connection here. The app
+        /// reads back, so each loaded record also picks up App.CARDatabase.Connection here. The app
         /// connection must already exist before any TableDaftar is created or read.
         /// </summary>
         public TableDaftar()
         {
-            this._connection = App.BelmeNex.Connection;
+            this._connection = App.CARDatabase.Connection;
         }
 
         /// <summary>
@@ -888,7 +890,7 @@ namespace SPAJMobile.Utils.Tables
 
     /// <summary>
     /// One starter-kit record. The connection field and constructors follow the same pattern as
-    /// TableDaftar, so each row read here also grabs App.BelmeNex.Connection.
+    /// TableDaftar, so each row read here also grabs App.CARDatabase.Connection.
     /// </summary>
     public class TableStaterKit
     {
@@ -934,7 +936,7 @@ namespace SPAJMobile.Utils.Tables
 
         public TableStaterKit()
         {
-            this._connection = App.BelmeNex.Connection;
+            this._connection = App.CARDatabase.Connection;
         }
 
         public TableStaterKit(SQLiteConnection connection)
@@ -951,6 +953,39 @@ namespace SPAJMobile.Utils.Tables
         {
             return _connection.Table<TableStaterKit>().OrderBy(t => t.ID_STATERKIT).ToList();
         }
+    }
+
+    /// <summary>
+    /// TableStaterKit.STATUS values; 3 (submitted), 5 and 9 are final, and the form is locked
+    /// then.
+    /// </summary>
+    public enum TableStaterKitStatus
+    {
+        DRAFT = 2,
+        VERIFIED = 5,
+        POLISSUED = 9
+    }
+
+    /// <summary>
+    /// TableStaterkitSPAJTambahan.STATUS values that end an additional application.
+    /// </summary>
+    public enum TableStaterkitSPAJTambahanStatus
+    {
+        CANCELED = 5,
+        POLISISSUED = 9
+    }
+
+    /// <summary>
+    /// TableDaftar.PREMI and PEMBAYARANSETORANAWAL before a choice is made.
+    /// </summary>
+    public enum PembayaranPremi
+    {
+        none = 0
+    }
+
+    public enum PembayaranPremiPeriode
+    {
+        none = 0
     }
 
     /// <summary>
@@ -995,7 +1030,7 @@ namespace SPAJMobile.Utils.Tables
 
         public TableStaterkitSPAJTambahan()
         {
-            this._connection = App.BelmeNex.Connection;
+            this._connection = App.CARDatabase.Connection;
         }
 
         public TableStaterkitSPAJTambahan(SQLiteConnection connection)

@@ -1,0 +1,313 @@
+// Part of the stand-in for Xamarin.Android: the Android Support libraries (V4 fragments, V7
+// AppCompat, Toolbar and RecyclerView).
+
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.StandIn;
+using Android.Views;
+
+namespace Android.Support.V4.App
+{
+    using View = Android.Views.View;
+
+    public class FragmentActivity : Activity
+    {
+        public FragmentActivity()
+        {
+            SupportFragmentManager = new FragmentManager(this);
+        }
+
+        public FragmentManager SupportFragmentManager { get; }
+    }
+
+    public class Fragment : Java.Lang.Object
+    {
+        public Context Context => Activity;
+
+        public FragmentActivity Activity { get; internal set; }
+
+        public Bundle Arguments { get; set; }
+
+        internal View Root { get; set; }
+
+        public virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            return null;
+        }
+
+        public virtual void OnActivityResult(int requestCode, int resultCode, Intent data)
+        {
+        }
+
+        public void StartActivity(Intent intent)
+        {
+            Activity.StartActivity(intent);
+        }
+
+        /// <summary>
+        /// The result comes back to this fragment, not to its activity.
+        /// </summary>
+        public void StartActivityForResult(Intent intent, int requestCode)
+        {
+            Device.Current?.Start(intent, (code, result, data) => OnActivityResult(code, (int)result, data), requestCode);
+        }
+    }
+
+    public class FragmentManager : Java.Lang.Object
+    {
+        private readonly FragmentActivity activity;
+        private readonly List<(int Container, Fragment Fragment)> added = new List<(int, Fragment)>();
+
+        internal FragmentManager(FragmentActivity activity)
+        {
+            this.activity = activity;
+        }
+
+        public FragmentTransaction BeginTransaction()
+        {
+            return new FragmentTransaction(this);
+        }
+
+        /// <summary>
+        /// Puts the fragment into its container: OnCreate, OnCreateView, and the view is added.
+        /// </summary>
+        internal void Put(int containerViewId, Fragment fragment, bool replace)
+        {
+            ViewGroup container = activity.FindViewById<ViewGroup>(containerViewId)
+                ?? throw new InvalidOperationException($"No view found for id {containerViewId} for fragment {fragment.GetType().Name}");
+            if (replace)
+            {
+                added.RemoveAll(a => a.Container == containerViewId);
+                container.RemoveAllViews();
+            }
+            added.Add((containerViewId, fragment));
+            fragment.Activity = activity;
+            fragment.OnCreate(null);
+            fragment.Root = fragment.OnCreateView(LayoutInflater.From(activity), container, null);
+            if (fragment.Root != null)
+            {
+                container.AddView(fragment.Root);
+            }
+        }
+    }
+
+    public class FragmentTransaction : Java.Lang.Object
+    {
+        private readonly FragmentManager manager;
+        private readonly List<Action> steps = new List<Action>();
+
+        internal FragmentTransaction(FragmentManager manager)
+        {
+            this.manager = manager;
+        }
+
+        public FragmentTransaction Add(int containerViewId, Fragment fragment)
+        {
+            steps.Add(() => manager.Put(containerViewId, fragment, false));
+            return this;
+        }
+
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment)
+        {
+            steps.Add(() => manager.Put(containerViewId, fragment, true));
+            return this;
+        }
+
+        public int Commit()
+        {
+            foreach (Action step in steps)
+            {
+                step();
+            }
+            return 0;
+        }
+    }
+}
+
+namespace Android.Support.V7.App
+{
+    public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
+    {
+    }
+
+    public class AlertDialog : Dialog
+    {
+        protected AlertDialog(Context context) : base(context)
+        {
+        }
+
+        public class Builder : Java.Lang.Object
+        {
+            private readonly AlertParams p;
+
+            public Builder(Context context)
+            {
+                p = new AlertParams { Context = context };
+            }
+
+            public Builder SetTitle(string title)
+            {
+                p.Title = title;
+                return this;
+            }
+
+            public Builder SetMessage(string message)
+            {
+                p.Message = message;
+                return this;
+            }
+
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler)
+            {
+                p.Positive = AlertParams.Button(text, -1, handler);
+                return this;
+            }
+
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler)
+            {
+                p.Negative = AlertParams.Button(text, -2, handler);
+                return this;
+            }
+
+            public Builder SetView(int layoutResId)
+            {
+                p.ViewLayout = layoutResId;
+                return this;
+            }
+
+            public Builder SetCancelable(bool cancelable)
+            {
+                p.Cancelable = cancelable;
+                return this;
+            }
+
+            public AlertDialog Create()
+            {
+                return p.Apply(new AlertDialog(p.Context));
+            }
+
+            public AlertDialog Show()
+            {
+                AlertDialog dialog = Create();
+                dialog.Show();
+                return dialog;
+            }
+        }
+    }
+}
+
+namespace Android.Support.V7.Widget
+{
+    public class Toolbar : ViewGroup
+    {
+        public Toolbar(Context context) : base(context)
+        {
+        }
+
+        public string Title { get; set; }
+
+        internal override string ScreenText => Title ?? "";
+    }
+
+    /// <summary>
+    /// Binds every item through its adapter when the adapter is set and on NotifyDataSetChanged;
+    /// each item's view is a child, its holders are reused by position.
+    /// </summary>
+    public class RecyclerView : ViewGroup
+    {
+        private readonly List<ViewHolder> holders = new List<ViewHolder>();
+        private Adapter adapter;
+
+        public RecyclerView(Context context) : base(context)
+        {
+        }
+
+        internal IReadOnlyList<ViewHolder> Rows => holders;
+
+        public void SetLayoutManager(LayoutManager layout)
+        {
+        }
+
+        public void SetAdapter(Adapter adapter)
+        {
+            this.adapter?.Views.Remove(this);
+            holders.Clear();
+            this.adapter = adapter;
+            adapter?.Views.Add(this);
+            Bind();
+        }
+
+        internal void Bind()
+        {
+            int count = adapter?.ItemCount ?? 0;
+            while (holders.Count > count)
+            {
+                holders[holders.Count - 1].AdapterPosition = -1;
+                holders.RemoveAt(holders.Count - 1);
+            }
+            for (int i = 0; i < count; i++)
+            {
+                if (i == holders.Count)
+                {
+                    holders.Add(adapter.OnCreateViewHolder(this, 0));
+                }
+                holders[i].AdapterPosition = i;
+                adapter.OnBindViewHolder(holders[i], i);
+            }
+            RemoveAllViews();
+            foreach (ViewHolder holder in holders)
+            {
+                AddView(holder.ItemView);
+            }
+        }
+
+        public abstract class Adapter : Java.Lang.Object
+        {
+            internal List<RecyclerView> Views { get; } = new List<RecyclerView>();
+
+            public abstract int ItemCount { get; }
+
+            public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
+
+            public abstract void OnBindViewHolder(ViewHolder holder, int position);
+
+            public void NotifyDataSetChanged()
+            {
+                foreach (RecyclerView view in Views.ToArray())
+                {
+                    view.Bind();
+                }
+            }
+        }
+
+        public abstract class ViewHolder : Java.Lang.Object
+        {
+            protected ViewHolder(View itemView)
+            {
+                ItemView = itemView;
+            }
+
+            public View ItemView { get; }
+
+            public int AdapterPosition { get; internal set; } = -1;
+        }
+
+        public abstract class LayoutManager : Java.Lang.Object
+        {
+        }
+    }
+
+    public class LinearLayoutManager : RecyclerView.LayoutManager
+    {
+        public LinearLayoutManager(Context context)
+        {
+        }
+    }
+}

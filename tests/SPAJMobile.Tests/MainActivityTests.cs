@@ -1,0 +1,117 @@
+using System;
+using System.Linq;
+using Android.StandIn;
+using SPAJMobile.Droid;
+using SPAJMobile.Utils.Tables;
+using Xunit;
+
+namespace SPAJMobile.Tests
+{
+    /// <summary>
+    /// MainActivity on the stand-in device, driven by the device's commands, against the API
+    /// stand-in.
+    /// </summary>
+    [Collection("app")]
+    public class MainActivityTests : IDisposable
+    {
+        private readonly Device device;
+
+        public MainActivityTests(ApiFixture api)
+        {
+            api.ResetApp();
+            device = Device.Launch(typeof(MainActivity));
+        }
+
+        public void Dispose()
+        {
+            device.Dispose();
+        }
+
+        private void Login(string code)
+        {
+            Assert.EndsWith("ok", device.Run("type txtLoginKodeAkses " + code).Trim());
+            Assert.EndsWith("ok", device.Run("click btnLogin").Trim());
+        }
+
+        /// <summary>
+        /// Fills the draft as the completed form leaves it, with one beneficiary and the appendix
+        /// consent of its product.
+        /// </summary>
+        private void CompleteTheDraft()
+        {
+            device.OnUi(() =>
+            {
+                CompleteDraft.Fill(App.CurrentTableDaftar);
+                App.CurrentTableDaftar.SETUJU_LAMPIRAN_GAIN_1 = true;
+                App.CARDatabase.Connection.Insert(new PenerimaManfaat() { NOSPAJ = App.CurrentTableDaftar.PIN_LOGIN, NAMALENGKAP = "ANI", HUBUNGAN_CODE = "03", BAGIAN = 100 });
+            });
+        }
+
+        [Fact]
+        public void AnUnknownAccessCodeShowsTheAlertAndStaysOnTheLogin()
+        {
+            Login("NOPE");
+
+            Assert.Contains(device.Dialogs, d => d.Message == "Kode akses tidak ditemukan.");
+            Assert.False(App.SPAJ_TAMBAHAN_MODE);
+            Assert.Null(App.CurrentTableDaftar);
+        }
+
+        [Fact]
+        public void AKnownAccessCodeStartsTheAdditionalModeDraft()
+        {
+            Login("aks1001");
+
+            Assert.True(App.SPAJ_TAMBAHAN_MODE);
+            Assert.Equal("AKS1001", App.NO_SPAJ_SELECTED);
+            Assert.Equal("aks1001", App.CurrentTableDaftar.PIN_LOGIN);
+            Assert.Equal("tk1001a7f3c9", App.CurrentUser.TOKEN);
+            var kit = App.CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Single();
+            Assert.Equal("SP2026000101", kit.NO_SPAJ);
+            Assert.NotEmpty(App.MASTER_DATA);
+            Assert.Contains("btnSubmit Button", device.Run("screen"));
+        }
+
+        [Fact]
+        public void SubmittingAFreshDraftShowsTheAppsAlertsAndPostsNothing()
+        {
+            Login("AKS1001");
+
+            device.Run("click btnSubmit");
+
+            Assert.Equal(new[] { "Metode Penawaran SPAJ harus dipilih", "Penerima manfaat harus diisi" }, device.Dialogs.Select(d => d.Message));
+            Assert.Empty(SpajApi.SpajApiServer.Submissions);
+        }
+
+        [Fact]
+        public void ACompleteDraftIsSubmittedOnConfirmation()
+        {
+            Login("AKS1001");
+            CompleteTheDraft();
+
+            device.Run("click btnSubmit");
+            Assert.Equal("Apakah anda sudah yakin untuk melakukan submit data ini?", device.Dialogs.Single().Message);
+            device.Run("ok");
+
+            Assert.StartsWith("Submit Berhasil.", device.Dialogs.Single().Message);
+            var posted = SpajApi.SpajApiServer.Submissions.Single();
+            Assert.Equal("SubmitSPAJTambahan", posted.Api);
+            Assert.Equal("BUDI SANTOSO", (string)posted.Data["POLISNAMA"]);
+            Assert.Equal(3, App.CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Single().STATUS);
+        }
+
+        [Fact]
+        public void AnUnpaidKitGivesTheVirtualAccountToPay()
+        {
+            Login("AKS1003");
+            CompleteTheDraft();
+
+            device.Run("click btnSubmit");
+            device.Run("ok");
+
+            Assert.Contains("Virtual Account : 8808120026000103", device.Dialogs.Single().Message);
+            Assert.Empty(SpajApi.SpajApiServer.Submissions);
+            Assert.Equal(3, App.CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Single().STATUS);
+        }
+    }
+}
