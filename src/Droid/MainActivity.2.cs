@@ -20,6 +20,7 @@ using SPAJMobile.Utils.Tables;
 using Android.Widget;
 using SPAJMobile.Models;
 using SPAJMobile.ViewModels;
+using SPAJMobile.Droid.Fragments;
 using Java.Util;
 using AlertDialog = Android.Support.V7.App.AlertDialog;
 
@@ -83,6 +84,12 @@ namespace SPAJMobile.Droid
             await App.GetDataMaster();
             App.Id_StaterKit_Selected = kodeAkses;
             App.CurrentIDStaterKit = kodeAkses;
+
+            App.lampiran = new LampiranFragment();
+            SupportFragmentManager.BeginTransaction()
+                .Add(Resource.Id.container, new FormSpajFragment())
+                .Add(Resource.Id.container, App.lampiran)
+                .Commit();
         }
 
         /// <summary>

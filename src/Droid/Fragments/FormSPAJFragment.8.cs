@@ -6,12 +6,9 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using SPAJMobile.Droid.Activities;
-using SPAJMobile.Helpers;
 using System.Net.Http;
 using Android.Support.V7.App;
 using Android;
-using Plugin.Permissions.Abstractions;
-using Plugin.Permissions;
 using Android.Util;
 using Android.Text;
 using Plugin.Connectivity;
@@ -176,11 +173,11 @@ namespace SPAJMobile.Droid.Fragments
             // Convert.ToInt32.
             if (txtPertanyaan3_16.Text != "")
             {
-                App.CurrentTableDaftar.PERTANYAAN3_16_TEXT = Convert.ToInt32( txtPertanyaan3_16.Text);
+                App.CurrentTableDaftar.PERTANYAAN3_16_NEW_TEXT = Convert.ToInt32( txtPertanyaan3_16.Text);
             }
             else
             {
-                App.CurrentTableDaftar.PERTANYAAN3_16_TEXT = 0;
+                App.CurrentTableDaftar.PERTANYAAN3_16_NEW_TEXT = 0;
             }
         }
 

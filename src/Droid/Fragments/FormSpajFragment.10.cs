@@ -13,13 +13,10 @@ using Android.App;
 using Android.Content;
 using Android.Views.InputMethods;
 using SPAJMobile.Data;
-using SPAJMobile.Droid.Activities;
 using SPAJMobile.Droid.Helpers;
-using SPAJMobile.Utils.Models;
 using SPAJMobile.Utils.Tables;
 using SPAJMobile.Utils;
 using Plugin.Connectivity;
-using Plugin.Share;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Android.Support.V4.Graphics.Drawable;
@@ -66,11 +63,10 @@ namespace SPAJMobile.Droid.Fragments
                     // a 4-slot array.
                     string[] arraytypeprodukphmaster = new string[templistPHBindingMaster.Count + 1];
 
-                    // The loop below starts writing at index 0, so this prompt is overwritten by
-                    // the first result, and the last slot stays null. With 3 results the array
-                    // ends as [r1, r2, r3, null].
+                    // The prompt keeps slot 0 and the results follow it, so positions match
+                    // scode_Hubungan. With 3 results the array ends as [prompt, r1, r2, r3].
                     arraytypeprodukphmaster[0] = "Pilih : ";
-                    int loopcountphmaster = 0;
+                    int loopcountphmaster = 1;
 
                     List<TableMaster> templisttablemaster = new List<TableMaster>();
 

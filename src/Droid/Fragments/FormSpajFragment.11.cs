@@ -13,6 +13,7 @@ using SPAJMobile.Utils.Tables;
 using Android.Content.PM;
 using Android.Content;
 using Android.Views.Animations;
+using static SPAJMobile.Age;
 
 namespace SPAJMobile.Droid.Fragments
 {

@@ -6,33 +6,16 @@ using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
 using SPAJMobile.Utils;
-using SPAJMobile.Utils.Data;
-using Xamarin.Forms;
+using static SPAJMobile.Age;
 
 namespace SPAJMobile.Droid.Fragments
 {
     public partial class FormSpajFragment : Android.Support.V4.App.Fragment, IFragmentVisible
     {
-        HttpClient client;
-        
-        EditText txtNilaiPremi;
-
-        EditText txtTotalSetoranAwal;
         /// <summary>
         /// While this is nonzero, a premium selection does not overwrite the stored PREMI.
         /// </summary>
         public int en = 0;
-
-        TextView lblalokasiDanaInvestasiDipilih;
-
-        EditText txtMasaPertanggungan;
-        EditText txtUangPertanggungan;
-
-        Spinner cboJenisPertanggungan;
-        Spinner cboPremi;
-        Spinner cboAlokasiInvestasi;
-
-        bool IsCopyFrom3I;
 
         /// <summary>
         /// This holds the initial deposit from the last premium selection and is reassigned on
@@ -556,7 +539,7 @@ namespace SPAJMobile.Droid.Fragments
             // The shown total and the stored TOTALSETORANAWAL are rebuilt on every selection, so
             // they always follow the latest premium choice.
             txtTotalSetoranAwal.Text = "Rp. " + tot;
-            App.CurrentTableDaftar.TOTALSETORANAWAL = "Rp. " + txtTotalSetoranAwal.Text;
+            App.CurrentTableDaftar.TOTALSETORANAWAL = txtTotalSetoranAwal.Text;
         }
 
         private async void UpdateData(object sender, EventArgs e)

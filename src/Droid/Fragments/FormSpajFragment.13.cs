@@ -8,16 +8,7 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
-using Plugin.CurrentActivity;
-using Plugin.Permissions;
-using SPAJMobile.Droid.Services;
-using SPAJMobile.Models;
-using Xamarin.Forms;
-using static Android.App.Activity;
 using AlertDialog = Android.App.AlertDialog;
-using Application = Android.App.Application;
-using DialogInterface = Android.Content.IDialogInterface;
-using FileProvider = Android.Support.V4.Content.FileProvider;
 using Fragment = Android.Support.V4.App.Fragment;
 using LinearLayout = Android.Widget.LinearLayout;
 using Log = Android.Util.Log;
@@ -431,6 +422,11 @@ namespace SPAJMobile.Droid.Fragments
             chkSetujuSyaratKetentuan_CheckedChange();
         }
 
+        private void chkSetujuSyaratKetentuan_CheckedChange()
+        {
+            App.CurrentTableDaftar.SETUJU_SPAJ = chkSetujuSyaratKetentuan.Checked;
+        }
+
         /// <summary>
         /// Checks that the policyholder's birth date is not in the future. A future date shows an
         /// alert and restores the previous value. An accepted date is stored and then passed on to
@@ -501,6 +497,28 @@ namespace SPAJMobile.Droid.Fragments
         private async void TxtTglLahirTertanggung_TextChanged(object sender, TextChangedEventArgs e)
         {
             await TxtTglLahirTertanggung_DateChanged();
+        }
+
+        /// <summary>
+        /// The insured's twin of TxtTglLahir_TextChanged, without its call to
+        /// UpdatePolisDanTertanggung, which itself calls this. Text that does not parse as a date
+        /// is left as it is and not stored.
+        /// </summary>
+        private async Task TxtTglLahirTertanggung_DateChanged()
+        {
+            DateTime tanggal;
+            if (!DateTime.TryParse(txtTglLahirTertanggung.Text, out tanggal)) return;
+
+            if (tanggal > DateTime.Now)
+            {
+                ShowAlert("Pendaftaran", "Tanggal Lahir Tertanggung harus lebih kecil dari tanggal sekarang", false, "");
+                txtTglLahirTertanggung.Text = (string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR) ? DateTime.Now
+                    : Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR)).ToString("dd MMMM yyyy", CultureInfo.InvariantCulture);
+                warning = 1;
+                return;
+            }
+
+            App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR = tanggal.ToString("yyyy/MM/dd HH:mm:ss");
         }
     }
 }

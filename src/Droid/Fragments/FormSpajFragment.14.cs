@@ -5,13 +5,7 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
-using Plugin.Share;
-using SPAJMobile.Controllers;
-using SPAJMobile.Models.Api.RequestModel;
-using SPAJMobile.Models.Api.ResponseModel;
-using SPAJMobile.Models.Db;
 using SPAJMobile.Utils;
-using Application = Android.App.Application;
 using Fragment = Android.Support.V4.App.Fragment;
 
 namespace SPAJMobile.Droid.Fragments
@@ -134,6 +128,67 @@ namespace SPAJMobile.Droid.Fragments
         }
 
         /// <summary>
+        /// Stores whether the policyholder's correspondence address is the KTP address. A checked
+        /// box copies the KTP address into it; its fields stay locked while the box is checked or
+        /// the box itself is locked.
+        /// </summary>
+        private void ChkPolisAlamatSamaKoresponden_CheckedChange()
+        {
+            var tbl = App.CurrentTableDaftar;
+            tbl.DATA_POLISKORESPONDENSISAMADENGANKTP = chkPolisAlamatSamaKoresponden.Checked;
+            if (tbl.DATA_POLISKORESPONDENSISAMADENGANKTP)
+            {
+                tbl.POLISALAMAT_KORESPONDENSIPROPINSI = tbl.POLISALAMAT_PROPINSI;
+                tbl.POLISALAMAT_KORESPONDENSIPROPINSI_CODE = tbl.POLISALAMAT_PROPINSI_CODE;
+                tbl.POLISALAMAT_KORESPONDENSIKABUPATEN = tbl.POLISALAMAT_KABUPATEN;
+                tbl.POLISALAMAT_KORESPONDENSIKABUPATEN_CODE = tbl.POLISALAMAT_KABUPATEN_CODE;
+                tbl.POLISALAMAT_KORESPONDENSIKECAMATAN = tbl.POLISALAMAT_KECAMATAN;
+                tbl.POLISALAMAT_KORESPONDENSIKECAMATAN_CODE = tbl.POLISALAMAT_KECAMATAN_CODE;
+                tbl.POLISALAMAT_KORESPONDENSIKELURAHAN = tbl.POLISALAMAT_KELURAHAN;
+                tbl.POLISALAMAT_KORESPONDENSIKELURAHAN_CODE = tbl.POLISALAMAT_KELURAHAN_CODE;
+                // The text handlers store these four into the record.
+                txtPolisAlamatKorespondensi.Text = txtPolisAlamat.Text;
+                txtPolisAlamatKorespondensiRT.Text = txtPolisAlamatRT.Text;
+                txtPolisAlamatKorespondensiRW.Text = txtPolisAlamatRW.Text;
+                txtPolisAlamatKorespondensiKodepos.Text = txtPolisAlamatKodepos.Text;
+            }
+            foreach (View v in new View[] { txtPolisAlamatKorespondensi, txtPolisAlamatKorespondensiRT, txtPolisAlamatKorespondensiRW, txtPolisAlamatKorespondensiKodepos,
+                cboPolisKorespondensiPropinsi, cboPolisKorespondensiKabupaten, cboPolisKorespondensiKecamatan, cboPolisKorespondensiKelurahan })
+            {
+                v.Enabled = chkPolisAlamatSamaKoresponden.Enabled && !tbl.DATA_POLISKORESPONDENSISAMADENGANKTP;
+            }
+        }
+
+        /// <summary>
+        /// The insured's twin of ChkPolisAlamatSamaKoresponden_CheckedChange.
+        /// </summary>
+        private void ChkTertanggungAlamatSamaKoresponden_CheckedChange()
+        {
+            var tbl = App.CurrentTableDaftar;
+            tbl.DATA_TERTANGGUNGKORESPONDENSISAMADENGANKTP = chkTertanggungAlamatSamaKoresponden.Checked;
+            if (tbl.DATA_TERTANGGUNGKORESPONDENSISAMADENGANKTP)
+            {
+                tbl.TERTANGGUNGALAMAT_KORESPONDENSIPROPINSI = tbl.TERTANGGUNGALAMAT_PROPINSI;
+                tbl.TERTANGGUNGALAMAT_KORESPONDENSIPROPINSI_CODE = tbl.TERTANGGUNGALAMAT_PROPINSI_CODE;
+                tbl.TERTANGGUNGALAMAT_KORESPONDENSIKABUPATEN = tbl.TERTANGGUNGALAMAT_KABUPATEN;
+                tbl.TERTANGGUNGALAMAT_KORESPONDENSIKABUPATEN_CODE = tbl.TERTANGGUNGALAMAT_KABUPATEN_CODE;
+                tbl.TERTANGGUNGALAMAT_KORESPONDENSIKECAMATAN = tbl.TERTANGGUNGALAMAT_KECAMATAN;
+                tbl.TERTANGGUNGALAMAT_KORESPONDENSIKECAMATAN_CODE = tbl.TERTANGGUNGALAMAT_KECAMATAN_CODE;
+                tbl.TERTANGGUNGALAMAT_KORESPONDENSIKELURAHAN = tbl.TERTANGGUNGALAMAT_KELURAHAN;
+                tbl.TERTANGGUNGALAMAT_KORESPONDENSIKELURAHAN_CODE = tbl.TERTANGGUNGALAMAT_KELURAHAN_CODE;
+                txtTertanggungAlamatKorespondensi.Text = txtalamatSesuaiKtpTertanggung.Text;
+                txtrtKorespondensiTertanggung.Text = txtrtTertanggung.Text;
+                txtrwKorespondensiTertanggung.Text = txtrwTertanggung.Text;
+                txtKodeposKorespondensiTertanggung.Text = txtkodePosTertanggung.Text;
+            }
+            foreach (View v in new View[] { txtTertanggungAlamatKorespondensi, txtrtKorespondensiTertanggung, txtrwKorespondensiTertanggung, txtKodeposKorespondensiTertanggung,
+                cboTertanggungKorespondensiPropinsi, cboTertanggungKorespondensiKabupaten, cboTertanggungKorespondensiKecamatan, cboTertanggungKorespondensiKelurahan })
+            {
+                v.Enabled = chkTertanggungAlamatSamaKoresponden.Enabled && !tbl.DATA_TERTANGGUNGKORESPONDENSISAMADENGANKTP;
+            }
+        }
+
+        /// <summary>
         /// async void is needed to await from an event handler. An exception thrown by the awaited
         /// method is not returned to the caller.
         /// </summary>
@@ -164,9 +219,7 @@ namespace SPAJMobile.Droid.Fragments
                         txtTertanggungJabatan.Text = "";
                     }
                     tertanggungJabatan.Visibility = ViewStates.Visible;
-                    // Unlike the other three handlers, this stores the spinner label, not the
-                    // free-text box content, into TERTANGGUNGJABATANTEXT.
-                    App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT = cboTertanggungJabatan.SelectedItem.ToString();
+                    App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT = txtTertanggungJabatan.Text;
                 }
                 else
                 {

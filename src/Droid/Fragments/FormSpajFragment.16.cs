@@ -16,19 +16,11 @@ using Android.Webkit;
 using Android.Widget;
 using Java.Lang;
 using Newtonsoft.Json;
-using Plugin.CurrentActivity;
-using Plugin.Permissions;
-using SPAJMobile.CustomControls;
 using SPAJMobile.Droid.Helpers;
-using SPAJMobile.Droid.Services;
 using SPAJMobile.Utils;
-using SPAJMobile.Utils.Models;
 using SPAJMobile.Utils.Tables;
-using static Android.App.ActionBar;
 using static Android.Support.V7.Widget.RecyclerView;
-using static Plugin.Permissions.PermissionsImplementation;
 using Android.Support.V4.App;
-using Environment = Android.OS.Environment;
 using Fragment = Android.Support.V4.App.Fragment;
 using Plugin.Connectivity;
 
@@ -377,9 +369,7 @@ namespace SPAJMobile.Droid.Fragments
                         txtTertanggungJabatan.Text = "";
                     }
 
-                    // In this branch the stored text becomes the dropdown label, not the free-text
-                    // field content.
-                    App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT = cboTertanggungJabatan.SelectedItem.ToString();
+                    App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT = txtTertanggungJabatan.Text;
                 }
                 else
                 {

@@ -21,8 +21,6 @@ using Java.Text;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
 using SPAJMobile.Droid.Helpers;
-using Plugin.Share;
-using Plugin.Share.Abstractions;
 
 namespace SPAJMobile.Droid.Fragments
 {

@@ -13,7 +13,6 @@ using SPAJMobile.Droid.Helpers;
 using System.Net.Http;
 using Android.Support.V4.Widget;
 using Android.Support.V7.Widget;
-using SPAJMobile.View.Activity;
 using Android.Graphics;
 using Android.Support.V4.App;
 

@@ -7,23 +7,9 @@ using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
 using Plugin.Connectivity;
-using Plugin.CurrentActivity;
 using SPAJMobile.Data;
-using SPAJMobile.Data.LocalDbModels;
-using SPAJMobile.Droid.Adapters;
 using SPAJMobile.Droid.Fragments;
 using SPAJMobile.Droid.Helpers;
-using SPAJMobile.Droid.Models;
-using SPAJMobile.Helpers;
-using SPAJMobile.Models;
-using SPAJMobile.Models.MasterModels;
-using SPAJMobile.Models.MasterModels.Requests;
-using SPAJMobile.Models.MasterModels.Responses;
-using SPAJMobile.Models.Models;
-using SPAJMobile.Models.Models.Rensazo;
-using SPAJMobile.Models.Models.Rensazo.Responses;
-using SPAJMobile.Models.Models.Responses;
-using Syncfusion.SfNumericTextBox.Android;
 using System;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -35,10 +21,8 @@ using AlertDialog = Android.App.AlertDialog;
 using Button = Android.Widget.Button;
 using CheckBox = Android.Widget.CheckBox;
 using Newtonsoft.Json;
-using SPAJMobile.Models.Models.Tournament;
 using RecyclerView = Android.Support.V7.Widget.RecyclerView;
 using Android.Support.V4.App;
-using SPAJMobile.Models.Models.QR_Code;
 using Android.Text.Style;
 
 namespace SPAJMobile.Droid.Fragments
@@ -404,21 +388,21 @@ namespace SPAJMobile.Droid.Fragments
             lLayoutPernyataandankuasa4 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPernyataandankuasa4);
             lLayoutPernyataandankuasa = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPernyataandankuasa); ;
 
-            lLayoutPersetujuanRensazo1 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo1);
-            lLayoutPersetujuanRensazo2 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo2);
-            lLayoutPersetujuanRensazo3 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo3);
-            lLayoutPersetujuanRensazo4 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo4);
-            lLayoutPersetujuanRensazo5 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo5);
-            lLayoutPersetujuanRensazo6 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo6);
-            lLayoutPersetujuanRensazo7 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo7);
-            lLayoutPersetujuanRensazo8 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo8);
-            lLayoutPersetujuanRensazo9 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo9);
-            lLayoutPersetujuanRensazo91 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo91);
-            lLayoutPersetujuanRensazo92 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo92);
-            lLayoutPersetujuanRensazo10 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo10);
-            lLayoutPersetujuanRensazo11 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo11);
-            lLayoutPersetujuanRensazo12 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo12);
-            lLayoutPersetujuanRensazo13 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo13);
+            lLayoutPersetujuanCarlisya1 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo1);
+            lLayoutPersetujuanCarlisya2 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo2);
+            lLayoutPersetujuanCarlisya3 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo3);
+            lLayoutPersetujuanCarlisya4 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo4);
+            lLayoutPersetujuanCarlisya5 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo5);
+            lLayoutPersetujuanCarlisya6 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo6);
+            lLayoutPersetujuanCarlisya7 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo7);
+            lLayoutPersetujuanCarlisya8 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo8);
+            lLayoutPersetujuanCarlisya9 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo9);
+            lLayoutPersetujuanCarlisya91 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo91);
+            lLayoutPersetujuanCarlisya92 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo92);
+            lLayoutPersetujuanCarlisya10 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo10);
+            lLayoutPersetujuanCarlisya11 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo11);
+            lLayoutPersetujuanCarlisya12 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo12);
+            lLayoutPersetujuanCarlisya13 = view.FindViewById<LinearLayout>(Resource.Id.lLayoutPersetujuanRensazo13);
 
 
 

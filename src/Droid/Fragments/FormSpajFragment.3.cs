@@ -9,25 +9,16 @@ using Android.Support.V7.Widget;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using SPAJMobile.Dialogs;
-using SPAJMobile.Droid.Activities;
-using SPAJMobile.Droid.Adapters;
 using SPAJMobile.Utils;
 using SPAJMobile.Utils.Tables;
 using Android.App;
 using Android.Support.Design.Widget;
-using Syncfusion.SfDataGrid;
 using Newtonsoft.Json;
-using SPAJMobile.Model;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using SPAJMobile.Models;
-using SPAJMobile.Droid.Services;
 using Android.Annotation;
 using Android.Database.Sqlite;
 using SQLite;
-using SPAJMobile.Droid.Utils;
-using SPAJMobile.Droid.CustomControl;
 
 namespace SPAJMobile.Droid.Fragments
 {

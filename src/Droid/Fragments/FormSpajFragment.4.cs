@@ -8,27 +8,19 @@ using Android.Views;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using SPAJMobile.Droid.Adapters.CustomAdapters;
 using SPAJMobile.Utils;
 using SPAJMobile.Utils.Tables;
-using SPAJMobile.Droid.Fragments.DialogFragments;
 
 using Android.Widget;
 using Newtonsoft.Json;
 using Android.Support.Design.Widget;
 using Android.Support.V4.View;
 using Android.Support.V7.Widget;
-using SPAJMobile.OCR;
-using Plugin.CurrentActivity;
 using Android.Util;
 using Newtonsoft.Json.Linq;
 using Android.Support.V4.Graphics.Drawable;
 using Android.Graphics;
-using SPAJMobile.Droid.Activities;
-using SPAJMobile.Droid.OCR;
-using SPAJMobile.Droid.Refactored;
 using System.Net.Http;
-using SPAJMobile.API;
 
 namespace SPAJMobile.Droid.Fragments
 {

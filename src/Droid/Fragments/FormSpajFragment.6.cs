@@ -17,22 +17,13 @@ using Android.Icu.Text;
 using Android.Support.V4.App;
 using Java.IO;
 using Newtonsoft.Json;
-using SPAJMobile.Droid.Activities;
 using SPAJMobile.Utils;
-using SPAJMobile.Utils.Services;
 using static Android.Widget.AdapterView;
-using Environment = Android.OS.Environment;
-using Permission = Plugin.Permissions.Abstractions.Permission;
 using String = System.String;
-using Syncfusion.Pdf;
 using Uri = Android.Net.Uri;
 using SPAJMobile.Utils.Tables;
-using SPAJMobile.Utils.Papers;
 using Android.Net;
-using SPAJMobile.Droid.Utils;
 using Android.Graphics;
-using Xamarin.Forms;
-using Xamarin.Forms.Platform.Android;
 using Java.Security;
 
 namespace SPAJMobile.Droid.Fragments
@@ -844,7 +835,7 @@ namespace SPAJMobile.Droid.Fragments
             txtPolisAlamatKorespondensiRW.TextChanged += TxtPolisAlamatKorespondensiRW_TextChanged1;
             txtPolisAlamatKorespondensiKodepos.Text = App.CurrentTableDaftar.POLISALAMAT_KORESPONDENSIKODEPOS;
             txtPolisAlamatKorespondensiKodepos.TextChanged += TxtPolisAlamatKorespondensiKodepos_TextChanged1;
-            txtPernyataanSakit.Text = App.CurrentTableDaftar.PERTANYAAN7_TEXT.ToString();
+            txtPernyataanSakit.Text = App.CurrentTableDaftar.PERTANYAAN7_TEXT;
             txtPernyataanSakit.TextChanged += TxtPernyataanSakit_TextChanged;
             txtPertanyaan3_16.Text = App.CurrentTableDaftar.PERTANYAAN3_16_NEW_TEXT.ToString();
             txtPertanyaan3_16.TextChanged += TxtPertanyaan3_16_TextChanged;

@@ -7,17 +7,12 @@ using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using SPAJMobile.Utils.Extensions;
-using SPAJMobile.Utils.Listeners;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SPAJMobile.Droid;
-using SPAJMobile.Models;
 using SPAJMobile.Utils;
-using SPAJMobile.Utils.Holders;
 using SPAJMobile.Utils.Tables;
 using static Android.Widget.AdapterView;
-using static Android.Widget.TableLayout;
 
 namespace SPAJMobile.Droid.Fragments
 {

@@ -18,12 +18,6 @@ using Android.Support.Design.Widget;
 using Android.Text.Method;
 using Android.Graphics;
 using Plugin.Connectivity;
-using SPAJKonfirmasiFormLib;
-using SPAJMobile.BAC;
-using SPAJMobile.Constant;
-using SPAJMobile.Models;
-using SPAJMobile.Utilities;
-using SPAJMobile.Utilities.SwipeRefresh;
 
 namespace SPAJMobile.Droid.Fragments
 {

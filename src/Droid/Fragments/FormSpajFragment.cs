@@ -9,13 +9,10 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using Plugin.Connectivity;
-using SPAJMobile.Model;
-using SPAJMobile.Util;
 using static Android.Views.View;
 using Android.Widget;
 using System.Net.Http;
 using System;
-using SPAJMobile.Database;
 using Android.Text;
 using Android.Text.Style;
 using Android.Graphics;
@@ -326,7 +323,6 @@ namespace SPAJMobile.Droid.Fragments
         private int relationphbaru = 0;
         private int presisi = 0;
         public int stat = 0;
-        public int en = 0;
         public int warning = 0;
         public int presisi_re = 0;
         public int presisi_re_re = 0;
@@ -339,11 +335,6 @@ namespace SPAJMobile.Droid.Fragments
         private RecyclerView rvPenerimaManfaat;
         private bool IsFormReady;
         private bool IsRequest;
-        /// <summary>
-        /// Public and unsaved, so any holder of the fragment can read or overwrite the total; it
-        /// starts at 0.0 until something assigns it.
-        /// </summary>
-        public double total_setoran_awal;
 
         private int status_pending = 0;
         public int key_poliskirim_polis;
@@ -403,6 +394,27 @@ namespace SPAJMobile.Droid.Fragments
             dialog.SetCanceledOnTouchOutside(false);
             dialog.SetCancelable(false);
             dialog.Show();
+        }
+
+        private void ShowAlert(string title, string msg)
+        {
+            ShowAlert(title, msg, false, "");
+        }
+
+        private void ShowAlert(string title, string msg, bool openUri)
+        {
+            ShowAlert(title, msg, openUri, "");
+        }
+
+        /// <summary>
+        /// Dismisses the fragment's loading dialog, if one is showing.
+        /// </summary>
+        private void HideLoadingDialog()
+        {
+            if (dialogForm != null)
+            {
+                dialogForm.Dismiss();
+            }
         }
 
         /// <summary>
