@@ -441,10 +441,10 @@ namespace SPAJMobile.Droid.Activities
 
             if (listPenerimaManfaatSebelumnya.Count > 0)
             {
-                // The limit is tested on rows already saved, before this one is added. Five
-                // existing rows still pass, so a sixth can be inserted. The count alert and the
-                // total alert never both appear.
-                if (listPenerimaManfaatSebelumnya.Count > 5)
+                // The limit is tested on rows already saved: a new one is refused once five
+                // exist, while editing one of them still passes. The count alert and the total
+                // alert never both appear.
+                if (listPenerimaManfaatSebelumnya.Count >= 5 && penerimaManfaat.ID == 0)
                 {
                     this.ShowAlert("Penerima Manfaat", "Penerima besar manfaat maksimal hanya 5 orang", false, "");
                     validation = false;
