@@ -101,6 +101,21 @@ namespace SPAJMobile.Tests
         }
 
         [Fact]
+        public void TheReadmesExampleFillsInTheFormAndSubmitsIt()
+        {
+            string script = System.IO.Path.Combine(AppContext.BaseDirectory, "submit-spaj.txt");
+            foreach (string line in System.IO.File.ReadLines(script).Where(l => l != "" && !l.StartsWith("#")))
+            {
+                Assert.EndsWith("ok", device.Run(line).Trim());
+            }
+
+            Assert.StartsWith("Submit Berhasil.", device.Dialogs.Single().Message);
+            var posted = SpajApi.SpajApiServer.Submissions.Single();
+            Assert.Equal("BUDI SANTOSO", (string)posted.Data["TERTANGGUNGNAMA"]);
+            Assert.Equal(2, (int)posted.Data["JENISPERTANGGUNGAN_INT"]);
+        }
+
+        [Fact]
         public void AnUnpaidKitGivesTheVirtualAccountToPay()
         {
             Login("AKS1003");
