@@ -171,7 +171,7 @@ namespace Android.App
     }
 
     /// <summary>
-    /// What an AlertDialog builder collects, shared by both builders.
+    /// What an AlertDialog builder collects.
     /// </summary>
     internal sealed class AlertParams
     {
@@ -181,7 +181,6 @@ namespace Android.App
         public DialogButton Positive;
         public DialogButton Negative;
         public int ViewLayout;
-        public bool Cancelable = true;
 
         public T Apply<T>(T dialog) where T : Dialog
         {
@@ -189,7 +188,6 @@ namespace Android.App
             dialog.Message = Message;
             dialog.Positive = Positive;
             dialog.Negative = Negative;
-            dialog.SetCancelable(Cancelable);
             if (ViewLayout != 0)
             {
                 dialog.Content = Layouts.Inflate(Context, ViewLayout);
@@ -211,7 +209,7 @@ namespace Android.App
 
         public class Builder : Java.Lang.Object
         {
-            private readonly AlertParams p;
+            internal readonly AlertParams p;
 
             public Builder(Context context)
             {
@@ -248,22 +246,9 @@ namespace Android.App
                 return this;
             }
 
-            public Builder SetCancelable(bool cancelable)
-            {
-                p.Cancelable = cancelable;
-                return this;
-            }
-
             public AlertDialog Create()
             {
                 return p.Apply(new AlertDialog(p.Context));
-            }
-
-            public AlertDialog Show()
-            {
-                AlertDialog dialog = Create();
-                dialog.Show();
-                return dialog;
             }
         }
     }

@@ -137,67 +137,21 @@ namespace Android.Support.V7.App
     {
     }
 
-    public class AlertDialog : Dialog
+    public class AlertDialog : Android.App.AlertDialog
     {
         protected AlertDialog(Context context) : base(context)
         {
         }
 
-        public class Builder : Java.Lang.Object
+        public new class Builder : Android.App.AlertDialog.Builder
         {
-            private readonly AlertParams p;
-
-            public Builder(Context context)
+            public Builder(Context context) : base(context)
             {
-                p = new AlertParams { Context = context };
             }
 
-            public Builder SetTitle(string title)
-            {
-                p.Title = title;
-                return this;
-            }
-
-            public Builder SetMessage(string message)
-            {
-                p.Message = message;
-                return this;
-            }
-
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler)
-            {
-                p.Positive = AlertParams.Button(text, -1, handler);
-                return this;
-            }
-
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler)
-            {
-                p.Negative = AlertParams.Button(text, -2, handler);
-                return this;
-            }
-
-            public Builder SetView(int layoutResId)
-            {
-                p.ViewLayout = layoutResId;
-                return this;
-            }
-
-            public Builder SetCancelable(bool cancelable)
-            {
-                p.Cancelable = cancelable;
-                return this;
-            }
-
-            public AlertDialog Create()
+            public new AlertDialog Create()
             {
                 return p.Apply(new AlertDialog(p.Context));
-            }
-
-            public AlertDialog Show()
-            {
-                AlertDialog dialog = Create();
-                dialog.Show();
-                return dialog;
             }
         }
     }
