@@ -14,30 +14,13 @@ namespace Android.App
         public string Label { get; set; }
 
         public bool MainLauncher { get; set; }
-
-        public string Theme { get; set; }
-
-        public string Icon { get; set; }
-    }
-
-    public enum Result
-    {
-        Canceled = 0,
-        Ok = -1,
-        FirstUser = 1
     }
 
     public class Activity : Context
     {
         private View content;
 
-        internal Action<int, Result, Intent> ResultTarget { get; set; }
-
-        internal int RequestCode { get; set; } = -1;
-
-        internal Result ResultCode { get; private set; }
-
-        internal Intent ResultData { get; private set; }
+        internal Action ResultTarget { get; set; }
 
         internal bool Finishing { get; set; }
 
@@ -48,10 +31,6 @@ namespace Android.App
         }
 
         protected virtual void OnStop()
-        {
-        }
-
-        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
         }
 
@@ -80,25 +59,9 @@ namespace Android.App
             Device.RunOnUiThread(action);
         }
 
-        public override void StartActivity(Intent intent)
+        public void StartActivity(Intent intent)
         {
-            Device.Current?.Start(intent, null, -1);
-        }
-
-        public void StartActivityForResult(Intent intent, int requestCode)
-        {
-            Device.Current?.Start(intent, OnActivityResult, requestCode);
-        }
-
-        public void SetResult(Result resultCode)
-        {
-            SetResult(resultCode, null);
-        }
-
-        public void SetResult(Result resultCode, Intent data)
-        {
-            ResultCode = resultCode;
-            ResultData = data;
+            Device.Current?.Start(intent, null);
         }
 
         public void Finish()
@@ -110,7 +73,6 @@ namespace Android.App
     internal sealed class DialogButton
     {
         public string Text;
-        public int Which;
         public EventHandler<DialogClickEventArgs> Handler;
     }
 
@@ -132,8 +94,6 @@ namespace Android.App
         internal DialogButton Negative { get; set; }
 
         internal bool Cancelable { get; private set; } = true;
-
-        internal View Content { get; set; }
 
         public void Show()
         {
@@ -161,7 +121,7 @@ namespace Android.App
         {
             try
             {
-                button.Handler?.Invoke(this, new DialogClickEventArgs(button.Which));
+                button.Handler?.Invoke(this, new DialogClickEventArgs());
             }
             finally
             {
@@ -180,24 +140,19 @@ namespace Android.App
         public string Message;
         public DialogButton Positive;
         public DialogButton Negative;
-        public int ViewLayout;
 
-        public T Apply<T>(T dialog) where T : Dialog
+        public AlertDialog Apply(AlertDialog dialog)
         {
             dialog.Title = Title;
             dialog.Message = Message;
             dialog.Positive = Positive;
             dialog.Negative = Negative;
-            if (ViewLayout != 0)
-            {
-                dialog.Content = Layouts.Inflate(Context, ViewLayout);
-            }
             return dialog;
         }
 
-        public static DialogButton Button(string text, int which, EventHandler<DialogClickEventArgs> handler)
+        public static DialogButton Button(string text, EventHandler<DialogClickEventArgs> handler)
         {
-            return new DialogButton { Text = text, Which = which, Handler = handler };
+            return new DialogButton { Text = text, Handler = handler };
         }
     }
 
@@ -209,7 +164,7 @@ namespace Android.App
 
         public class Builder : Java.Lang.Object
         {
-            internal readonly AlertParams p;
+            private readonly AlertParams p;
 
             public Builder(Context context)
             {
@@ -230,19 +185,18 @@ namespace Android.App
 
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler)
             {
-                p.Positive = AlertParams.Button(text, -1, handler);
+                p.Positive = AlertParams.Button(text, handler);
                 return this;
             }
 
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler)
             {
-                p.Negative = AlertParams.Button(text, -2, handler);
+                p.Negative = AlertParams.Button(text, handler);
                 return this;
             }
 
             public Builder SetView(int layoutResId)
             {
-                p.ViewLayout = layoutResId;
                 return this;
             }
 
@@ -259,29 +213,20 @@ namespace Android.App
             : base(context)
         {
             Date = new DateTime(year, monthOfYear + 1, dayOfMonth);
-            Positive = AlertParams.Button("OK", -1, (sender, e) =>
-                callBack?.Invoke(this, new DateSetEventArgs(Date.Year, Date.Month - 1, Date.Day)));
-            Negative = AlertParams.Button("Cancel", -2, null);
+            Positive = AlertParams.Button("OK", (sender, e) => callBack?.Invoke(this, new DateSetEventArgs(Date)));
+            Negative = AlertParams.Button("Cancel", null);
         }
 
         internal DateTime Date { get; set; }
 
         public class DateSetEventArgs : EventArgs
         {
-            public DateSetEventArgs(int year, int monthOfYear, int dayOfMonth)
+            public DateSetEventArgs(DateTime date)
             {
-                Year = year;
-                MonthOfYear = monthOfYear;
-                DayOfMonth = dayOfMonth;
+                Date = date;
             }
 
-            public int Year { get; }
-
-            public int MonthOfYear { get; }
-
-            public int DayOfMonth { get; }
-
-            public DateTime Date => new DateTime(Year, MonthOfYear + 1, DayOfMonth);
+            public DateTime Date { get; }
         }
     }
 }

@@ -6,7 +6,6 @@ namespace Android.Content
 {
     public abstract class Context : Java.Lang.Object
     {
-        public abstract void StartActivity(Intent intent);
     }
 
     [Flags]
@@ -29,38 +28,21 @@ namespace Android.Content
 
         public Intent(string action, Android.Net.Uri uri)
         {
-            Action = action;
             Data = uri;
         }
 
-        public string Action { get; }
-
         public Android.Net.Uri Data { get; }
-
-        public ActivityFlags Flags { get; private set; }
 
         internal Type Component { get; }
 
         public Intent AddFlags(ActivityFlags flags)
         {
-            Flags |= flags;
             return this;
-        }
-
-        public override string ToString()
-        {
-            return Component != null ? $"Intent {{ cmp={Component.Name} }}" : $"Intent {{ act={Action} dat={Data} }}";
         }
     }
 
     public class DialogClickEventArgs : EventArgs
     {
-        public DialogClickEventArgs(int which)
-        {
-            Which = which;
-        }
-
-        public int Which { get; }
     }
 }
 

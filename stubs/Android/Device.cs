@@ -22,7 +22,7 @@ namespace Android.StandIn
     /// <summary>
     /// An open dialog as the screen shows it.
     /// </summary>
-    public sealed record OpenDialog(string Title, string Message, IReadOnlyList<string> Buttons, bool IsDatePicker);
+    public sealed record OpenDialog(string Message, bool IsDatePicker);
 
     public sealed class Device : IDisposable
     {
@@ -33,7 +33,6 @@ namespace Android.StandIn
         private readonly List<Dialog> dialogs = new List<Dialog>();
         private readonly List<string> toasts = new List<string>();
         private readonly List<string> viewed = new List<string>();
-        private readonly List<Exception> exceptions = new List<Exception>();
         private readonly List<string> unreported = new List<string>();
         private int toastsOnScreen;
 
@@ -54,19 +53,7 @@ namespace Android.StandIn
 
         public Activity Foreground => activities.LastOrDefault();
 
-        public IReadOnlyList<string> Toasts
-        {
-            get
-            {
-                lock (toasts)
-                {
-                    return toasts.ToArray();
-                }
-            }
-        }
-
-        public IReadOnlyList<OpenDialog> Dialogs => Shown.Select(d => new OpenDialog(d.Title ?? "", d.Message ?? "",
-            new[] { d.Positive, d.Negative }.Where(b => b != null).Select(b => b.Text).ToArray(), d is DatePickerDialog)).ToArray();
+        public IReadOnlyList<OpenDialog> Dialogs => Shown.Select(d => new OpenDialog(d.Message ?? "", d is DatePickerDialog)).ToArray();
 
         /// <summary>
         /// The open dialogs of the foreground activity, the top one last.
@@ -79,20 +66,6 @@ namespace Android.StandIn
         public IReadOnlyList<string> ViewedUris => viewed.ToArray();
 
         /// <summary>
-        /// Every exception the app's code threw on the UI thread.
-        /// </summary>
-        public IReadOnlyList<Exception> Exceptions
-        {
-            get
-            {
-                lock (unreported)
-                {
-                    return exceptions.ToArray();
-                }
-            }
-        }
-
-        /// <summary>
         /// Starts the UI thread, creates the launcher activity, runs its OnCreate and waits until
         /// the device is idle.
         /// </summary>
@@ -100,7 +73,7 @@ namespace Android.StandIn
         {
             var device = new Device(activityType.Assembly);
             latest = device;
-            device.looper.Post(() => device.Open(activityType, null, -1));
+            device.looper.Post(() => device.Open(activityType, null));
             if (!device.looper.WaitIdle(IdleTimeout))
             {
                 device.Unreported("not idle after 30 s: " + device.looper.Busy());
@@ -223,15 +196,10 @@ namespace Android.StandIn
             });
         }
 
-        public void Stop()
+        public void Dispose()
         {
             looper.Stop();
             Interlocked.CompareExchange(ref latest, null, this);
-        }
-
-        public void Dispose()
-        {
-            Stop();
         }
 
         internal static void Post(Action action)
@@ -283,25 +251,24 @@ namespace Android.StandIn
         /// An explicit intent opens its activity after the current message; an ACTION_VIEW intent
         /// is only recorded.
         /// </summary>
-        internal void Start(Intent intent, Action<int, Result, Intent> resultTarget, int requestCode)
+        internal void Start(Intent intent, Action resultTarget)
         {
             if (intent.Component == null)
             {
-                viewed.Add(intent.Data?.ToString() ?? intent.Action);
+                viewed.Add(intent.Data?.ToString());
                 return;
             }
             if (!typeof(Activity).IsAssignableFrom(intent.Component))
             {
                 throw new InvalidOperationException($"Unable to find explicit activity class {intent.Component.FullName}");
             }
-            looper.Post(() => Open(intent.Component, requestCode >= 0 ? resultTarget : null, requestCode));
+            looper.Post(() => Open(intent.Component, resultTarget));
         }
 
-        private void Open(Type type, Action<int, Result, Intent> resultTarget, int requestCode)
+        private void Open(Type type, Action resultTarget)
         {
             var activity = (Activity)Activator.CreateInstance(type);
             activity.ResultTarget = resultTarget;
-            activity.RequestCode = requestCode;
             activities.Add(activity);
             activity.Create();
         }
@@ -321,7 +288,7 @@ namespace Android.StandIn
                 dialogs.RemoveAll(d => d.Owner == activity);
                 activities.Remove(activity);
                 activity.Stop();
-                activity.ResultTarget?.Invoke(activity.RequestCode, activity.ResultCode, activity.ResultData);
+                activity.ResultTarget?.Invoke();
             });
         }
 
@@ -334,7 +301,6 @@ namespace Android.StandIn
             Console.Error.WriteLine(e);
             lock (unreported)
             {
-                exceptions.Add(e);
                 unreported.Add($"{e.GetType().FullName}: {e.Message}");
             }
         }
@@ -464,17 +430,6 @@ namespace Android.StandIn
             }
         }
 
-        private string NameOf(View view)
-        {
-            if (view.IdName != null)
-            {
-                return view.IdName;
-            }
-            string name = null;
-            Layouts.Of(AppAssembly)?.IdNames.TryGetValue(view.Id, out name);
-            return view.Id == 0 ? null : name;
-        }
-
         /// <summary>
         /// The first shown view of that id name, outside RecyclerView rows, or in the given row.
         /// </summary>
@@ -484,7 +439,7 @@ namespace Android.StandIn
             {
                 return null;
             }
-            if ((row < 0 || inRow) && NameOf(view) == name)
+            if ((row < 0 || inRow) && view.IdName == name)
             {
                 return view;
             }
@@ -543,7 +498,7 @@ namespace Android.StandIn
             {
                 return;
             }
-            string name = NameOf(view);
+            string name = view.IdName;
             if (name != null)
             {
                 Type type = view.GetType();

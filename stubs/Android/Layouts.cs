@@ -20,13 +20,12 @@ namespace Android.StandIn
         private static readonly ConcurrentDictionary<Assembly, Resources> Cache = new ConcurrentDictionary<Assembly, Resources>();
 
         /// <summary>
-        /// The constants of one app's Resource.Id and Resource.Layout, both ways.
+        /// The constants of one app's Resource.Id and Resource.Layout.
         /// </summary>
         internal sealed class Resources
         {
             public Assembly Assembly;
             public Dictionary<string, int> Ids = new Dictionary<string, int>();
-            public Dictionary<int, string> IdNames = new Dictionary<int, string>();
             public Dictionary<int, string> LayoutNames = new Dictionary<int, string>();
         }
 
@@ -53,9 +52,7 @@ namespace Android.StandIn
                 var res = new Resources { Assembly = a };
                 foreach (FieldInfo f in Constants(type.GetNestedType("Id")))
                 {
-                    int value = (int)f.GetValue(null);
-                    res.Ids[f.Name] = value;
-                    res.IdNames.TryAdd(value, f.Name);
+                    res.Ids[f.Name] = (int)f.GetValue(null);
                 }
                 foreach (FieldInfo f in Constants(type.GetNestedType("Layout")))
                 {
@@ -85,7 +82,7 @@ namespace Android.StandIn
 
         private static View Make(Context context, Resources res, XElement element)
         {
-            Type type = ViewType(element.Name.LocalName, res.Assembly);
+            Type type = ViewType(element.Name.LocalName);
             var view = (View)Activator.CreateInstance(type, context);
             string id = (string)element.Attribute(AndroidNs + "id");
             if (id != null)
@@ -101,16 +98,6 @@ namespace Android.StandIn
             if (view is TextView text)
             {
                 text.Text = (string)element.Attribute(AndroidNs + "text");
-                text.Hint = (string)element.Attribute(AndroidNs + "hint");
-            }
-            switch ((string)element.Attribute(AndroidNs + "visibility"))
-            {
-                case "gone":
-                    view.Visibility = ViewStates.Gone;
-                    break;
-                case "invisible":
-                    view.Visibility = ViewStates.Invisible;
-                    break;
             }
             foreach (XElement child in element.Elements())
             {
@@ -125,16 +112,16 @@ namespace Android.StandIn
 
         /// <summary>
         /// A plain tag names an Android.Widget or Android.Views type; a dotted Java name maps by
-        /// capitalising its package segments, or names a view of the app.
+        /// capitalising its package segments.
         /// </summary>
-        private static Type ViewType(string tag, Assembly app)
+        private static Type ViewType(string tag)
         {
             Assembly own = typeof(View).Assembly;
             Type type;
             if (tag.Contains('.'))
             {
                 string name = string.Join(".", tag.Split('.').Select(s => char.ToUpperInvariant(s[0]) + s.Substring(1)));
-                type = own.GetType(name) ?? app.GetType(tag, false, true);
+                type = own.GetType(name);
             }
             else
             {

@@ -55,33 +55,6 @@ namespace Android.StandIn
             Post(() => d(state));
         }
 
-        public override void Send(SendOrPostCallback d, object state)
-        {
-            if (IsOnThread)
-            {
-                d(state);
-                return;
-            }
-            using var done = new ManualResetEventSlim();
-            Post(() =>
-            {
-                try
-                {
-                    d(state);
-                }
-                finally
-                {
-                    done.Set();
-                }
-            });
-            done.Wait();
-        }
-
-        public override SynchronizationContext CreateCopy()
-        {
-            return this;
-        }
-
         public override void OperationStarted()
         {
             lock (gate)

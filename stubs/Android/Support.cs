@@ -31,8 +31,6 @@ namespace Android.Support.V4.App
 
         public Bundle Arguments { get; set; }
 
-        internal View Root { get; set; }
-
         public virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -52,18 +50,18 @@ namespace Android.Support.V4.App
         }
 
         /// <summary>
-        /// The result comes back to this fragment, not to its activity.
+        /// The result comes back to this fragment, not to its activity: RESULT_CANCELED (0) and no
+        /// data, as nothing here sets a result.
         /// </summary>
         public void StartActivityForResult(Intent intent, int requestCode)
         {
-            Device.Current?.Start(intent, (code, result, data) => OnActivityResult(code, (int)result, data), requestCode);
+            Device.Current?.Start(intent, () => OnActivityResult(requestCode, 0, null));
         }
     }
 
     public class FragmentManager : Java.Lang.Object
     {
         private readonly FragmentActivity activity;
-        private readonly List<(int Container, Fragment Fragment)> added = new List<(int, Fragment)>();
 
         internal FragmentManager(FragmentActivity activity)
         {
@@ -78,22 +76,16 @@ namespace Android.Support.V4.App
         /// <summary>
         /// Puts the fragment into its container: OnCreate, OnCreateView, and the view is added.
         /// </summary>
-        internal void Put(int containerViewId, Fragment fragment, bool replace)
+        internal void Put(int containerViewId, Fragment fragment)
         {
             ViewGroup container = activity.FindViewById<ViewGroup>(containerViewId)
                 ?? throw new InvalidOperationException($"No view found for id {containerViewId} for fragment {fragment.GetType().Name}");
-            if (replace)
-            {
-                added.RemoveAll(a => a.Container == containerViewId);
-                container.RemoveAllViews();
-            }
-            added.Add((containerViewId, fragment));
             fragment.Activity = activity;
             fragment.OnCreate(null);
-            fragment.Root = fragment.OnCreateView(LayoutInflater.From(activity), container, null);
-            if (fragment.Root != null)
+            View root = fragment.OnCreateView(LayoutInflater.From(activity), container, null);
+            if (root != null)
             {
-                container.AddView(fragment.Root);
+                container.AddView(root);
             }
         }
     }
@@ -110,13 +102,7 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction Add(int containerViewId, Fragment fragment)
         {
-            steps.Add(() => manager.Put(containerViewId, fragment, false));
-            return this;
-        }
-
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment)
-        {
-            steps.Add(() => manager.Put(containerViewId, fragment, true));
+            steps.Add(() => manager.Put(containerViewId, fragment));
             return this;
         }
 
@@ -137,21 +123,12 @@ namespace Android.Support.V7.App
     {
     }
 
-    public class AlertDialog : Android.App.AlertDialog
+    public class AlertDialog
     {
-        protected AlertDialog(Context context) : base(context)
-        {
-        }
-
-        public new class Builder : Android.App.AlertDialog.Builder
+        public class Builder : Android.App.AlertDialog.Builder
         {
             public Builder(Context context) : base(context)
             {
-            }
-
-            public new AlertDialog Create()
-            {
-                return p.Apply(new AlertDialog(p.Context));
             }
         }
     }

@@ -10,16 +10,13 @@ namespace Android.Views
     public enum ViewStates
     {
         Visible = 0,
-        Invisible = 4,
         Gone = 8
     }
 
     public enum MotionEventActions
     {
         Down = 0,
-        Up = 1,
-        Move = 2,
-        Cancel = 3
+        Up = 1
     }
 
     public sealed class MotionEvent : Java.Lang.Object
@@ -168,11 +165,6 @@ namespace Android.Views
         public static LayoutInflater From(Context context)
         {
             return new LayoutInflater(context);
-        }
-
-        public View Inflate(int resource, ViewGroup root)
-        {
-            return Inflate(resource, root, root != null);
         }
 
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)

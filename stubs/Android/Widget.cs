@@ -1,7 +1,6 @@
 // Part of the stand-in for Xamarin.Android: Android.Widget and Android.Text.
 
 using System;
-using System.Collections.Generic;
 using Android.Content;
 using Android.StandIn;
 using Android.Text;
@@ -11,21 +10,6 @@ namespace Android.Text
 {
     public class TextChangedEventArgs : EventArgs
     {
-        public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after)
-        {
-            Text = text;
-            Start = start;
-            BeforeCount = before;
-            AfterCount = after;
-        }
-
-        public IEnumerable<char> Text { get; }
-
-        public int Start { get; }
-
-        public int BeforeCount { get; }
-
-        public int AfterCount { get; }
     }
 }
 
@@ -53,12 +37,10 @@ namespace Android.Widget
                 text = value ?? "";
                 if (old != text)
                 {
-                    TextChanged?.Invoke(this, new TextChangedEventArgs(text, 0, old.Length, text.Length));
+                    TextChanged?.Invoke(this, new TextChangedEventArgs());
                 }
             }
         }
-
-        public string Hint { get; set; }
 
         internal override string ScreenText => text;
     }
@@ -98,7 +80,7 @@ namespace Android.Widget
                 if (isChecked != value)
                 {
                     isChecked = value;
-                    CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+                    CheckedChange?.Invoke(this, new CheckedChangeEventArgs());
                 }
             }
         }
@@ -111,12 +93,6 @@ namespace Android.Widget
 
         public class CheckedChangeEventArgs : EventArgs
         {
-            public CheckedChangeEventArgs(bool isChecked)
-            {
-                IsChecked = isChecked;
-            }
-
-            public bool IsChecked { get; }
         }
     }
 
@@ -175,15 +151,9 @@ namespace Android.Widget
 
         public abstract Java.Lang.Object GetItem(int position);
 
-        public virtual long GetItemId(int position)
-        {
-            return position;
-        }
+        public abstract long GetItemId(int position);
 
-        public virtual View GetView(int position, View convertView, ViewGroup parent)
-        {
-            return null;
-        }
+        public abstract View GetView(int position, View convertView, ViewGroup parent);
     }
 
     /// <summary>
@@ -245,7 +215,7 @@ namespace Android.Widget
                     notified = selected;
                     if (selected >= 0)
                     {
-                        ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, null, selected, selected));
+                        ItemSelected?.Invoke(this, new ItemSelectedEventArgs());
                     }
                 }
             });
@@ -255,21 +225,6 @@ namespace Android.Widget
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
-            {
-                Parent = parent;
-                View = view;
-                Position = position;
-                Id = id;
-            }
-
-            public AdapterView Parent { get; }
-
-            public View View { get; }
-
-            public int Position { get; }
-
-            public long Id { get; }
         }
     }
 
@@ -288,7 +243,6 @@ namespace Android.Widget
 
     public enum ToastLength
     {
-        Short = 0,
         Long = 1
     }
 
