@@ -190,7 +190,6 @@ namespace SPAJMobile.Tests
                 d.TERTANGGUNGTGLLAHIR = d.POLISTGLLAHIR;
                 d.KODEAGEN = "10010001";
                 d.NAMAAGEN = "BUDI SANTOSO";
-                d.PREMI = 1;
                 d.PEMBAYARANSETORANAWAL = 12;
             });
             return (TambahPenerimaManfaatActivity)device.Foreground;
@@ -218,6 +217,12 @@ namespace SPAJMobile.Tests
 
             // The token just given is the current one, so the next draft is kept as well.
             Assert.True(SaveToDraft(tpm));
+            Assert.Equal(2, SpajApi.SpajApiServer.Drafts.Count);
+
+            // PREMI 3 is the "Pilih : " prompt: no premium chosen, nothing posted.
+            device.OnUi(() => App.CurrentTableDaftar.PREMI = 3);
+            Assert.False(SaveToDraft(tpm));
+            Assert.Equal(new[] { "Premi harus dipilih" }, Messages());
             Assert.Equal(2, SpajApi.SpajApiServer.Drafts.Count);
         }
 

@@ -980,7 +980,8 @@ namespace SPAJMobile.Utils.Tables
     /// </summary>
     public enum PembayaranPremi
     {
-        none = 0
+        // Position of the "Pilih : " prompt in arrayPremi and arrayPremiGain, as MainActivity.Submit reads it.
+        none = 3
     }
 
     public enum PembayaranPremiPeriode
