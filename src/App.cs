@@ -15,6 +15,7 @@ using SQLite;
 using Plugin.Connectivity;
 using System;
 using SPAJMobile.Utils;
+using SPAJMobile.Droid.Helpers;
 using System.Reflection;
 using Android.Content.PM;
 using System.Security.Cryptography.X509Certificates;
@@ -451,7 +452,7 @@ namespace SPAJMobile
         /// </summary>
         public static async Task RefreshStaterKit(string idStaterKit)
         {
-            var kit = await GetFromApi<TableStaterKit>("api/user/RefreshStaterKit?ID=" + idStaterKit);
+            var kit = await GetFromApi<TableStaterKit>("RefreshStaterKit", "ID=" + idStaterKit);
             if (kit != null)
             {
                 var local = CARDatabase.Connection.Table<TableStaterKit>().Where(p => p.ID_STATERKIT == idStaterKit).FirstOrDefault();
@@ -473,7 +474,7 @@ namespace SPAJMobile
         /// </summary>
         public static async Task RefreshStaterKitSpajTambahan(string pinLogin)
         {
-            var kit = await GetFromApi<TableStaterkitSPAJTambahan>("api/user/RefreshStaterKitSPAJTambahan?PIN=" + pinLogin);
+            var kit = await GetFromApi<TableStaterkitSPAJTambahan>("RefreshStaterKitSPAJTambahan", "PIN=" + pinLogin);
             if (kit != null)
             {
                 var local = CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Where(p => p.PIN_LOGIN.ToUpper() == pinLogin.ToUpper()).FirstOrDefault();
@@ -489,7 +490,7 @@ namespace SPAJMobile
             }
         }
 
-        private static async Task<T> GetFromApi<T>(string path) where T : class
+        private static async Task<T> GetFromApi<T>(string action, string query) where T : class
         {
             if (!CrossConnectivity.Current.IsConnected)
             {
@@ -497,10 +498,7 @@ namespace SPAJMobile
             }
             try
             {
-                HttpClient client = new HttpClient();
-                client.BaseAddress = new Uri(ApiUrl + "/");
-                string result = await client.GetStringAsync(path);
-                return JsonConvert.DeserializeObject<T>(result);
+                return (T)await new HttpRequest().RequestJSONObject(HttpRequest.RESTServices.User, HttpRequest.METHOD.GET, action, query, typeof(T));
             }
             catch (Exception)
             {
