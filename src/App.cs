@@ -117,7 +117,7 @@ namespace SPAJMobile
                 if (x == null)
                 {
                     var NOSPAJ = "";
-                    var ss = CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Where(p => p.PIN_LOGIN == currentIDStaterKit).FirstOrDefault();
+                    var ss = CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Where(p => p.PIN_LOGIN == currentIDStaterKitSPAJTambahan).FirstOrDefault();
                     if (ss != null)
                     {
                         NOSPAJ = ss.NO_SPAJ;
@@ -324,9 +324,9 @@ namespace SPAJMobile
         /// <summary>
         /// The local table and the in-memory lists are cleared before connectivity is checked. When
         /// offline, or when any step fails, MASTER_DATA stays empty and TableMaster has no rows
-        /// until the next successful call.
+        /// until the next successful call; false is then returned, so the caller can tell.
         /// </summary>
-        public static async Task GetDataMaster()
+        public static async Task<bool> GetDataMaster()
         {
             CARDatabase.Connection.DeleteAll<TableMaster>();
             MASTER_DATA.Clear();
@@ -338,7 +338,7 @@ namespace SPAJMobile
                 {
                     HttpClientHandler clientHandler = new HttpClientHandler();
 
-                    HttpClient client = new HttpClient(clientHandler);
+                    using HttpClient client = new HttpClient(clientHandler);
                     // A slash is appended so the relative path "api/user/master" resolves under
                     // ApiUrl instead of replacing its last segment.
                     client.BaseAddress = new Uri(ApiUrl + "/");
@@ -363,8 +363,8 @@ namespace SPAJMobile
                                 SDESC = p.SDESC
                             };
                             // Each row is inserted on its own. A failure partway through leaves
-                            // the rows before it stored, and the exception is then swallowed
-                            // below.
+                            // the rows before it stored, and the exception is then caught
+                            // below and the call returns false.
                             CARDatabase.Connection.Insert(tm);
                             ret.Add(tm);
                         }
@@ -379,8 +379,8 @@ namespace SPAJMobile
                         // The religion and gender lists are replaced only in memory, so the
                         // TableMaster rows keep the server's values. If the server sends no
                         // RELIGION or GENDER group, the indexer throws. That exception is caught
-                        // below, and the lists grouped from the server are kept without these
-                        // replacements.
+                        // below and the call returns false, and the lists grouped from the server
+                        // are kept without these replacements.
                         MASTER_DATA["RELIGION"].Add(new TableMaster() { SCODE = "I", SDESC = "Islam", TIPE = "RELIGION" });
                         MASTER_DATA["RELIGION"].Add(new TableMaster() { SCODE = "K", SDESC = "Katolik", TIPE = "RELIGION" });
                         MASTER_DATA["RELIGION"].Add(new TableMaster() { SCODE = "P", SDESC = "Protestan", TIPE = "RELIGION" });
@@ -394,6 +394,7 @@ namespace SPAJMobile
                         // one of these to be shown against this list.
                         MASTER_DATA["GENDER"].Add(new TableMaster() { SCODE = "M", SDESC = "Laki-Laki", TIPE = "GENDER" });
                         MASTER_DATA["GENDER"].Add(new TableMaster() { SCODE = "F", SDESC = "Wanita", TIPE = "GENDER" });
+                        return true;
                     }
                 }
                 catch (System.Exception)
@@ -401,7 +402,7 @@ namespace SPAJMobile
 
                 }
             }
-
+            return false;
         }
 
         /// <summary>
@@ -415,7 +416,7 @@ namespace SPAJMobile
 
             HttpClientHandler clientHandler = new HttpClientHandler();
 
-            HttpClient client = new HttpClient(clientHandler);
+            using HttpClient client = new HttpClient(clientHandler);
             client.BaseAddress = uriResult;
             var dat = await client.GetByteArrayAsync(uriResult);
             byte[] data = dat;

@@ -81,7 +81,11 @@ namespace SPAJMobile.Droid
             await App.RefreshStaterKitSpajTambahan(App.NO_SPAJ_SELECTED);
             App.CurrentUser = JsonConvert.DeserializeObject<Users>(reply);
 
-            await App.GetDataMaster();
+            if (!await App.GetDataMaster())
+            {
+                ShowAlert("Login", "Data master gagal diambil dari server.", false, "");
+                return;
+            }
             App.Id_StaterKit_Selected = kodeAkses;
             App.CurrentIDStaterKit = kodeAkses;
 

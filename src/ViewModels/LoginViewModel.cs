@@ -25,13 +25,13 @@ namespace SPAJMobile.ViewModels
 
             try
             {
-                // On any exception BindingIdStarterKit keeps its previous value, so callers cannot
-                // tell a failure from an unchanged result.
+                // On any exception BindingIdStarterKit is cleared, so callers see a failed lookup
+                // as no starter kit found.
                 BindingIdStarterKit = await LoginDataStore.GetItemAsync(kodeAkses);
             }
             catch (Exception)
             {
-                
+                BindingIdStarterKit = null;
             }
             finally
             {

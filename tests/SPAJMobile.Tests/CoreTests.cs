@@ -27,7 +27,7 @@ namespace SPAJMobile.Tests
             string served = await new HttpClient().GetStringAsync(api.Url + "/api/user/master");
             int rows = Newtonsoft.Json.Linq.JArray.Parse(served).Count;
 
-            await App.GetDataMaster();
+            Assert.True(await App.GetDataMaster());
 
             Assert.Equal(rows, App.CARDatabase.Connection.Table<TableMaster>().Count());
             Assert.Equal(new[] { "Islam", "Katolik", "Protestan", "Budha", "Hindu", "Konghutju", "Lainnya" }, App.MASTER_DATA["RELIGION"].Select(p => p.SDESC));
@@ -44,7 +44,7 @@ namespace SPAJMobile.Tests
             App.ApiUrl = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
 
-            await App.GetDataMaster();
+            Assert.False(await App.GetDataMaster());
 
             Assert.Empty(App.MASTER_DATA);
             Assert.Equal(0, App.CARDatabase.Connection.Table<TableMaster>().Count());
@@ -63,6 +63,11 @@ namespace SPAJMobile.Tests
             await login.LoggingIn("NOPE");
             Assert.Equal(0, login.BindingIdStarterKit.STATUS);
             Assert.Null(login.BindingIdStarterKit.IDSTATERKIT);
+
+            await login.LoggingIn("AKS1001");
+            App.ApiUrl = "http://127.0.0.1:1";
+            await login.LoggingIn("AKS1002");
+            Assert.Null(login.BindingIdStarterKit);
         }
 
         [Fact]
@@ -97,6 +102,10 @@ namespace SPAJMobile.Tests
             var tambahan = db.Table<TableSPAJTambahan>().Single();
             Assert.Equal("SP-TAMBAHAN", tambahan.NOSPAJ);
             Assert.Equal(tambahan.ID, App.CurrentTableDaftarSPAJTambahan.ID);
+
+            db.Insert(new TableStaterkitSPAJTambahan() { PIN_LOGIN = "AKS1002", NO_SPAJ = "SP-KEDUA" });
+            App.CurrentIDStaterKitSPAJTambahan = "AKS1002";
+            Assert.Equal("SP-KEDUA", App.CurrentTableDaftarSPAJTambahan.NOSPAJ);
         }
 
         [Fact]

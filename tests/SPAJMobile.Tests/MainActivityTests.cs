@@ -1,7 +1,10 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using Android.StandIn;
 using SPAJMobile.Droid;
+using SPAJMobile.Models;
+using SPAJMobile.Services;
 using SPAJMobile.Utils.Tables;
 using Xunit;
 
@@ -54,6 +57,26 @@ namespace SPAJMobile.Tests
 
             Assert.Contains(device.Dialogs, d => d.Message == "Kode akses tidak ditemukan.");
             Assert.False(App.SPAJ_TAMBAHAN_MODE);
+            Assert.Null(App.CurrentTableDaftar);
+        }
+
+        private class KitFoundStore : IDataStore<BindingIdStaterKit>
+        {
+            public Task<BindingIdStaterKit> GetItemAsync(string id)
+            {
+                return Task.FromResult(new BindingIdStaterKit() { STATUS = 1 });
+            }
+        }
+
+        [Fact]
+        public void AFoundCodeWhoseMasterDataFailsShowsTheAlertAndStaysOnTheLogin()
+        {
+            ServiceLocator.Instance.Register<IDataStore<BindingIdStaterKit>, KitFoundStore>();
+            App.ApiUrl = "http://127.0.0.1:1";
+
+            Login("AKS1001");
+
+            Assert.Contains(device.Dialogs, d => d.Message == "Data master gagal diambil dari server.");
             Assert.Null(App.CurrentTableDaftar);
         }
 
