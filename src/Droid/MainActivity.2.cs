@@ -526,8 +526,8 @@ namespace SPAJMobile.Droid
                 return JsonConvert.DeserializeObject<SubmitViewModel>(resultString);
             });
 
-            // A null result only comes from an empty or "null" body. Note that when Status is
-            // false nothing is shown and ret stays true.
+            // A null result only comes from an empty or "null" body. When Status is false the
+            // server's message is shown and ret is false.
             if (result != null)
             {
                 if (result.Status)
@@ -637,6 +637,12 @@ namespace SPAJMobile.Droid
 
                         this.balik();
                     }
+                }
+                else
+                {
+                    ShowAlert("Pendaftaran", "Submit Gagal. " + result.Message, false, "");
+                    this.balik();
+                    ret = false;
                 }
             }
             else

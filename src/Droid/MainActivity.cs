@@ -1284,9 +1284,8 @@ namespace SPAJMobile.Droid
             if (isValid)
             {
                 // The full insured profile is checked only when the insured is a different person.
-                // Beneficiaries are checked in the final else of this chain, so they are only
-                // reached when the policyholder is not the insured and every insured check has
-                // passed.
+                // Beneficiaries are checked after that block in both cases, once every earlier
+                // check has passed.
                 if (!App.CurrentTableDaftar.POLISSAMADENGANTERTANGGUNG)
                 {
                     #region profiling tertanggung
@@ -1709,9 +1708,10 @@ namespace SPAJMobile.Droid
                         isValid = false;
                     }
                     #endregion
+                }
 
                     #region PENERIMAMANFAAT
-                    else
+                    if (isValid)
                     {
                         // Beneficiaries are stored under PIN_LOGIN in additional-SPAJ mode and
                         // under NOSPAJ otherwise, so the lookup key follows the mode.
@@ -1751,9 +1751,9 @@ namespace SPAJMobile.Droid
 
                             if (isValid)
                             {
-                                // Only a total below 100 is rejected. For example, shares of 60
-                                // and 30 give 90 and fail, while 60 and 50 give 110 and pass.
-                                if (totalBagian < 100)
+                                // The shares must total exactly 100. For example, shares of 60
+                                // and 30 give 90 and fail, and so do 60 and 50, giving 110.
+                                if (totalBagian != 100)
                                 {
                                     ShowAlert("Penerima Manfaat", "Total Besar Bagian (%) semua penerima manfaat masih belum 100%", false, "");
                                     balik();
@@ -1770,7 +1770,6 @@ namespace SPAJMobile.Droid
                         }
                     }
                     #endregion
-                }
 
                 if (isValid)
                 {

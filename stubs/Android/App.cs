@@ -26,6 +26,8 @@ namespace Android.App
 
         internal View Content => content;
 
+        public bool IsFinishing => Finishing;
+
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
         }

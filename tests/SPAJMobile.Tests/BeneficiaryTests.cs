@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using Android.StandIn;
 using Android.Widget;
 using SPAJMobile.Droid;
@@ -39,9 +40,9 @@ namespace SPAJMobile.Tests
         }
 
         /// <summary>
-        /// Fills the open beneficiary screen (relation 3 = Anak) and presses Simpan.
+        /// Fills the open beneficiary screen (relation 3 = Anak unless told) and presses Simpan.
         /// </summary>
-        private void Fill(string name, string share)
+        private void Fill(string name, string share, string relation = "3")
         {
             if (name != "")
             {
@@ -50,7 +51,10 @@ namespace SPAJMobile.Tests
             Run("click txtTglLahirBP");
             Run("date 2010-03-04");
             Run("pick spnrJenisKelaminBP 2");
-            Run("pick spnrHubunganBP 3");
+            if (relation != "")
+            {
+                Run("pick spnrHubunganBP " + relation);
+            }
             Run("type txtBagian " + share);
             Run("click btnSimpan");
         }
@@ -115,6 +119,16 @@ namespace SPAJMobile.Tests
         }
 
         [Fact]
+        public void ARelationLeftOnThePlaceholderGivesItsAlert()
+        {
+            Run("click btnTambahPenerima");
+            Fill("ANI", "100", "");
+
+            Assert.Equal(new[] { "Hubungan Tertanggung harus diisi!" }, Messages());
+            Assert.Equal(0, App.CARDatabase.Connection.Table<PenerimaManfaat>().Count());
+        }
+
+        [Fact]
         public void EditingOneChangesItsRow()
         {
             Add("ANI", "40");
@@ -131,6 +145,32 @@ namespace SPAJMobile.Tests
             Assert.Contains("tvPenerimaManfaatHubungan[1] TextView \"Hubungan : Orang Tua\"", rows);
             Assert.Contains("tvPenerimaManfaatBagian[0] TextView \"Bagian : 40 %\"", rows);
             Assert.Equal(2, App.CARDatabase.Connection.Table<PenerimaManfaat>().Count());
+        }
+
+        [Fact]
+        public void AnEditStaysAnEditWhenTheAppWasInTheBackground()
+        {
+            Add("ANI", "40");
+            Run("click btnPenerimaManfaatEdit 0");
+            var screen = device.Foreground;
+            device.OnUi(() => screen.GetType().GetMethod("OnStop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null));
+
+            Run("type txtBagian 50");
+            Run("click btnSimpan");
+
+            Assert.Equal(50, App.CARDatabase.Connection.Table<PenerimaManfaat>().Single().BAGIAN);
+        }
+
+        [Fact]
+        public void ARowWithoutARelationCodeOpensForEditing()
+        {
+            device.OnUi(() => App.CARDatabase.Connection.Insert(new PenerimaManfaat() { NOSPAJ = "AKS1001", NAMALENGKAP = "ANI", TANGGALLAHIR = "04 March 2010", BAGIAN = 100 }));
+            Run("click btnTambahPenerima");
+            Run("back");
+
+            Run("click btnPenerimaManfaatEdit 0");
+
+            Assert.Equal("ANI", device.OnUi(() => device.Foreground.FindViewById<EditText>(Resource.Id.txtNamaBP).Text));
         }
 
         [Fact]
@@ -226,6 +266,9 @@ namespace SPAJMobile.Tests
             Assert.Equal(2, SpajApi.SpajApiServer.Drafts.Count);
         }
 
+        /// <summary>
+        /// Error 3 asks first: OK keeps the draft, and the next stale one asks again.
+        /// </summary>
         [Fact]
         public void AStaleTokenAnswersError3AndIsKeptOnlyAfterOverwrite()
         {
@@ -234,16 +277,20 @@ namespace SPAJMobile.Tests
             string kept = App.CurrentTableDaftar.TOKEN_UPDATE;
             device.OnUi(() => App.CurrentTableDaftar.TOKEN_UPDATE = "");
 
-            SaveToDraft(tpm);
+            Assert.False(SaveToDraft(tpm));
 
             Assert.Equal(new[] { "Data sudah berubah, apakah anda ingin simpan dengan data ini ?" }, Messages());
             Assert.Single(SpajApi.SpajApiServer.Drafts);
             Assert.Equal("", App.CurrentTableDaftar.TOKEN_UPDATE);
 
             Run("ok");
-            Assert.True(SaveToDraft(tpm));
             Assert.Equal(2, SpajApi.SpajApiServer.Drafts.Count);
             Assert.NotEqual(kept, App.CurrentTableDaftar.TOKEN_UPDATE);
+
+            device.OnUi(() => App.CurrentTableDaftar.TOKEN_UPDATE = "");
+            Assert.False(SaveToDraft(tpm));
+            Run("cancel");
+            Assert.Equal(2, SpajApi.SpajApiServer.Drafts.Count);
         }
     }
 }

@@ -100,6 +100,47 @@ namespace SPAJMobile.Tests
             Assert.Equal(3, App.CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Single().STATUS);
         }
 
+        /// <summary>
+        /// The policyholder is the insured here too, and the shares must total exactly 100.
+        /// </summary>
+        [Fact]
+        public void SharesNotTotalling100AreRefused()
+        {
+            Login("AKS1001");
+            CompleteTheDraft();
+            var rows = App.CARDatabase.Connection;
+            string[] refused = { "Total Besar Bagian (%) semua penerima manfaat masih belum 100%" };
+            device.OnUi(() =>
+            {
+                var ani = rows.Table<PenerimaManfaat>().Single();
+                ani.BAGIAN = 60;
+                rows.Update(ani);
+            });
+
+            device.Run("click btnSubmit");
+            Assert.Equal(refused, device.Dialogs.Select(d => d.Message));
+            device.Run("ok");
+            device.OnUi(() => rows.Insert(new PenerimaManfaat() { NOSPAJ = App.CurrentTableDaftar.PIN_LOGIN, NAMALENGKAP = "BUDI", HUBUNGAN_CODE = "03", BAGIAN = 50 }));
+            device.Run("click btnSubmit");
+
+            Assert.Equal(refused, device.Dialogs.Select(d => d.Message));
+            Assert.Empty(SpajApi.SpajApiServer.Submissions);
+        }
+
+        [Fact]
+        public void ASubmitTheServerRefusesShowsItsMessage()
+        {
+            Login("AKS1001");
+            CompleteTheDraft();
+            SpajApi.SpajApiServer.Kits.Single(k => k.KODEAKSES == "AKS1001").KODEAKSES = "AKS1001-LAMA";
+
+            device.Run("click btnSubmit");
+            device.Run("ok");
+
+            Assert.Equal("Submit Gagal. Token tidak valid", device.Dialogs.Single().Message);
+            Assert.Empty(SpajApi.SpajApiServer.Submissions);
+        }
+
         [Fact]
         public void TheReadmesExampleFillsInTheFormAndSubmitsIt()
         {

@@ -123,7 +123,7 @@ namespace SPAJMobile.Droid.Activities
 
         /// <summary>
         /// ben holds the relation SCODE for the selected spinner position. scode_JkPP[0] is "Pilih
-        /// : ", so choosing the placeholder stores that text as the code.
+        /// : ", the placeholder's text, which DataIsValid refuses to save.
         /// </summary>
         private void CboHubungan_Click(object sender, EventArgs e)
         {
@@ -161,7 +161,7 @@ namespace SPAJMobile.Droid.Activities
                     {
                         // An edited beneficiary's code preselects its relation. With no match,
                         // position 0, the placeholder, stays selected.
-                        if (!string.IsNullOrEmpty((App.DataPenerimaManfaat.HUBUNGAN_CODE).ToString()))
+                        if (!string.IsNullOrEmpty(App.DataPenerimaManfaat.HUBUNGAN_CODE))
                         {
                             if (App.DataPenerimaManfaat.HUBUNGAN_CODE == item.SCODE)
                             {
@@ -368,8 +368,8 @@ namespace SPAJMobile.Droid.Activities
                 }
             }
             // This object is used only for validation. JENISKELAMIN here is the raw spinner
-            // position, and HUBUNGAN_CODE is the position as text, so it is never blank. The code
-            // saved by BtnSimpan_Click comes from ben instead.
+            // position, and HUBUNGAN_CODE is the position as text, so it is never blank and "0" is
+            // the placeholder. The code saved by BtnSimpan_Click comes from ben instead.
             var penerimaManfaat = new PenerimaManfaat()
             {
                 ID = id,
@@ -378,7 +378,7 @@ namespace SPAJMobile.Droid.Activities
                 TANGGALLAHIR = this.txtTglLahir.Text,
                 HUBUNGAN = this.cboHubungan.SelectedItem.ToString(),
                 HUBUNGAN_CODE = this.cboHubungan.SelectedItemPosition.ToString(),
-                BAGIAN = Convert.ToInt32(this.txtBagian.Text),
+                BAGIAN = string.IsNullOrEmpty(this.txtBagian.Text) ? 0 : Convert.ToInt32(this.txtBagian.Text),
                 NOSPAJ = App.SPAJ_TAMBAHAN_MODE ? App.CurrentTableDaftar.PIN_LOGIN : App.CurrentTableDaftar.NOSPAJ
             };
 
@@ -397,7 +397,7 @@ namespace SPAJMobile.Droid.Activities
                 this.ShowAlert("Penerima Manfaat", string.Format("{0} harus diisi!", "Hubungan Tertanggung"), false, "");
                 validation = false;
             }
-            else if (string.IsNullOrWhiteSpace(penerimaManfaat.HUBUNGAN_CODE))
+            else if (string.IsNullOrWhiteSpace(penerimaManfaat.HUBUNGAN_CODE) || penerimaManfaat.HUBUNGAN_CODE == "0")
             {
                 this.ShowAlert("Penerima Manfaat", string.Format("{0} harus diisi!", "Hubungan Tertanggung"), false, "");
                 validation = false;
@@ -487,12 +487,15 @@ namespace SPAJMobile.Droid.Activities
         }
 
         /// <summary>
-        /// The edit flag is cleared whenever the screen stops, so reopening it afterwards starts in
-        /// add mode.
+        /// The edit flag is cleared when the screen stops to close, so reopening it afterwards
+        /// starts in add mode. A stop in the background keeps it for the save on return.
         /// </summary>
         protected override void OnStop()
         {
-            App.EditPenerimaManfaat = false;
+            if (IsFinishing)
+            {
+                App.EditPenerimaManfaat = false;
+            }
             base.OnStop();
         }
 
@@ -1155,14 +1158,14 @@ namespace SPAJMobile.Droid.Activities
                             {
                                 if (resultDraft.Error == 3)
                                 {
-                                    // ConfirmationAlert only shows the dialog and returns at once.
-                                    // retOverwriteResult is read here before the user can answer,
-                                    // so on the first error 3 it still holds whatever an earlier
-                                    // tap left in it. Once set to true it is never reset, so every
-                                    // later error 3 resends with Overwrite=1 without asking.
-                                    this.ConfirmationAlert("Pendaftaran", "Data sudah berubah, apakah anda ingin simpan dengan data ini ?", "Overwrite");
+                                    // ConfirmationAlert only shows the dialog and returns at once,
+                                    // so the user is asked and this save ends unsaved. Its OK sets
+                                    // retOverwriteResult and runs SaveToDraft again, and that run
+                                    // takes this branch and clears the flag, so every later error 3
+                                    // asks again.
                                     if (retOverwriteResult)
                                     {
+                                        retOverwriteResult = false;
                                         // The last entry in postData is always the Overwrite flag,
                                         // added last above. Replacing it means a retry sends the
                                         // same form with Overwrite=1 and no duplicate key.
@@ -1174,6 +1177,8 @@ namespace SPAJMobile.Droid.Activities
                                     }
                                     else
                                     {
+                                        this.ConfirmationAlert("Pendaftaran", "Data sudah berubah, apakah anda ingin simpan dengan data ini ?", "Overwrite");
+                                        ret = false;
                                         break;
                                     }
 
@@ -1226,7 +1231,7 @@ namespace SPAJMobile.Droid.Activities
         /// <summary>
         /// The dialog does not block. The caller goes on right after Show, and the OK handler runs
         /// later on the UI thread. "SaveToDraft" starts an upload whose result lands in showResult.
-        /// "Overwrite" only sets a flag that a caller must read afterwards.
+        /// "Overwrite" sets the flag and runs the upload again, which then overwrites.
         /// </summary>
         private void ConfirmationAlert(string title, string msg, string action)
         {
@@ -1244,6 +1249,7 @@ namespace SPAJMobile.Droid.Activities
                 else if (action.Equals("Overwrite"))
                 {
                     retOverwriteResult = true;
+                    showResult = await SaveToDraft();
                 }
             });
 
