@@ -222,5 +222,50 @@ namespace SPAJMobile.Tests
             Assert.Equal(new[] { "ANI", "3276015506950003", "JAWA BARAT", "KOTA DEPOK" }, new[] { Draft.TERTANGGUNGNAMA,
                 Draft.TERTANGGUNGNOIDENTITAS, Draft.TERTANGGUNGALAMAT_PROPINSI, Draft.TERTANGGUNGALAMAT_KABUPATEN });
         }
+
+        [Fact]
+        public void AKnownKtpNumberRebuildsTheRelationListAfterThePrompt()
+        {
+            Run("type txtPolisNoIdentitas 3273011203850002");
+
+            Assert.Equal(new[] { "Pilih : ", "Suami/Istri", "Anak Kandung", "Orang Tua", "Saudara Kandung" }, Items("cboHubunganTertanggung"));
+        }
+
+        [Fact]
+        public void LookupsWhileTypingShowAnAlertWhenTheApiIsDown()
+        {
+            var down = SpajApi.SpajApiServer.Build(new[] { "--urls", "http://127.0.0.1:0" });
+            down.StartAsync().GetAwaiter().GetResult();
+            App.ApiUrl = down.Urls.First();
+            using var phone = Device.Launch(typeof(MainActivity));
+            Assert.EndsWith("ok", phone.Run("type txtLoginKodeAkses AKS1001"));
+            Assert.EndsWith("ok", phone.Run("click btnLogin"));
+            down.StopAsync().GetAwaiter().GetResult();
+
+            Assert.EndsWith("ok", phone.Run("type txtPolisNoIdentitas 3273011203850002"));
+            Assert.StartsWith("Telah terjadi kegagalan", phone.Dialogs.Last().Message);
+            Assert.EndsWith("ok", phone.Run("ok"));
+            Assert.EndsWith("ok", phone.Run("type txtKodeAgen 10010002"));
+            Assert.StartsWith("Telah terjadi kegagalan", phone.Dialogs.Last().Message);
+        }
+
+        [Fact]
+        public void ThePaymentPeriodBackAtThePromptClearsTheTotal()
+        {
+            Run("pick cboPremi 1", "pick cboPembayaranSetoranAwal 2");
+            Assert.Equal("Rp. 16.800.000", Draft.TOTALSETORANAWAL);
+
+            Run("pick cboPembayaranSetoranAwal 0");
+
+            Assert.Equal("", Draft.TOTALSETORANAWAL);
+        }
+
+        [Fact]
+        public void AMonthlyIstikmalPremiumIsStoredWithOneCurrencyPrefix()
+        {
+            Run("pick cboJenisPertanggungan 2", "pick cboPremi 0", "pick cboFrekuensiPremi 1", "pick cboFrekuensiPremi 0", "pick cboFrekuensiPremi 1");
+
+            Assert.Equal("Rp. 350.000", Draft.TOTALSETORANAWAL);
+        }
     }
 }

@@ -571,8 +571,18 @@ namespace SPAJMobile.Droid.Fragments
             else
             {
                 // A null result means GetNama found no connection and has already shown an alert.
-                // The name and licence fields then keep whatever they showed before.
-                var data = await GetNama(txtKodeAgen.Text);
+                // A failed request shows its own alert. The name and licence fields then keep
+                // whatever they showed before.
+                BindingLoginViewModelAgen data;
+                try
+                {
+                    data = await GetNama(txtKodeAgen.Text);
+                }
+                catch (Exception ex)
+                {
+                    ShowAlert("Gagal", "Telah terjadi kegagalan " + ex.Message, false, "");
+                    return;
+                }
 
                 if (data == null)
                 {

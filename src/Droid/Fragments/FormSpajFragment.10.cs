@@ -27,19 +27,29 @@ namespace SPAJMobile.Droid.Fragments
     {
         /// <summary>
         /// Runs on every text change of the ID field, so each keystroke starts its own online
-        /// lookup of relationship options. Because the handler is async void, an exception from the
-        /// request or from deserializing escapes to the UI thread instead of to a caller.
+        /// lookup of relationship options. A failed request shows an alert and returns, as a missing
+        /// connection does. Because the handler is async void, an exception from deserializing
+        /// escapes to the UI thread instead of to a caller.
         /// </summary>
         private async void TxtPolisNoIdentitas_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
         {
-            // With no connection it only shows the alert and returns, so NOKTP and
-            // TERTANGGUNGNOIDENTITAS below are not updated for this keystroke either.
+            // With no connection, or when the request fails, it only shows the alert and returns,
+            // so NOKTP and TERTANGGUNGNOIDENTITAS below are not updated for this keystroke either.
             if (!CrossConnectivity.Current.IsConnected)
             {
                 ShowAlert("Gagal", "Tidak terdeteksi adanya koneksi internet", false, "");
                 return;
             }
-            string json = await client.GetStringAsync("api/user/MasterPH?noktp=" + txtPolisNoIdentitas.Text);
+            string json;
+            try
+            {
+                json = await client.GetStringAsync("api/user/MasterPH?noktp=" + txtPolisNoIdentitas.Text);
+            }
+            catch (Exception ex)
+            {
+                ShowAlert("Gagal", "Telah terjadi kegagalan " + ex.Message, false, "");
+                return;
+            }
 
             List<BindingMaster> templistPHBindingMaster = null;
 
@@ -117,8 +127,8 @@ namespace SPAJMobile.Droid.Fragments
             }
 
             // At position 1 the amount is entered as fixed text rather than computed. For types 4
-            // and 5 a later block overwrites it with an "Rp." prefix, and TOTALSETORANAWAL below
-            // then holds "Rp. Rp. ..." for those types.
+            // and 5 a later block overwrites it with that type's own amount. TOTALSETORANAWAL below
+            // adds the "Rp. " prefix.
             if (cboFrekuensiPremi.SelectedItemPosition == 1)
             {
                 showPeriode.Visibility = ViewStates.Gone;
@@ -126,21 +136,21 @@ namespace SPAJMobile.Droid.Fragments
                     txtTotalSetoranAwal.Text = "350.000";
                 else if (cboPremi.SelectedItemPosition == 1)
                     txtTotalSetoranAwal.Text = "700.000";
-                else if (cboPremi.SelectedItemPosition == 2 && App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 2)
+                else if (cboPremi.SelectedItemPosition == 2 && (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 1 || App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 2))
                     txtTotalSetoranAwal.Text = "1.000.000";
 
                 if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 4)
                 {
                     if (cboPremi.SelectedItemPosition == 0)
-                        txtTotalSetoranAwal.Text = "Rp. 350.000";
+                        txtTotalSetoranAwal.Text = "350.000";
                     else if (cboPremi.SelectedItemPosition == 1)
-                        txtTotalSetoranAwal.Text = "Rp. 500.000";
+                        txtTotalSetoranAwal.Text = "500.000";
                     else if (cboPremi.SelectedItemPosition == 2)
-                        txtTotalSetoranAwal.Text = "Rp. 700.000";
+                        txtTotalSetoranAwal.Text = "700.000";
                     else if (cboPremi.SelectedItemPosition == 3)
-                        txtTotalSetoranAwal.Text = "Rp. 1.000.000";
+                        txtTotalSetoranAwal.Text = "1.000.000";
                     else if (cboPremi.SelectedItemPosition == 4)
-                        txtTotalSetoranAwal.Text = "Rp.2.000.000";
+                        txtTotalSetoranAwal.Text = "2.000.000";
 
                     // Coverage period code 7 belongs to type 4 and code 8 to type 5. The same
                     // codes are set again in the position-2 branch.
@@ -150,15 +160,15 @@ namespace SPAJMobile.Droid.Fragments
                 if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 5)
                 {
                     if (cboPremi.SelectedItemPosition == 0)
-                        txtTotalSetoranAwal.Text = "Rp. 350.000";
+                        txtTotalSetoranAwal.Text = "350.000";
                     else if (cboPremi.SelectedItemPosition == 1)
-                        txtTotalSetoranAwal.Text = "Rp. 500.000";
+                        txtTotalSetoranAwal.Text = "500.000";
                     else if (cboPremi.SelectedItemPosition == 2)
-                        txtTotalSetoranAwal.Text = "Rp. 700.000";
+                        txtTotalSetoranAwal.Text = "700.000";
                     else if (cboPremi.SelectedItemPosition == 3)
-                        txtTotalSetoranAwal.Text = "Rp. 1.000.000";
+                        txtTotalSetoranAwal.Text = "1.000.000";
                     else if (cboPremi.SelectedItemPosition == 4)
-                        txtTotalSetoranAwal.Text = "Rp.2.000.000";
+                        txtTotalSetoranAwal.Text = "2.000.000";
 
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 8;
                 }

@@ -439,7 +439,9 @@ namespace SPAJMobile.Droid.Fragments
             var adapterPremiGain = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPremiGain, "");
             var adapterPremiAsuransiTstikmal = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPremiAsuransiTstikmal, "");
             CustomSpinnerAdapter adapterFrekPembayaran;
-            if (cboJenisPertanggungan.SelectedItemPosition == 1)
+            // The coverage spinner has no adapter yet, so the saved type picks the list: type 2
+            // is Gain Protection, position 1 of the coverage spinner.
+            if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 2)
             {
                 adapterFrekPembayaran = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayFrekPembayaran, "");
             }

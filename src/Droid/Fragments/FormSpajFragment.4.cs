@@ -33,7 +33,7 @@ namespace SPAJMobile.Droid.Fragments
         /// </summary>
         protected async Task UpdatePolisDanTertanggung()
         {
-            var nospaj = "";
+            var nospaj = App.CurrentTableDaftar?.NOSPAJ;
 
             // With no draft loaded there is nothing to read, so the method stops before any widget
             // or record is touched.
@@ -56,7 +56,8 @@ namespace SPAJMobile.Droid.Fragments
             }
 
             // The status and SPAJ number come from a different table in each mode. If no row
-            // matches, stat keeps whatever value it held before this call and nospaj stays empty.
+            // matches, stat keeps whatever value it held before this call and nospaj keeps the
+            // draft's own number.
             if (App.SPAJ_TAMBAHAN_MODE == true)
             {
                 // In this mode the lookup matches PIN_LOGIN against the upper-cased selected SPAJ
@@ -215,8 +216,7 @@ namespace SPAJMobile.Droid.Fragments
             // This is awaited after the copy above, so it works from the birth date that was just
             // copied. NOSPAJ is set only after it finishes.
             await TxtTglLahirTertanggung_DateChanged();
-            // This is always assigned, including an empty string when no status row was found,
-            // which replaces any earlier number.
+            // This is always assigned. When no status row was found it is the draft's own number.
             App.CurrentTableDaftar.NOSPAJ = nospaj;
 
             // The address handlers run after the record has been updated. Only one of the two

@@ -1075,8 +1075,9 @@ namespace SPAJMobile.Droid.Fragments
             cboPertanyaan3_15.ItemSelected += CboPertanyaan3_15_ItemSelected;
             cboPertanyaan3_16.ItemSelected += CboPertanyaan3_16_ItemSelected;
             cboPertanyaan3_17.ItemSelected += CboPertanyaan3_17_ItemSelected;
-            // This is the second subscription of TxtKodeAgen_TextChanged, so it now runs twice for
-            // each text change on the agent code.
+            // TxtKodeAgen_TextChanged is already subscribed above, so it is taken off first and
+            // runs once for each text change on the agent code.
+            txtKodeAgen.TextChanged -= TxtKodeAgen_TextChanged;
             txtKodeAgen.TextChanged += TxtKodeAgen_TextChanged;
 
 

@@ -337,8 +337,7 @@ namespace SPAJMobile.Droid.Fragments
 
             // Thousands separators are inserted by hand according to the digit count. 16800000 has
             // 8 digits and shows as "Rp. 16.800.000", and 4200000 has 7 digits and shows as "Rp.
-            // 4.200.000". Any other length, including an empty total or "0", leaves the TextView's
-            // previous text in place.
+            // 4.200.000". An empty total or "0", the only other lengths, clears the text.
             if (totalpremi.Length == 9)
             {
                 txtTotalSetoranAwal.Text = "Rp. " + totalpremi.ToString().Substring(0, 3) + "." + totalpremi.ToString().Substring(3, 3) + "." + totalpremi.ToString().Substring(6, 3);
@@ -355,9 +354,12 @@ namespace SPAJMobile.Droid.Fragments
             {
                 txtTotalSetoranAwal.Text = "Rp. " + totalpremi.ToString().Substring(0, 3) + "." + totalpremi.ToString().Substring(3, 3);
             }
+            else
+            {
+                txtTotalSetoranAwal.Text = "";
+            }
 
-            // The saved total is whatever the TextView shows, formatted string included, so it may
-            // be the text left from an earlier selection.
+            // The saved total is whatever the TextView shows, formatted string included.
             App.CurrentTableDaftar.TOTALSETORANAWAL = txtTotalSetoranAwal.Text;
         }
 
