@@ -16,7 +16,7 @@ namespace SPAJMobile.Tests
     [Collection("app")]
     public class FormTests : IDisposable
     {
-        private readonly Device device;
+        private Device device;
 
         public FormTests(ApiFixture api)
         {
@@ -221,6 +221,58 @@ namespace SPAJMobile.Tests
             Assert.Contains("\"KOTA DEPOK\"", Shown("txtKabupatenTertanggung"));
             Assert.Equal(new[] { "ANI", "3276015506950003", "JAWA BARAT", "KOTA DEPOK" }, new[] { Draft.TERTANGGUNGNAMA,
                 Draft.TERTANGGUNGNOIDENTITAS, Draft.TERTANGGUNGALAMAT_PROPINSI, Draft.TERTANGGUNGALAMAT_KABUPATEN });
+        }
+
+        /// <summary>
+        /// Closes the app and starts it again with the same access code, so the form opens the
+        /// draft as it was saved.
+        /// </summary>
+        private void Reopen()
+        {
+            device.Dispose();
+            device = Device.Launch(typeof(MainActivity));
+            Run("type txtLoginKodeAkses AKS1001", "click btnLogin");
+        }
+
+        [Fact]
+        public void SwitchingFromGainProtectionToCarlinkproStoresCarlinkpro()
+        {
+            Run("type txtPolisNama RINA KARTIKA", "pick cboJenisPertanggungan 1", "pick cboJenisPertanggungan 4");
+
+            Assert.Equal("Carlinkpro", Draft.JENISPERTANGGUNGAN);
+            Assert.Equal(1, Draft.JENISPERTANGGUNGAN_INT);
+            Assert.Contains("\"Lampiran Unit Link\"", Shown("txtLampiranJudul"));
+        }
+
+        [Fact]
+        public void TheInsuredsTypedPositionAndOccupationSurviveReopeningTheDraft()
+        {
+            Run("type txtPolisNama RINA KARTIKA", "pick cboTertanggungJabatan " + Array.IndexOf(Items("cboTertanggungJabatan"), "LAIN-LAIN"),
+                "type txtTertanggungJabatan KONSULTAN", "pick cboTertanggungPekerjaan " + Array.IndexOf(Items("cboTertanggungPekerjaan"), "LAIN-LAIN"),
+                "type txtTertanggungPekerjaan PENULIS");
+            App.CARDatabase.Connection.Update(Draft);
+
+            Reopen();
+
+            Assert.Contains("\"KONSULTAN\"", Shown("txtTertanggungJabatan"));
+            Assert.Contains("\"PENULIS\"", Shown("txtTertanggungPekerjaan"));
+            Assert.Equal(new[] { "KONSULTAN", "PENULIS" }, new[] { Draft.TERTANGGUNGJABATANTEXT, Draft.TERTANGGUNGPEKERJAANTEXT });
+        }
+
+        [Fact]
+        public void ALostConnectionWhileLoadingTheDeliveryAddressesGivesAnAlert()
+        {
+            using var api = SpajApi.SpajApiServer.Build(new[] { "--urls", "http://127.0.0.1:0" });
+            api.StartAsync().GetAwaiter().GetResult();
+            App.ApiUrl = api.Urls.First();
+            Reopen();
+            Run("type txtPolisNama RINA KARTIKA");
+            api.StopAsync().GetAwaiter().GetResult();
+
+            Run("pick cboAlamatPengirimanPolis 2");
+            Assert.StartsWith("Telah terjadi kegagalan", device.Dialogs.Single().Message);
+            Run("ok", "pick cboAlamatPengirimanPolis 1");
+            Assert.StartsWith("Telah terjadi kegagalan", device.Dialogs.Single().Message);
         }
     }
 }

@@ -983,6 +983,8 @@ namespace SPAJMobile.Droid.Fragments
                 Iimg_alokasi_reguler.Visibility = ViewStates.Gone;
                 Iimg_alokasi_topup.Visibility = ViewStates.Gone;
 
+                tblDaftar.JENISPERTANGGUNGAN = "Carlinkpro";
+                tblDaftar.JENISPERTANGGUNGAN_INT = 1;
                 // No benefit or term is calculated for this product, so both fields are cleared.
                 txtUangPertanggungan.Text = "Rp. ";
                 txtMasaPertanggungan.Text = "";

@@ -435,17 +435,12 @@ namespace SPAJMobile.Droid.Fragments
         private async Task TxtTglLahir_TextChanged()
         {
             bool parse = true;
-            // If the text is empty, tanggal stays at the current time, so the future-date check
-            // passes. The save in the else branch then calls Convert.ToDateTime on an empty
-            // string, which throws a FormatException.
             DateTime tanggal = DateTime.Now;
 
-            if (!string.IsNullOrEmpty(txtTglLahir.Text))
+            // Empty text or text that does not parse as a date is left as it is and not stored.
+            if (!DateTime.TryParse(txtTglLahir.Text,out tanggal))
             {
-                // The result of TryParse is ignored. On failure the out parameter is set to
-                // DateTime.MinValue, which also passes the future-date check, so unparseable text
-                // reaches the else branch.
-                DateTime.TryParse(txtTglLahir.Text,out tanggal);
+                return;
             }
 
             // The comparison includes the time of day. A date picked for today at midnight is

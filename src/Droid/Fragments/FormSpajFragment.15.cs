@@ -128,8 +128,17 @@ namespace SPAJMobile.Droid.Fragments
                         var token = App.SPAJ_TAMBAHAN_MODE ? App.CurrentTableDaftar.PIN_LOGIN : App.CurrentUser.TOKEN;
                         // The token goes into the query string without encoding, so a token that
                         // holds '&', '=' or spaces changes the request. A network or HTTP failure
-                        // throws out of this async void handler.
-                        string responseString = await client.GetStringAsync("api/user/getAlamatKirimPolis?Token=" + token + "&kode=Lancar");
+                        // gives an alert and, as with no connection, leaves the lists as they were.
+                        string responseString;
+                        try
+                        {
+                            responseString = await client.GetStringAsync("api/user/getAlamatKirimPolis?Token=" + token + "&kode=Lancar");
+                        }
+                        catch (Exception ex)
+                        {
+                            ShowAlert("Gagal", "Telah terjadi kegagalan " + ex.Message, false, "");
+                            return;
+                        }
                         ModelAlamatKirimPolis alamatKirimPolis = await Task.Run(() => JsonConvert.DeserializeObject<ModelAlamatKirimPolis>(responseString));
                         if (alamatKirimPolis != null)
                         {
@@ -228,7 +237,16 @@ namespace SPAJMobile.Droid.Fragments
                     else
                     {
                         var token = App.SPAJ_TAMBAHAN_MODE ? App.CurrentTableDaftar.PIN_LOGIN : App.CurrentUser.TOKEN;
-                        string responseString = await client.GetStringAsync("api/user/getAlamatKirimPolis?Token=" + token + "&kode=Agen");
+                        string responseString;
+                        try
+                        {
+                            responseString = await client.GetStringAsync("api/user/getAlamatKirimPolis?Token=" + token + "&kode=Agen");
+                        }
+                        catch (Exception ex)
+                        {
+                            ShowAlert("Gagal", "Telah terjadi kegagalan " + ex.Message, false, "");
+                            return;
+                        }
                         ModelAlamatKirimPolis alamatKirimPolis = await Task.Run(() => JsonConvert.DeserializeObject<ModelAlamatKirimPolis>(responseString));
                         if (alamatKirimPolis != null)
                         {
@@ -294,8 +312,6 @@ namespace SPAJMobile.Droid.Fragments
                     AlamatLancar.Visibility = ViewStates.Gone;
                     AlamatAgen.Visibility = ViewStates.Gone;
 
-                    // PROPINSIKIRIMPOLIS is not among the fields cleared here, so a province
-                    // copied in by an earlier choice survives into the draft.
                     App.CurrentTableDaftar.ALAMATKIRIMPOLIS = "";
                     App.CurrentTableDaftar.RTKIRIMPOLIS = "";
                     App.CurrentTableDaftar.RWKIRIMPOLIS = "";
@@ -303,6 +319,7 @@ namespace SPAJMobile.Droid.Fragments
                     App.CurrentTableDaftar.KECAMATANKIRIMPOLIS = "";
                     App.CurrentTableDaftar.KABUPATENKIRIMPOLIS = "";
                     App.CurrentTableDaftar.KODEPOSKIRIMPOLIS = "";
+                    App.CurrentTableDaftar.PROPINSIKIRIMPOLIS = "";
                     App.CurrentTableDaftar.NAMAKIRIMPOLIS = "";
                     App.CurrentTableDaftar.EMAILKIRIMPOLIS = "";
                     App.CurrentTableDaftar.UPKIRIMPOLIS = "";

@@ -327,8 +327,7 @@ namespace SPAJMobile.Droid.Fragments
                         if (App.CurrentTableDaftar.TERTANGGUNGJABATAN.ToString() == dataan.SCODE)
                         {
                             selPos = kunci_JabatanCT;
-                            // The matched description is kept so it can seed the free-text field
-                            // when the saved choice is "LAIN-LAIN".
+                            // The matched description is kept for a draft with no stored text.
                             jabatanTertanggungText = dataan.SDESC;
                         }
                     }
@@ -352,9 +351,9 @@ namespace SPAJMobile.Droid.Fragments
                     cboTertanggungJabatan.SetSelection(0);
                 }
 
-                // This overwrites the stored text with the master description before the free-text
-                // check reads it.
-                App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT = jabatanTertanggungText;
+                // A stored text, such as the one typed for "LAIN-LAIN", is kept; only a draft without
+                // one takes the master description.
+                App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT = App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT ?? jabatanTertanggungText;
 
                 if (((Java.Lang.Object)cboTertanggungJabatan.SelectedItem).ToString() == "LAIN-LAIN")
                 {
@@ -456,8 +455,7 @@ namespace SPAJMobile.Droid.Fragments
                         if (App.CurrentTableDaftar.TERTANGGUNGPEKERJAAN.ToString() == dataan.SCODE)
                         {
                             selPos = kunci_PekerjaanCT;
-                            // The matched description seeds the free-text field if the restored
-                            // choice is "LAIN-LAIN".
+                            // The matched description is kept for a draft with no stored text.
                             pekerjaanTertanggungText = dataan.SDESC;
                         }
                     }
@@ -479,9 +477,9 @@ namespace SPAJMobile.Droid.Fragments
                     cboTertanggungPekerjaan.SetSelection(0);
                 }
 
-                // This resets the stored text to the matched description, or to empty when nothing
-                // matched, before the "LAIN-LAIN" branch reads it.
-                App.CurrentTableDaftar.TERTANGGUNGPEKERJAANTEXT = pekerjaanTertanggungText;
+                // A stored text, such as the one typed for "LAIN-LAIN", is kept; only a draft without
+                // one takes the matched description, or empty when nothing matched.
+                App.CurrentTableDaftar.TERTANGGUNGPEKERJAANTEXT = App.CurrentTableDaftar.TERTANGGUNGPEKERJAANTEXT ?? pekerjaanTertanggungText;
                 if (((Java.Lang.Object)cboTertanggungPekerjaan.SelectedItem).ToString() ==
                     "LAIN-LAIN")
                 {
