@@ -16,7 +16,7 @@ namespace SPAJMobile.Tests
     [Collection("app")]
     public class FormTests : IDisposable
     {
-        private readonly Device device;
+        private Device device;
 
         public FormTests(ApiFixture api)
         {
@@ -67,6 +67,17 @@ namespace SPAJMobile.Tests
             Run("click " + field);
             Assert.True(device.Dialogs.Last().IsDatePicker);
             Run("date " + date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>
+        /// Closes the app and starts it again with the same access code, so the form opens the
+        /// draft as it was saved.
+        /// </summary>
+        private void Reopen()
+        {
+            device.Dispose();
+            device = Device.Launch(typeof(MainActivity));
+            Run("type txtLoginKodeAkses AKS1001", "click btnLogin");
         }
 
         [Fact]
@@ -232,24 +243,6 @@ namespace SPAJMobile.Tests
         }
 
         [Fact]
-        public void LookupsWhileTypingShowAnAlertWhenTheApiIsDown()
-        {
-            var down = SpajApi.SpajApiServer.Build(new[] { "--urls", "http://127.0.0.1:0" });
-            down.StartAsync().GetAwaiter().GetResult();
-            App.ApiUrl = down.Urls.First();
-            using var phone = Device.Launch(typeof(MainActivity));
-            Assert.EndsWith("ok", phone.Run("type txtLoginKodeAkses AKS1001"));
-            Assert.EndsWith("ok", phone.Run("click btnLogin"));
-            down.StopAsync().GetAwaiter().GetResult();
-
-            Assert.EndsWith("ok", phone.Run("type txtPolisNoIdentitas 3273011203850002"));
-            Assert.StartsWith("Telah terjadi kegagalan", phone.Dialogs.Last().Message);
-            Assert.EndsWith("ok", phone.Run("ok"));
-            Assert.EndsWith("ok", phone.Run("type txtKodeAgen 10010002"));
-            Assert.StartsWith("Telah terjadi kegagalan", phone.Dialogs.Last().Message);
-        }
-
-        [Fact]
         public void ThePaymentPeriodBackAtThePromptClearsTheTotal()
         {
             Run("pick cboPremi 1", "pick cboPembayaranSetoranAwal 2");
@@ -266,6 +259,51 @@ namespace SPAJMobile.Tests
             Run("pick cboJenisPertanggungan 2", "pick cboPremi 0", "pick cboFrekuensiPremi 1", "pick cboFrekuensiPremi 0", "pick cboFrekuensiPremi 1");
 
             Assert.Equal("Rp. 350.000", Draft.TOTALSETORANAWAL);
+        }
+
+        [Fact]
+        public void SwitchingFromGainProtectionToCarlinkproStoresCarlinkpro()
+        {
+            Run("type txtPolisNama RINA KARTIKA", "pick cboJenisPertanggungan 1", "pick cboJenisPertanggungan 4");
+
+            Assert.Equal("Carlinkpro", Draft.JENISPERTANGGUNGAN);
+            Assert.Equal(1, Draft.JENISPERTANGGUNGAN_INT);
+            Assert.Contains("\"Lampiran Unit Link\"", Shown("txtLampiranJudul"));
+        }
+
+        [Fact]
+        public void TheInsuredsTypedPositionAndOccupationSurviveReopeningTheDraft()
+        {
+            Run("type txtPolisNama RINA KARTIKA", "pick cboTertanggungJabatan " + Array.IndexOf(Items("cboTertanggungJabatan"), "LAIN-LAIN"),
+                "type txtTertanggungJabatan KONSULTAN", "pick cboTertanggungPekerjaan " + Array.IndexOf(Items("cboTertanggungPekerjaan"), "LAIN-LAIN"),
+                "type txtTertanggungPekerjaan PENULIS");
+            App.CARDatabase.Connection.Update(Draft);
+
+            Reopen();
+
+            Assert.Contains("\"KONSULTAN\"", Shown("txtTertanggungJabatan"));
+            Assert.Contains("\"PENULIS\"", Shown("txtTertanggungPekerjaan"));
+            Assert.Equal(new[] { "KONSULTAN", "PENULIS" }, new[] { Draft.TERTANGGUNGJABATANTEXT, Draft.TERTANGGUNGPEKERJAANTEXT });
+        }
+
+        [Fact]
+        public void LookupsAndTheDeliveryAddressesShowAnAlertWhenTheApiIsDown()
+        {
+            using var api = SpajApi.SpajApiServer.Build(new[] { "--urls", "http://127.0.0.1:0" });
+            api.StartAsync().GetAwaiter().GetResult();
+            App.ApiUrl = api.Urls.First();
+            Reopen();
+            Run("type txtPolisNama RINA KARTIKA");
+            api.StopAsync().GetAwaiter().GetResult();
+
+            Run("type txtPolisNoIdentitas 3273011203850002");
+            Assert.StartsWith("Telah terjadi kegagalan", device.Dialogs.Single().Message);
+            Run("ok", "type txtKodeAgen 10010002");
+            Assert.StartsWith("Telah terjadi kegagalan", device.Dialogs.Single().Message);
+            Run("ok", "pick cboAlamatPengirimanPolis 2");
+            Assert.StartsWith("Telah terjadi kegagalan", device.Dialogs.Single().Message);
+            Run("ok", "pick cboAlamatPengirimanPolis 1");
+            Assert.StartsWith("Telah terjadi kegagalan", device.Dialogs.Single().Message);
         }
     }
 }
