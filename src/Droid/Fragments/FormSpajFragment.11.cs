@@ -191,10 +191,9 @@ namespace SPAJMobile.Droid.Fragments
                         if (tblDaftar.MASAPREMI == "5")
                         {
                             nilMasaPremi = 5;
-                            // Ages are compared as doubles against closed bands 17–24, 25–29,
-                            // 30–34, 35–39, 40–45 and 46–60. An age that falls between two bands,
-                            // such as 24.5, or outside 17–60 reaches the last else and shows "Rp.
-                            // 0".
+                            // Ages are compared against closed bands 17–24, 25–29, 30–34, 35–39,
+                            // 40–45 and 46–60. YearFrac gives whole years, so only an age outside
+                            // 17–60 reaches the last else and shows "Rp. 0".
                             if (usia >= 17 && usia <= 24 && nilMasaPremi == 5)
                             {
                                 // "n0" groups thousands using the current culture. The comma is

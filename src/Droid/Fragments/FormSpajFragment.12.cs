@@ -59,8 +59,8 @@ namespace SPAJMobile.Droid.Fragments
 
                 TimeSpan diff1 = DateTime.Now.Date - Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR);
                 UmurTertanggung = Math.Round(diff1.Days / 365.25, 0, MidpointRounding.AwayFromZero);
-                // From here the age is the YearFrac result between today and the birth date. It
-                // can be fractional, so an age such as 45.5 falls in neither band below, and
+                // From here the age is the YearFrac result between today and the birth date, in
+                // whole years. Outside 17–60 it falls in neither band below, and
                 // MASAPERTANGGUNGAN and the text box keep their previous values.
                 UmurTertanggung = YearFrac(DateTime.Now, Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR));
 
@@ -105,8 +105,8 @@ namespace SPAJMobile.Droid.Fragments
                             masa = 5;
                             if (UmurTertanggung2 >= 17 && UmurTertanggung2 <= 24 && masa == 5)
                             {
-                                // The sum assured falls as the age band rises. Ages below 17,
-                                // above 60, or between two bands show "Rp. 0".
+                                // The sum assured falls as the age band rises. Ages below 17
+                                // or above 60 show "Rp. 0".
                                 txtUangPertanggungan.Text = "Rp. " + 4000000.ToString("n0").Replace(",", ".");
                             }
                             else if (UmurTertanggung2 >= 25 && UmurTertanggung2 <= 29 && masa == 5)

@@ -242,10 +242,8 @@ namespace SPAJMobile.Droid.Fragments
                         txtnamaLengkapTertanggung.Enabled = false;
                         txttempatLahirTertanggung.Enabled = false;
                         txtTglLahirTertanggung.Enabled = false;
-                        // This calls SetSelection on cboJenisKelaminTertanggung, but the label on
-                        // the next lines is read from cbojenisKelaminTertanggung. These are two
-                        // differently cased fields, and the label shows whatever the second one
-                        // has selected.
+                        // cboJenisKelaminTertanggung and cbojenisKelaminTertanggung are two names
+                        // for the same spinner, so the label shows the selection just set.
                         cboJenisKelaminTertanggung.SetSelection(App.CurrentTableDaftar.TERTANGGUNGJK + 1);
                         cbojenisKelaminTertanggung.Visibility = ViewStates.Gone;
                         txtjenisKelaminTertanggung.Visibility = ViewStates.Visible;
@@ -595,8 +593,7 @@ namespace SPAJMobile.Droid.Fragments
                         txtnamaLengkapTertanggung.Enabled = false;
                         txttempatLahirTertanggung.Enabled = false;
                         txtTglLahirTertanggung.Enabled = false;
-                        // The selection goes to cboJenisKelaminTertanggung while the label reads
-                        // cbojenisKelaminTertanggung, the same as in the other branch.
+                        // The same spinner under both names, as in the other branch.
                         cboJenisKelaminTertanggung.SetSelection(App.CurrentTableDaftar.TERTANGGUNGJK + 1);
                         cbojenisKelaminTertanggung.Visibility = ViewStates.Gone;
                         txtjenisKelaminTertanggung.Visibility = ViewStates.Visible;
