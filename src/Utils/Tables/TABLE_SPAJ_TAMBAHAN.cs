@@ -511,8 +511,7 @@ namespace SPAJMobile.Utils.Tables
     }
 
     /// <summary>
-    /// Coaching report rows per user; its list method is named GetTableBonus but reads
-    /// TablePembinaan.
+    /// Coaching report rows per user.
     /// </summary>
     public class TablePembinaan
     {
@@ -536,7 +535,7 @@ namespace SPAJMobile.Utils.Tables
         /// <summary>
         /// Returns all coaching rows, not only those of one user.
         /// </summary>
-        public IEnumerable<TablePembinaan> GetTableBonus()
+        public IEnumerable<TablePembinaan> GetTablePembinaans()
         {
             return (from t in _connection.Table<TablePembinaan>()
                     select t).ToList();
