@@ -113,14 +113,14 @@ namespace SPAJMobile
                 // The lookup runs against the value just stored, so later reads of
                 // CurrentIDStaterKitSPAJTambahan already see the new key even while the row is
                 // being created.
-                var x = CARDatabase.Connection.Table<TableSPAJTambahan>().Where(p => p.PIN_LOGIN == value).FirstOrDefault();
-                if (x == null)
+                var draft = CARDatabase.Connection.Table<TableSPAJTambahan>().Where(p => p.PIN_LOGIN == value).FirstOrDefault();
+                if (draft == null)
                 {
                     var NOSPAJ = "";
-                    var ss = CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Where(p => p.PIN_LOGIN == currentIDStaterKitSPAJTambahan).FirstOrDefault();
-                    if (ss != null)
+                    var kit = CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Where(p => p.PIN_LOGIN == currentIDStaterKitSPAJTambahan).FirstOrDefault();
+                    if (kit != null)
                     {
-                        NOSPAJ = ss.NO_SPAJ;
+                        NOSPAJ = kit.NO_SPAJ;
                     }
                     // This goes through the property setter, so the JSON snapshot in
                     // TableDaftarSPAJTambahanOld is taken before the row is inserted and describes
@@ -156,7 +156,7 @@ namespace SPAJMobile
                 {
                     // An existing row is reused unchanged, so assigning the same key twice creates
                     // no duplicate.
-                    CurrentTableDaftarSPAJTambahan = x;
+                    CurrentTableDaftarSPAJTambahan = draft;
                 }
             }
         }
@@ -187,10 +187,10 @@ namespace SPAJMobile
                     if (tableDaftar == null)
                     {
                         var NOSPAJ = "";
-                        var ss = CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Where(p => p.PIN_LOGIN == currentIDStaterKit).FirstOrDefault();
-                        if (ss != null)
+                        var kit = CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Where(p => p.PIN_LOGIN == currentIDStaterKit).FirstOrDefault();
+                        if (kit != null)
                         {
-                            NOSPAJ = ss.NO_SPAJ;
+                            NOSPAJ = kit.NO_SPAJ;
                         }
                         CurrentTableDaftar = new TableDaftar()
                         {
@@ -231,10 +231,10 @@ namespace SPAJMobile
                     // If no starter kit matches, NOSPAJ stays empty rather than null, and the
                     // draft is still created.
                     var NOSPAJ = "";
-                    var ss = CARDatabase.Connection.Table<TableStaterKit>().Where(p => p.ID_STATERKIT == currentIDStaterKit).FirstOrDefault();
-                    if (ss != null)
+                    var kit = CARDatabase.Connection.Table<TableStaterKit>().Where(p => p.ID_STATERKIT == currentIDStaterKit).FirstOrDefault();
+                    if (kit != null)
                     {
-                        NOSPAJ = ss.ID_SPAJ;
+                        NOSPAJ = kit.ID_SPAJ;
                     }
                     CurrentTableDaftar = new TableDaftar()
                     {
@@ -273,8 +273,7 @@ namespace SPAJMobile
             {
                 var assembly = typeof(App).GetTypeInfo().Assembly;
                 var assemblyName = new AssemblyName(assembly.FullName);
-                var g = assemblyName.Version.ToString();
-                return g;
+                return assemblyName.Version.ToString();
             }
         }
 
@@ -289,8 +288,8 @@ namespace SPAJMobile
         public static Android.Net.Uri URI_FOTO_4 { get; set; }
         public static Android.Net.Uri URI_FOTO_5 { get; set; }
         public static Android.Net.Uri URI_FOTO_6 { get; set; }
-        public static Android.Support.V4.App.Fragment lampiran = new Android.Support.V4.App.Fragment();
-        public static Android.Support.V4.App.Fragment dokumen = new Android.Support.V4.App.Fragment();
+        public static Fragment lampiran = new Fragment();
+        public static Fragment dokumen = new Fragment();
 
         
 
@@ -346,15 +345,15 @@ namespace SPAJMobile
                     string result = await client.GetStringAsync("api/user/master");
                     // Parsing runs on a worker thread so that a large master list does not block
                     // the caller's thread.
-                    var products = await System.Threading.Tasks.Task.Run(() =>
+                    var masterRows = await Task.Run(() =>
                     {
                         return JsonConvert.DeserializeObject<List<BindingMaster>>(result);
                     });
 
-                    if (products != null)
+                    if (masterRows != null)
                     {
-                        List<TableMaster> ret = new List<TableMaster>();
-                        foreach (var p in products)
+                        List<TableMaster> rows = new List<TableMaster>();
+                        foreach (var p in masterRows)
                         {
                             var tm = new TableMaster()
                             {
@@ -366,12 +365,12 @@ namespace SPAJMobile
                             // the rows before it stored, and the exception is then caught
                             // below and the call returns false.
                             CARDatabase.Connection.Insert(tm);
-                            ret.Add(tm);
+                            rows.Add(tm);
                         }
 
                         // The lists are grouped by TIPE, so each key holds every server row of
                         // that type in server order.
-                        MASTER_DATA = ret.GroupBy(p => p.TIPE)
+                        MASTER_DATA = rows.GroupBy(p => p.TIPE)
                                          .ToDictionary(item => item.Key, item => item.ToList());
 
                         //OVERRIDDEN LOCALLY
@@ -397,7 +396,7 @@ namespace SPAJMobile
                         return true;
                     }
                 }
-                catch (System.Exception)
+                catch (Exception)
                 {
 
                 }
@@ -409,17 +408,15 @@ namespace SPAJMobile
         /// sFilePath must be an absolute URI, because the Uri constructor throws on a relative
         /// path. Download errors are passed on to the caller, not caught here.
         /// </summary>
-        public static async Task<System.IO.MemoryStream> DownloadAsync(string sFilePath)
+        public static async Task<MemoryStream> DownloadAsync(string sFilePath)
         {
-            string uri = sFilePath;
-            Uri uriResult = new Uri(uri);
+            Uri uriResult = new Uri(sFilePath);
 
             HttpClientHandler clientHandler = new HttpClientHandler();
 
             using HttpClient client = new HttpClient(clientHandler);
             client.BaseAddress = uriResult;
-            var dat = await client.GetByteArrayAsync(uriResult);
-            byte[] data = dat;
+            byte[] data = await client.GetByteArrayAsync(uriResult);
             MemoryStream stream = new MemoryStream();
 
             stream.Write(data, 0, data.Length);
@@ -439,8 +436,7 @@ namespace SPAJMobile
             MemoryStream stream = new MemoryStream();
             await Task.Run(() =>
             {
-                var bytes = Data;
-                stream.Write(bytes, 0, bytes.Length);
+                stream.Write(Data, 0, Data.Length);
                 stream.Seek(0, SeekOrigin.Begin);
                 return;
             });
