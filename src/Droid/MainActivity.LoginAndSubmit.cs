@@ -666,10 +666,10 @@ namespace SPAJMobile.Droid
         void ShowAlert(string title, string msg, bool openUri, string uri)
         {
 
-            AlertDialog.Builder alertDialog = new AlertDialog.Builder(this);
-            alertDialog.SetTitle(title);
-            alertDialog.SetMessage(msg);
-            alertDialog.SetPositiveButton("OK", (senderAlert, args) =>
+            AlertDialog.Builder builder = new AlertDialog.Builder(this);
+            builder.SetTitle(title);
+            builder.SetMessage(msg);
+            builder.SetPositiveButton("OK", (senderAlert, args) =>
             {
                 if (openUri)
                 {
@@ -680,7 +680,7 @@ namespace SPAJMobile.Droid
 
             });
 
-            Dialog dialog = alertDialog.Create();
+            Dialog dialog = builder.Create();
             dialog.SetCanceledOnTouchOutside(false);
             dialog.SetCancelable(false);
             dialog.Show();

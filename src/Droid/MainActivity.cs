@@ -83,7 +83,7 @@ namespace SPAJMobile.Droid
 
             // Scratch values shared by every newline scan below. Each scan resets breakFirstLoop
             // to 0 before it starts.
-            string trimmedString = "";
+            string scannedText = "";
             int breakFirstLoop = 0;
 
             // Null, empty and whitespace-only values are all turned into "-". Later checks then
@@ -91,7 +91,7 @@ namespace SPAJMobile.Droid
             string hubungan = string.IsNullOrWhiteSpace(App.CurrentTableDaftar.HUBUNGAN) ? "-" : App.CurrentTableDaftar.HUBUNGAN;
             // Read here, but only tested near the end, after the insured and beneficiary checks.
             // It applies in every mode.
-            string trimmed_hubungan = string.IsNullOrWhiteSpace(App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_CODE) ? "-" : App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_CODE;
+            string hubunganCalonPolis = string.IsNullOrWhiteSpace(App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_CODE) ? "-" : App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_CODE;
 
             // The agent, bank, tax and member checks only run for a normal registration. In
             // SPAJ_TAMBAHAN_MODE this whole block is skipped.
@@ -727,10 +727,10 @@ namespace SPAJMobile.Droid
                     else
                     {
                         breakFirstLoop = 0;
-                        trimmedString = App.CurrentTableDaftar.POLISNAMA;
+                        scannedText = App.CurrentTableDaftar.POLISNAMA;
                         // The scan stops at the first CR or LF, so only one alert is shown even
                         // when the name has several line breaks.
-                        foreach (char letter in trimmedString.ToCharArray())
+                        foreach (char letter in scannedText.ToCharArray())
                         {
                             if (letter == '\r' || letter == '\n')
                             {
@@ -762,8 +762,8 @@ namespace SPAJMobile.Droid
                     else
                     {
                         breakFirstLoop = 0;
-                        trimmedString = App.CurrentTableDaftar.POLISTMPTLAHIR;
-                        foreach (char letter in trimmedString.ToCharArray())
+                        scannedText = App.CurrentTableDaftar.POLISTMPTLAHIR;
+                        foreach (char letter in scannedText.ToCharArray())
                         {
                             if (letter == '\r' || letter == '\n')
                             {
@@ -1051,8 +1051,8 @@ namespace SPAJMobile.Droid
                     else
                     {
                         breakFirstLoop = 0;
-                        trimmedString = App.CurrentTableDaftar.POLISNOIDENTITAS;
-                        foreach (char letter in trimmedString.ToCharArray())
+                        scannedText = App.CurrentTableDaftar.POLISNOIDENTITAS;
+                        foreach (char letter in scannedText.ToCharArray())
                         {
                             if (letter == '\r' || letter == '\n')
                             {
@@ -1097,8 +1097,8 @@ namespace SPAJMobile.Droid
                         else
                         {
                             breakFirstLoop = 0;
-                            trimmedString = App.CurrentTableDaftar.POLISEMAIL;
-                            foreach (char letter in trimmedString.ToCharArray())
+                            scannedText = App.CurrentTableDaftar.POLISEMAIL;
+                            foreach (char letter in scannedText.ToCharArray())
                             {
                                 if (letter == '\r' || letter == '\n')
                                 {
@@ -1136,8 +1136,8 @@ namespace SPAJMobile.Droid
                         else
                         {
                             breakFirstLoop = 0;
-                            trimmedString = App.CurrentTableDaftar.EMAIL_POLIS_KONFIRM;
-                            foreach (char letter in trimmedString.ToCharArray())
+                            scannedText = App.CurrentTableDaftar.EMAIL_POLIS_KONFIRM;
+                            foreach (char letter in scannedText.ToCharArray())
                             {
                                 if (letter == '\r' || letter == '\n')
                                 {
@@ -1308,8 +1308,8 @@ namespace SPAJMobile.Droid
                         else
                         {
                             breakFirstLoop = 0;
-                            trimmedString = App.CurrentTableDaftar.TERTANGGUNGNAMA;
-                            foreach (char letter in trimmedString.ToCharArray())
+                            scannedText = App.CurrentTableDaftar.TERTANGGUNGNAMA;
+                            foreach (char letter in scannedText.ToCharArray())
                             {
                                 if (letter == '\r' || letter == '\n')
                                 {
@@ -1341,8 +1341,8 @@ namespace SPAJMobile.Droid
                         else
                         {
                             breakFirstLoop = 0;
-                            trimmedString = App.CurrentTableDaftar.TERTANGGUNGTMPTLAHIR;
-                            foreach (char letter in trimmedString.ToCharArray())
+                            scannedText = App.CurrentTableDaftar.TERTANGGUNGTMPTLAHIR;
+                            foreach (char letter in scannedText.ToCharArray())
                             {
                                 if (letter == '\r' || letter == '\n')
                                 {
@@ -1630,8 +1630,8 @@ namespace SPAJMobile.Droid
                         else
                         {
                             breakFirstLoop = 0;
-                            trimmedString = App.CurrentTableDaftar.TERTANGGUNGNOIDENTITAS;
-                            foreach (char letter in trimmedString.ToCharArray())
+                            scannedText = App.CurrentTableDaftar.TERTANGGUNGNOIDENTITAS;
+                            foreach (char letter in scannedText.ToCharArray())
                             {
                                 if (letter == '\r' || letter == '\n')
                                 {
@@ -1657,8 +1657,8 @@ namespace SPAJMobile.Droid
                         else
                         {
                             breakFirstLoop = 0;
-                            trimmedString = App.CurrentTableDaftar.TERTANGGUNGEMAIL;
-                            foreach (char letter in trimmedString.ToCharArray())
+                            scannedText = App.CurrentTableDaftar.TERTANGGUNGEMAIL;
+                            foreach (char letter in scannedText.ToCharArray())
                             {
                                 if (letter == '\r' || letter == '\n')
                                 {
@@ -1775,7 +1775,7 @@ namespace SPAJMobile.Droid
                 {
                     // The relationship between policyholder and insured is required in every mode,
                     // including when they are the same person.
-                    if (trimmed_hubungan == "-")
+                    if (hubunganCalonPolis == "-")
                     {
                         ShowAlert("Pendaftaran SPAJ", "Hubungan Calon Pemegang Polis dengan Tertanggung harus diisi.", false, "");
                         balik();
@@ -1927,28 +1927,28 @@ namespace SPAJMobile.Droid
                             // Convert.ToDateTime parses with the current culture and throws if the
                             // stored birth date cannot be parsed. The age checks below use only
                             // the YearFrac results.
-                            TimeSpan elapsedTime1 = DateTime.Now.Date - Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR);
-                            double difference = Math.Round((double)elapsedTime1.Days / 365.25, 0, MidpointRounding.AwayFromZero);
-                            double total = difference;
-                            int age = Convert.ToInt32(total);
-                            age = YearFrac(DateTime.Now, Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR));
+                            TimeSpan elapsedTimeTertanggung = DateTime.Now.Date - Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR);
+                            double differenceTertanggung = Math.Round((double)elapsedTimeTertanggung.Days / 365.25, 0, MidpointRounding.AwayFromZero);
+                            double totalTertanggung = differenceTertanggung;
+                            int ageTertanggung = Convert.ToInt32(totalTertanggung);
+                            ageTertanggung = YearFrac(DateTime.Now, Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR));
 
-                            TimeSpan elapsedTime = DateTime.Now.Date - Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR);
-                            double difference1 = Math.Round((double)elapsedTime.Days / 365.25, 0, MidpointRounding.AwayFromZero);
-                            double total1 = difference1;
-                            int age1 = Convert.ToInt32(total1);
-                            age1 = YearFrac(DateTime.Now, Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR));
+                            TimeSpan elapsedTimePolis = DateTime.Now.Date - Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR);
+                            double differencePolis = Math.Round((double)elapsedTimePolis.Days / 365.25, 0, MidpointRounding.AwayFromZero);
+                            double totalPolis = differencePolis;
+                            int agePolis = Convert.ToInt32(totalPolis);
+                            agePolis = YearFrac(DateTime.Now, Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR));
 
                             if (isValid)
                             {
                                 // Ages 17 and 60 both pass. 16 and 61 fail.
-                                if (age < 17)
+                                if (ageTertanggung < 17)
                                 {
                                     ShowAlert("Pendaftaran SPAJ", "Calon tertanggung harus 17 tahun keatas", false, "");
                                     balik();
                                     isValid = false;
                                 }
-                                else if (age > 60)
+                                else if (ageTertanggung > 60)
                                 {
                                     ShowAlert("Pendaftaran SPAJ", "Calon tertanggung harus 60 tahun kebawah", false, "");
                                     balik();
@@ -1976,17 +1976,17 @@ namespace SPAJMobile.Droid
                             // This is a plain difference of calendar years, so month and day are
                             // ignored. Someone born late in a year counts as one year older than
                             // their exact age until their birthday.
-                            int age2 = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR).Year;
-                            int age3 = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR).Year;
+                            int ageTertanggung = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR).Year;
+                            int agePolis = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR).Year;
 
                             if (isValid)
                             {
-                                if (age2 > 59)
+                                if (ageTertanggung > 59)
                                 {
                                     // A year difference of exactly 60 still passes when the birth
                                     // month is later than the current month and the month count
                                     // below is at most 5. A difference of 61 or more always fails.
-                                    if (age2 == 60)
+                                    if (ageTertanggung == 60)
                                     {
                                         if (Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR).Month > DateTime.Now.Month)
                                         {
@@ -1994,9 +1994,9 @@ namespace SPAJMobile.Droid
                                             // give (12 - 12) + 3 = 3, which passes. Birth month 9
                                             // and current month 8 give (12 - 9) + 8 = 11, which
                                             // fails.
-                                            int tempAge = (12 - Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR).Month) + DateTime.Now.Month;
+                                            int selisihBulan = (12 - Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR).Month) + DateTime.Now.Month;
 
-                                            if (tempAge > 5)
+                                            if (selisihBulan > 5)
                                             {
                                                 ShowAlert("Pendaftaran SPAJ", "Calon tertanggung harus 59 tahun 5 bulan kebawah", false, "");
                                                 balik();
@@ -2021,7 +2021,7 @@ namespace SPAJMobile.Droid
                                 // whose year difference is below 17 needs both a birth certificate
                                 // and a family card photo, and each missing one raises its own
                                 // alert.
-                                if (age2 < 17)
+                                if (ageTertanggung < 17)
                                 {
                                     if (string.IsNullOrEmpty(App.CurrentTableDaftar.BINARY_AKTE_LAHIR) && string.IsNullOrEmpty(App.CurrentTableDaftar.BINARY_AKTE_LAHIR_URL))
                                     {
