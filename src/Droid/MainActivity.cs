@@ -1727,7 +1727,7 @@ namespace SPAJMobile.Droid
 
                         // Opens a new Database and reads every beneficiary row for this key into
                         // memory.
-                        List<PenerimaManfaat> penerimamanfaat = new SPAJMobile.Utils.Database()
+                        List<PenerimaManfaat> penerimamanfaat = new Database()
                             .Connection
                             .Table<PenerimaManfaat>()
                             .Where(p => p.NOSPAJ == spaj)
@@ -1928,15 +1928,13 @@ namespace SPAJMobile.Droid
                             // stored birth date cannot be parsed. The age checks below use only
                             // the YearFrac results.
                             TimeSpan elapsedTimeTertanggung = DateTime.Now.Date - Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR);
-                            double differenceTertanggung = Math.Round((double)elapsedTimeTertanggung.Days / 365.25, 0, MidpointRounding.AwayFromZero);
-                            double totalTertanggung = differenceTertanggung;
-                            int ageTertanggung = Convert.ToInt32(totalTertanggung);
+                            double differenceTertanggung = Math.Round(elapsedTimeTertanggung.Days / 365.25, 0, MidpointRounding.AwayFromZero);
+                            int ageTertanggung = Convert.ToInt32(differenceTertanggung);
                             ageTertanggung = YearFrac(DateTime.Now, Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR));
 
                             TimeSpan elapsedTimePolis = DateTime.Now.Date - Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR);
-                            double differencePolis = Math.Round((double)elapsedTimePolis.Days / 365.25, 0, MidpointRounding.AwayFromZero);
-                            double totalPolis = differencePolis;
-                            int agePolis = Convert.ToInt32(totalPolis);
+                            double differencePolis = Math.Round(elapsedTimePolis.Days / 365.25, 0, MidpointRounding.AwayFromZero);
+                            int agePolis = Convert.ToInt32(differencePolis);
                             agePolis = YearFrac(DateTime.Now, Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR));
 
                             if (isValid)
