@@ -33,10 +33,10 @@ namespace SPAJMobile.Droid.Activities
 
         private Android.Widget.Spinner cboJenisKelamin;
         private Android.Widget.Spinner cboHubungan;
-        public string[] scode_JkPP = new string[500];
-        public int key_JkPP = 1;
-        public int kunci_JkPP = 1;
-        public string ben;
+        public string[] scode_Hubungan = new string[500];
+        public int key_Hubungan = 1;
+        public int kunci_Hubungan = 1;
+        public string kodeHubungan;
 
         private Android.Support.V7.Widget.Toolbar toolbar;
         private Android.Widget.Button btnSimpan;
@@ -79,9 +79,9 @@ namespace SPAJMobile.Droid.Activities
             this.cboJenisKelamin.Adapter = adapterJenisKelamin;
             cariHub();
             // The handler is attached after cariHub has set the adapter and selection.
-            // SetSelection still fires ItemSelected asynchronously, and that sets ben for the
-            // preselected relation.
-            this.cboHubungan.ItemSelected += CboHubungan_Click;
+            // SetSelection still fires ItemSelected asynchronously, and that sets kodeHubungan for
+            // the preselected relation.
+            this.cboHubungan.ItemSelected += CboHubungan_ItemSelected;
             // The save button is disabled once the application is in a final state. For additional
             // applications that is canceled or policy issued. Otherwise it is verified or policy
             // issued. With no matching status row, saving stays enabled.
@@ -122,23 +122,23 @@ namespace SPAJMobile.Droid.Activities
         }
 
         /// <summary>
-        /// ben holds the relation SCODE for the selected spinner position. scode_JkPP[0] is "Pilih
-        /// : ", the placeholder's text, which DataIsValid refuses to save.
+        /// kodeHubungan holds the relation SCODE for the selected spinner position.
+        /// scode_Hubungan[0] is "Pilih : ", the placeholder's text, which DataIsValid refuses to save.
         /// </summary>
-        private void CboHubungan_Click(object sender, EventArgs e)
+        private void CboHubungan_ItemSelected(object sender, EventArgs e)
         {
-            ben = scode_JkPP[cboHubungan.SelectedItemPosition];
+            kodeHubungan = scode_Hubungan[cboHubungan.SelectedItemPosition];
         }
 
         /// <summary>
         /// Fills the relation spinner from the RELATIONBEN master list, with a placeholder at index
-        /// 0. Each master item i goes to index i+1 in both the display array and scode_JkPP, so a
+        /// 0. Each master item i goes to index i+1 in both the display array and scode_Hubungan, so a
         /// spinner position maps straight to its code.
         /// </summary>
         public void cariHub()
         {
             int posisiTerpilih = 0;
-            scode_JkPP[0] = "Pilih : ";
+            scode_Hubungan[0] = "Pilih : ";
             List<TableMaster> masterbaru = null;
             var relasiBaru = App.MASTER_DATA["RELATIONBEN"];
 
@@ -146,17 +146,17 @@ namespace SPAJMobile.Droid.Activities
             {
                 masterbaru = relasiBaru;
                 this.cboHubungan.Adapter = null;
-                // scode_JkPP has a fixed 500 slots, so a master list of more than 499 entries
+                // scode_Hubungan has a fixed 500 slots, so a master list of more than 499 entries
                 // overflows it. The display array is sized exactly.
-                string[] strReturn = new string[relasiBaru.Count + 1];
-                strReturn[0] = "Pilih : ";
+                string[] arrayHubungan = new string[relasiBaru.Count + 1];
+                arrayHubungan[0] = "Pilih : ";
                 foreach (var item in relasiBaru)
                 {
-                    // key_JkPP and kunci_JkPP are fields, start at 1 and are never reset. Calling
-                    // cariHub a second time on the same instance would write past the display
-                    // array's end.
-                    strReturn[key_JkPP] = item.SDESC;
-                    scode_JkPP[kunci_JkPP] = item.SCODE;
+                    // key_Hubungan and kunci_Hubungan are fields, start at 1 and are never reset.
+                    // Calling cariHub a second time on the same instance would write past the
+                    // display array's end.
+                    arrayHubungan[key_Hubungan] = item.SDESC;
+                    scode_Hubungan[kunci_Hubungan] = item.SCODE;
                     if (App.DataPenerimaManfaat != null)
                     {
                         // An edited beneficiary's code preselects its relation. With no match,
@@ -165,14 +165,14 @@ namespace SPAJMobile.Droid.Activities
                         {
                             if (App.DataPenerimaManfaat.HUBUNGAN_CODE == item.SCODE)
                             {
-                                posisiTerpilih = kunci_JkPP;
+                                posisiTerpilih = kunci_Hubungan;
                             }
                         }
                     }
-                    kunci_JkPP = kunci_JkPP + 1;
-                    key_JkPP = key_JkPP + 1;
+                    kunci_Hubungan = kunci_Hubungan + 1;
+                    key_Hubungan = key_Hubungan + 1;
                 }
-                SPAJMobile.Droid.Helpers.CustomSpinnerAdapter adapterHubungan = new SPAJMobile.Droid.Helpers.CustomSpinnerAdapter(this, 2131296806, strReturn, "");
+                SPAJMobile.Droid.Helpers.CustomSpinnerAdapter adapterHubungan = new SPAJMobile.Droid.Helpers.CustomSpinnerAdapter(this, 2131296806, arrayHubungan, "");
                 this.cboHubungan.Adapter = adapterHubungan;
                 this.cboHubungan.SetSelection(posisiTerpilih);
             }
@@ -274,7 +274,7 @@ namespace SPAJMobile.Droid.Activities
                         NAMALENGKAP = this.txtNamaLengkap.Text,
                         TANGGALLAHIR = this.txtTglLahir.Text,
                         HUBUNGAN = this.cboHubungan.SelectedItem.ToString(),
-                        HUBUNGAN_CODE = ben,
+                        HUBUNGAN_CODE = kodeHubungan,
                         JENISKELAMIN = this.cboJenisKelamin.SelectedItemPosition - 1,
                         BAGIAN = Convert.ToInt32(this.txtBagian.Text),
                         NOSPAJ = nospaj
@@ -296,7 +296,7 @@ namespace SPAJMobile.Droid.Activities
                         // TEMPATLAHIR is never set from the form, so this assignment and the one
                         // in the insert write the default value of the new object.
                         updatedPenerimaManfaat.TEMPATLAHIR = penerimaManfaat.TEMPATLAHIR;
-                        updatedPenerimaManfaat.HUBUNGAN_CODE = ben;
+                        updatedPenerimaManfaat.HUBUNGAN_CODE = kodeHubungan;
 
                         App.CARDatabase.Connection.Update(updatedPenerimaManfaat);
                     }
@@ -369,7 +369,7 @@ namespace SPAJMobile.Droid.Activities
             }
             // This object is used only for validation. JENISKELAMIN here is the raw spinner
             // position, and HUBUNGAN_CODE is the position as text, so it is never blank and "0" is
-            // the placeholder. The code saved by BtnSimpan_Click comes from ben instead.
+            // the placeholder. The code saved by BtnSimpan_Click comes from kodeHubungan instead.
             var penerimaManfaat = new PenerimaManfaat()
             {
                 ID = id,
@@ -527,9 +527,9 @@ namespace SPAJMobile.Droid.Activities
               }).FirstOrDefault();
             // Ages count calendar years only. Someone born in December is counted a year older
             // from January, which is why the month checks below refine the boundary years.
-            int agePemegangPolis = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.TGLLAHIR).Year;
+            int ageMember = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.TGLLAHIR).Year;
             int ageTertanggung = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR).Year;
-            int ageBPY = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR).Year;
+            int agePolis = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR).Year;
 
 
             // The checks do not stop at the first failure. Each failed check adds its own alert,
@@ -545,7 +545,7 @@ namespace SPAJMobile.Droid.Activities
                 ShowAlert("Pendaftaran SPAJ", "Kode Agen tidak valid", false, "");
                 ret = false;
             }
-            string spcharRemover;
+            string scannedText;
             char charr;
 
 
@@ -562,8 +562,8 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.POLISNAMA;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.POLISNAMA;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
                         charr = ch;
                         if (charr == '\r' || charr == '\n')
@@ -591,8 +591,8 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.POLISTMPTLAHIR;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.POLISTMPTLAHIR;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
                         charr = ch;
                         if (charr == '\r' || charr == '\n')
@@ -620,8 +620,8 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.POLISEMAIL;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.POLISEMAIL;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
                         charr = ch;
                         if (charr == '\r' || charr == '\n')
@@ -648,8 +648,8 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.EMAIL_POLIS_KONFIRM;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.EMAIL_POLIS_KONFIRM;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
                         charr = ch;
                         if (charr == '\r' || charr == '\n')
@@ -677,8 +677,8 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.POLISNOIDENTITAS;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.POLISNOIDENTITAS;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
                         charr = ch;
                         if (charr == '\r' || charr == '\n')
@@ -705,8 +705,8 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.TERTANGGUNGNAMA;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.TERTANGGUNGNAMA;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
                         charr = ch;
                         if (charr == '\r' || charr == '\n')
@@ -733,8 +733,8 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.TERTANGGUNGTMPTLAHIR;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.TERTANGGUNGTMPTLAHIR;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
                         charr = ch;
                         if (charr == '\r' || charr == '\n')
@@ -761,8 +761,8 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.TERTANGGUNGNOIDENTITAS;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.TERTANGGUNGNOIDENTITAS;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
                         charr = ch;
                         if (charr == '\r' || charr == '\n')
@@ -789,8 +789,8 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.TERTANGGUNGEMAIL;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.TERTANGGUNGEMAIL;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
                         charr = ch;
                         if (charr == '\r' || charr == '\n')
@@ -829,14 +829,14 @@ namespace SPAJMobile.Droid.Activities
             // allowed only when the birth month is still to come this year and fewer than 6 months
             // have passed since the previous birthday. Example: born in November, now in April:
             // (12-11)+4 = 5, so accepted.
-            if (ageBPY < 17)
+            if (agePolis < 17)
             {
                 ShowAlert("Pendaftaran SPAJ", "Calon pemegang polis harus 17 tahun keatas", false, "");
                 ret = false;
             }
-            else if (ageBPY > 75)
+            else if (agePolis > 75)
             {
-                if (ageBPY == 76)
+                if (agePolis == 76)
                 {
                     if (Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR).Month > DateTime.Now.Month)
                     {
