@@ -31,18 +31,18 @@ namespace SPAJMobile.Droid.Activities
         private HttpClient client = new HttpClient();
 
 
-        private Android.Widget.Spinner cboJenisKelamin;
-        private Android.Widget.Spinner cboHubungan;
+        private Spinner cboJenisKelamin;
+        private Spinner cboHubungan;
         public string[] scode_Hubungan = new string[500];
         public int key_Hubungan = 1;
         public int kunci_Hubungan = 1;
         public string kodeHubungan;
 
         private Android.Support.V7.Widget.Toolbar toolbar;
-        private Android.Widget.Button btnSimpan;
-        private Android.Widget.EditText txtTglLahir;
-        private Android.Widget.EditText txtNamaLengkap;
-        private Android.Widget.EditText txtBagian;
+        private Button btnSimpan;
+        private EditText txtTglLahir;
+        private EditText txtNamaLengkap;
+        private EditText txtBagian;
         private Dialog dialog;
         private bool showResult,
             retOverwriteResult;
@@ -70,12 +70,11 @@ namespace SPAJMobile.Droid.Activities
             this.txtNamaLengkap = this.FindViewById<EditText>(Resource.Id.txtNamaBP);
             this.txtBagian = this.FindViewById<EditText>(Resource.Id.txtBagian);
 
-            this.cboJenisKelamin = FindViewById<Android.Widget.Spinner>(Resource.Id.spnrJenisKelaminBP);
-            this.cboHubungan = FindViewById<Android.Widget.Spinner>(Resource.Id.spnrHubunganBP);
+            this.cboJenisKelamin = FindViewById<Spinner>(Resource.Id.spnrJenisKelaminBP);
+            this.cboHubungan = FindViewById<Spinner>(Resource.Id.spnrHubunganBP);
 
-            // The layout id is passed as a raw resource number instead of a Resource constant. It
-            // is the same value used for the relation adapter.
-            SPAJMobile.Droid.Helpers.CustomSpinnerAdapter adapterJenisKelamin = new SPAJMobile.Droid.Helpers.CustomSpinnerAdapter(this, 2131296806, SPAJMobile.Data.DataCollection.arrayJenisKelamin, "");
+            // The relation adapter uses the same spinner_item layout.
+            SPAJMobile.Droid.Helpers.CustomSpinnerAdapter adapterJenisKelamin = new SPAJMobile.Droid.Helpers.CustomSpinnerAdapter(this, Resource.Layout.spinner_item, DataCollection.arrayJenisKelamin, "");
             this.cboJenisKelamin.Adapter = adapterJenisKelamin;
             cariHub();
             // The handler is attached after cariHub has set the adapter and selection.
@@ -103,8 +102,8 @@ namespace SPAJMobile.Droid.Activities
                     var sts = App.CARDatabase.Connection.Table<TableStaterKit>().Where(p => p.ID_SPAJ == App.CurrentTableDaftar.NOSPAJ).FirstOrDefault();
                     if (sts != null)
                     {
-                        if (sts.STATUS == (int)SPAJMobile.Utils.Tables.TableStaterKitStatus.VERIFIED ||
-                            sts.STATUS == (int)SPAJMobile.Utils.Tables.TableStaterKitStatus.POLISSUED)
+                        if (sts.STATUS == (int)TableStaterKitStatus.VERIFIED ||
+                            sts.STATUS == (int)TableStaterKitStatus.POLISSUED)
                         {
                             this.btnSimpan.Enabled = false;
                         }
@@ -172,7 +171,7 @@ namespace SPAJMobile.Droid.Activities
                     kunci_Hubungan = kunci_Hubungan + 1;
                     key_Hubungan = key_Hubungan + 1;
                 }
-                SPAJMobile.Droid.Helpers.CustomSpinnerAdapter adapterHubungan = new SPAJMobile.Droid.Helpers.CustomSpinnerAdapter(this, 2131296806, arrayHubungan, "");
+                SPAJMobile.Droid.Helpers.CustomSpinnerAdapter adapterHubungan = new SPAJMobile.Droid.Helpers.CustomSpinnerAdapter(this, Resource.Layout.spinner_item, arrayHubungan, "");
                 this.cboHubungan.Adapter = adapterHubungan;
                 this.cboHubungan.SetSelection(posisiTerpilih);
             }
@@ -433,7 +432,7 @@ namespace SPAJMobile.Droid.Activities
                 nospaj = App.CurrentTableDaftar.NOSPAJ;
             }
             int totalBagianSebelumnya = 0;
-            var database = new SPAJMobile.Utils.Database();
+            var database = new Database();
             // This reads through a new Database instance instead of App.CARDatabase. It loads
             // every beneficiary already saved under the same application number as the one being
             // edited or added.
