@@ -138,12 +138,10 @@ namespace SPAJMobile.Droid.Activities
         {
             int posisiTerpilih = 0;
             scode_Hubungan[0] = "Pilih : ";
-            List<TableMaster> masterbaru = null;
             var relasiBaru = App.MASTER_DATA["RELATIONBEN"];
 
             if (relasiBaru.Count > 0)
             {
-                masterbaru = relasiBaru;
                 this.cboHubungan.Adapter = null;
                 // scode_Hubungan has a fixed 500 slots, so a master list of more than 499 entries
                 // overflows it. The display array is sized exactly.
@@ -545,7 +543,6 @@ namespace SPAJMobile.Droid.Activities
                 ret = false;
             }
             string scannedText;
-            char charr;
 
 
             // Each text field below is checked only when it is non-empty. An empty value passes. A
@@ -564,8 +561,7 @@ namespace SPAJMobile.Droid.Activities
                     scannedText = App.CurrentTableDaftar.POLISNAMA;
                     foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Nama Pemegang Polis tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -593,8 +589,7 @@ namespace SPAJMobile.Droid.Activities
                     scannedText = App.CurrentTableDaftar.POLISTMPTLAHIR;
                     foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Tempat lahir Pemegang Polis tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -622,8 +617,7 @@ namespace SPAJMobile.Droid.Activities
                     scannedText = App.CurrentTableDaftar.POLISEMAIL;
                     foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Email Pemegang Polis tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -650,8 +644,7 @@ namespace SPAJMobile.Droid.Activities
                     scannedText = App.CurrentTableDaftar.EMAIL_POLIS_KONFIRM;
                     foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Email Konfirmasi Pemegang Polis tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -679,8 +672,7 @@ namespace SPAJMobile.Droid.Activities
                     scannedText = App.CurrentTableDaftar.POLISNOIDENTITAS;
                     foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "NIK Pemegang Polis tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -707,8 +699,7 @@ namespace SPAJMobile.Droid.Activities
                     scannedText = App.CurrentTableDaftar.TERTANGGUNGNAMA;
                     foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Nama Tertanggung tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -735,8 +726,7 @@ namespace SPAJMobile.Droid.Activities
                     scannedText = App.CurrentTableDaftar.TERTANGGUNGTMPTLAHIR;
                     foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Tempat lahir Tertanggung tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -763,8 +753,7 @@ namespace SPAJMobile.Droid.Activities
                     scannedText = App.CurrentTableDaftar.TERTANGGUNGNOIDENTITAS;
                     foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "NIK Tertanggung tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -791,8 +780,7 @@ namespace SPAJMobile.Droid.Activities
                     scannedText = App.CurrentTableDaftar.TERTANGGUNGEMAIL;
                     foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Email Tertanggung tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -1131,23 +1119,19 @@ namespace SPAJMobile.Droid.Activities
                 {
                     ret = true;
                     var content = new FormUrlEncodedContent(postData);
-                    var response = await client.PostAsync("api/user/Draft", content);
+                    var responseDraft = await client.PostAsync("api/user/Draft", content);
 
-                    var responseDraft = response;
                     // EnsureSuccessStatusCode throws on a non-2xx status. Nothing in this method
                     // catches that, so the exception reaches whoever awaits SaveToDraft, and the
                     // local STATUS is not changed to DRAFT.
                     responseDraft.EnsureSuccessStatusCode();
-                    var result = await responseDraft.Content.ReadAsStringAsync();
+                    resultString = await responseDraft.Content.ReadAsStringAsync();
 
-                    resultString = result;
-
-                    var r = await Task.Run(() =>
+                    var resultDraft = await Task.Run(() =>
                     {
                         return JsonConvert.DeserializeObject<SubmitViewModel>(resultString);
                     }
                     );
-                    var resultDraft = r;
 
                     if (resultDraft != null)
                     {
@@ -1242,8 +1226,7 @@ namespace SPAJMobile.Droid.Activities
             {
                 if (action.Equals("SaveToDraft"))
                 {
-                    var r = await SaveToDraft();
-                    showResult = r;
+                    showResult = await SaveToDraft();
                 }
                 else if (action.Equals("Overwrite"))
                 {
