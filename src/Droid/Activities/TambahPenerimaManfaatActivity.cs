@@ -31,18 +31,18 @@ namespace SPAJMobile.Droid.Activities
         private HttpClient client = new HttpClient();
 
 
-        private Android.Widget.Spinner cboJenisKelamin;
-        private Android.Widget.Spinner cboHubungan;
-        public string[] scode_JkPP = new string[500];
-        public int key_JkPP = 1;
-        public int kunci_JkPP = 1;
-        public string ben;
+        private Spinner cboJenisKelamin;
+        private Spinner cboHubungan;
+        public string[] scode_Hubungan = new string[500];
+        public int key_Hubungan = 1;
+        public int kunci_Hubungan = 1;
+        public string kodeHubungan;
 
         private Android.Support.V7.Widget.Toolbar toolbar;
-        private Android.Widget.Button btnSimpan;
-        private Android.Widget.EditText txtTglLahir;
-        private Android.Widget.EditText txtNamaLengkap;
-        private Android.Widget.EditText txtBagian;
+        private Button btnSimpan;
+        private EditText txtTglLahir;
+        private EditText txtNamaLengkap;
+        private EditText txtBagian;
         private Dialog dialog;
         private bool showResult,
             retOverwriteResult;
@@ -70,18 +70,17 @@ namespace SPAJMobile.Droid.Activities
             this.txtNamaLengkap = this.FindViewById<EditText>(Resource.Id.txtNamaBP);
             this.txtBagian = this.FindViewById<EditText>(Resource.Id.txtBagian);
 
-            this.cboJenisKelamin = FindViewById<Android.Widget.Spinner>(Resource.Id.spnrJenisKelaminBP);
-            this.cboHubungan = FindViewById<Android.Widget.Spinner>(Resource.Id.spnrHubunganBP);
+            this.cboJenisKelamin = FindViewById<Spinner>(Resource.Id.spnrJenisKelaminBP);
+            this.cboHubungan = FindViewById<Spinner>(Resource.Id.spnrHubunganBP);
 
-            // The layout id is passed as a raw resource number instead of a Resource constant. It
-            // is the same value used for the relation adapter.
-            SPAJMobile.Droid.Helpers.CustomSpinnerAdapter adapterJenisKelamin = new SPAJMobile.Droid.Helpers.CustomSpinnerAdapter(this, 2131296806, SPAJMobile.Data.DataCollection.arrayJenisKelamin, "");
+            // The relation adapter uses the same spinner_item layout.
+            SPAJMobile.Droid.Helpers.CustomSpinnerAdapter adapterJenisKelamin = new SPAJMobile.Droid.Helpers.CustomSpinnerAdapter(this, Resource.Layout.spinner_item, DataCollection.arrayJenisKelamin, "");
             this.cboJenisKelamin.Adapter = adapterJenisKelamin;
             cariHub();
             // The handler is attached after cariHub has set the adapter and selection.
-            // SetSelection still fires ItemSelected asynchronously, and that sets ben for the
-            // preselected relation.
-            this.cboHubungan.ItemSelected += CboHubungan_Click;
+            // SetSelection still fires ItemSelected asynchronously, and that sets kodeHubungan for
+            // the preselected relation.
+            this.cboHubungan.ItemSelected += CboHubungan_ItemSelected;
             // The save button is disabled once the application is in a final state. For additional
             // applications that is canceled or policy issued. Otherwise it is verified or policy
             // issued. With no matching status row, saving stays enabled.
@@ -103,8 +102,8 @@ namespace SPAJMobile.Droid.Activities
                     var sts = App.CARDatabase.Connection.Table<TableStaterKit>().Where(p => p.ID_SPAJ == App.CurrentTableDaftar.NOSPAJ).FirstOrDefault();
                     if (sts != null)
                     {
-                        if (sts.STATUS == (int)SPAJMobile.Utils.Tables.TableStaterKitStatus.VERIFIED ||
-                            sts.STATUS == (int)SPAJMobile.Utils.Tables.TableStaterKitStatus.POLISSUED)
+                        if (sts.STATUS == (int)TableStaterKitStatus.VERIFIED ||
+                            sts.STATUS == (int)TableStaterKitStatus.POLISSUED)
                         {
                             this.btnSimpan.Enabled = false;
                         }
@@ -122,41 +121,39 @@ namespace SPAJMobile.Droid.Activities
         }
 
         /// <summary>
-        /// ben holds the relation SCODE for the selected spinner position. scode_JkPP[0] is "Pilih
-        /// : ", the placeholder's text, which DataIsValid refuses to save.
+        /// kodeHubungan holds the relation SCODE for the selected spinner position.
+        /// scode_Hubungan[0] is "Pilih : ", the placeholder's text, which DataIsValid refuses to save.
         /// </summary>
-        private void CboHubungan_Click(object sender, EventArgs e)
+        private void CboHubungan_ItemSelected(object sender, EventArgs e)
         {
-            ben = scode_JkPP[cboHubungan.SelectedItemPosition];
+            kodeHubungan = scode_Hubungan[cboHubungan.SelectedItemPosition];
         }
 
         /// <summary>
         /// Fills the relation spinner from the RELATIONBEN master list, with a placeholder at index
-        /// 0. Each master item i goes to index i+1 in both the display array and scode_JkPP, so a
+        /// 0. Each master item i goes to index i+1 in both the display array and scode_Hubungan, so a
         /// spinner position maps straight to its code.
         /// </summary>
         public void cariHub()
         {
             int posisiTerpilih = 0;
-            scode_JkPP[0] = "Pilih : ";
-            List<TableMaster> masterbaru = null;
+            scode_Hubungan[0] = "Pilih : ";
             var relasiBaru = App.MASTER_DATA["RELATIONBEN"];
 
             if (relasiBaru.Count > 0)
             {
-                masterbaru = relasiBaru;
                 this.cboHubungan.Adapter = null;
-                // scode_JkPP has a fixed 500 slots, so a master list of more than 499 entries
+                // scode_Hubungan has a fixed 500 slots, so a master list of more than 499 entries
                 // overflows it. The display array is sized exactly.
-                string[] strReturn = new string[relasiBaru.Count + 1];
-                strReturn[0] = "Pilih : ";
+                string[] arrayHubungan = new string[relasiBaru.Count + 1];
+                arrayHubungan[0] = "Pilih : ";
                 foreach (var item in relasiBaru)
                 {
-                    // key_JkPP and kunci_JkPP are fields, start at 1 and are never reset. Calling
-                    // cariHub a second time on the same instance would write past the display
-                    // array's end.
-                    strReturn[key_JkPP] = item.SDESC;
-                    scode_JkPP[kunci_JkPP] = item.SCODE;
+                    // key_Hubungan and kunci_Hubungan are fields, start at 1 and are never reset.
+                    // Calling cariHub a second time on the same instance would write past the
+                    // display array's end.
+                    arrayHubungan[key_Hubungan] = item.SDESC;
+                    scode_Hubungan[kunci_Hubungan] = item.SCODE;
                     if (App.DataPenerimaManfaat != null)
                     {
                         // An edited beneficiary's code preselects its relation. With no match,
@@ -165,14 +162,14 @@ namespace SPAJMobile.Droid.Activities
                         {
                             if (App.DataPenerimaManfaat.HUBUNGAN_CODE == item.SCODE)
                             {
-                                posisiTerpilih = kunci_JkPP;
+                                posisiTerpilih = kunci_Hubungan;
                             }
                         }
                     }
-                    kunci_JkPP = kunci_JkPP + 1;
-                    key_JkPP = key_JkPP + 1;
+                    kunci_Hubungan = kunci_Hubungan + 1;
+                    key_Hubungan = key_Hubungan + 1;
                 }
-                SPAJMobile.Droid.Helpers.CustomSpinnerAdapter adapterHubungan = new SPAJMobile.Droid.Helpers.CustomSpinnerAdapter(this, 2131296806, strReturn, "");
+                SPAJMobile.Droid.Helpers.CustomSpinnerAdapter adapterHubungan = new SPAJMobile.Droid.Helpers.CustomSpinnerAdapter(this, Resource.Layout.spinner_item, arrayHubungan, "");
                 this.cboHubungan.Adapter = adapterHubungan;
                 this.cboHubungan.SetSelection(posisiTerpilih);
             }
@@ -274,7 +271,7 @@ namespace SPAJMobile.Droid.Activities
                         NAMALENGKAP = this.txtNamaLengkap.Text,
                         TANGGALLAHIR = this.txtTglLahir.Text,
                         HUBUNGAN = this.cboHubungan.SelectedItem.ToString(),
-                        HUBUNGAN_CODE = ben,
+                        HUBUNGAN_CODE = kodeHubungan,
                         JENISKELAMIN = this.cboJenisKelamin.SelectedItemPosition - 1,
                         BAGIAN = Convert.ToInt32(this.txtBagian.Text),
                         NOSPAJ = nospaj
@@ -296,7 +293,7 @@ namespace SPAJMobile.Droid.Activities
                         // TEMPATLAHIR is never set from the form, so this assignment and the one
                         // in the insert write the default value of the new object.
                         updatedPenerimaManfaat.TEMPATLAHIR = penerimaManfaat.TEMPATLAHIR;
-                        updatedPenerimaManfaat.HUBUNGAN_CODE = ben;
+                        updatedPenerimaManfaat.HUBUNGAN_CODE = kodeHubungan;
 
                         App.CARDatabase.Connection.Update(updatedPenerimaManfaat);
                     }
@@ -369,7 +366,7 @@ namespace SPAJMobile.Droid.Activities
             }
             // This object is used only for validation. JENISKELAMIN here is the raw spinner
             // position, and HUBUNGAN_CODE is the position as text, so it is never blank and "0" is
-            // the placeholder. The code saved by BtnSimpan_Click comes from ben instead.
+            // the placeholder. The code saved by BtnSimpan_Click comes from kodeHubungan instead.
             var penerimaManfaat = new PenerimaManfaat()
             {
                 ID = id,
@@ -433,7 +430,7 @@ namespace SPAJMobile.Droid.Activities
                 nospaj = App.CurrentTableDaftar.NOSPAJ;
             }
             int totalBagianSebelumnya = 0;
-            var database = new SPAJMobile.Utils.Database();
+            var database = new Database();
             // This reads through a new Database instance instead of App.CARDatabase. It loads
             // every beneficiary already saved under the same application number as the one being
             // edited or added.
@@ -527,9 +524,9 @@ namespace SPAJMobile.Droid.Activities
               }).FirstOrDefault();
             // Ages count calendar years only. Someone born in December is counted a year older
             // from January, which is why the month checks below refine the boundary years.
-            int agePemegangPolis = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.TGLLAHIR).Year;
+            int ageMember = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.TGLLAHIR).Year;
             int ageTertanggung = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR).Year;
-            int ageBPY = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR).Year;
+            int agePolis = DateTime.Now.Year - Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR).Year;
 
 
             // The checks do not stop at the first failure. Each failed check adds its own alert,
@@ -545,8 +542,7 @@ namespace SPAJMobile.Droid.Activities
                 ShowAlert("Pendaftaran SPAJ", "Kode Agen tidak valid", false, "");
                 ret = false;
             }
-            string spcharRemover;
-            char charr;
+            string scannedText;
 
 
             // Each text field below is checked only when it is non-empty. An empty value passes. A
@@ -562,11 +558,10 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.POLISNAMA;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.POLISNAMA;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Nama Pemegang Polis tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -591,11 +586,10 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.POLISTMPTLAHIR;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.POLISTMPTLAHIR;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Tempat lahir Pemegang Polis tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -620,11 +614,10 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.POLISEMAIL;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.POLISEMAIL;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Email Pemegang Polis tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -648,11 +641,10 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.EMAIL_POLIS_KONFIRM;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.EMAIL_POLIS_KONFIRM;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Email Konfirmasi Pemegang Polis tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -677,11 +669,10 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.POLISNOIDENTITAS;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.POLISNOIDENTITAS;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "NIK Pemegang Polis tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -705,11 +696,10 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.TERTANGGUNGNAMA;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.TERTANGGUNGNAMA;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Nama Tertanggung tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -733,11 +723,10 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.TERTANGGUNGTMPTLAHIR;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.TERTANGGUNGTMPTLAHIR;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Tempat lahir Tertanggung tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -761,11 +750,10 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.TERTANGGUNGNOIDENTITAS;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.TERTANGGUNGNOIDENTITAS;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "NIK Tertanggung tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -789,11 +777,10 @@ namespace SPAJMobile.Droid.Activities
                 else
                 {
                     var stopLoop = 0;
-                    spcharRemover = App.CurrentTableDaftar.TERTANGGUNGEMAIL;
-                    foreach (var ch in spcharRemover.ToCharArray())
+                    scannedText = App.CurrentTableDaftar.TERTANGGUNGEMAIL;
+                    foreach (var ch in scannedText.ToCharArray())
                     {
-                        charr = ch;
-                        if (charr == '\r' || charr == '\n')
+                        if (ch == '\r' || ch == '\n')
                         {
                             ShowAlert("Pendaftaran SPAJ", "Email Tertanggung tidak boleh terdapat karakter enter", false, "");
                             ret = false;
@@ -829,14 +816,14 @@ namespace SPAJMobile.Droid.Activities
             // allowed only when the birth month is still to come this year and fewer than 6 months
             // have passed since the previous birthday. Example: born in November, now in April:
             // (12-11)+4 = 5, so accepted.
-            if (ageBPY < 17)
+            if (agePolis < 17)
             {
                 ShowAlert("Pendaftaran SPAJ", "Calon pemegang polis harus 17 tahun keatas", false, "");
                 ret = false;
             }
-            else if (ageBPY > 75)
+            else if (agePolis > 75)
             {
-                if (ageBPY == 76)
+                if (agePolis == 76)
                 {
                     if (Convert.ToDateTime(App.CurrentTableDaftar.POLISTGLLAHIR).Month > DateTime.Now.Month)
                     {
@@ -1132,23 +1119,19 @@ namespace SPAJMobile.Droid.Activities
                 {
                     ret = true;
                     var content = new FormUrlEncodedContent(postData);
-                    var response = await client.PostAsync("api/user/Draft", content);
+                    var responseDraft = await client.PostAsync("api/user/Draft", content);
 
-                    var responseDraft = response;
                     // EnsureSuccessStatusCode throws on a non-2xx status. Nothing in this method
                     // catches that, so the exception reaches whoever awaits SaveToDraft, and the
                     // local STATUS is not changed to DRAFT.
                     responseDraft.EnsureSuccessStatusCode();
-                    var result = await responseDraft.Content.ReadAsStringAsync();
+                    resultString = await responseDraft.Content.ReadAsStringAsync();
 
-                    resultString = result;
-
-                    var r = await Task.Run(() =>
+                    var resultDraft = await Task.Run(() =>
                     {
                         return JsonConvert.DeserializeObject<SubmitViewModel>(resultString);
                     }
                     );
-                    var resultDraft = r;
 
                     if (resultDraft != null)
                     {
@@ -1243,8 +1226,7 @@ namespace SPAJMobile.Droid.Activities
             {
                 if (action.Equals("SaveToDraft"))
                 {
-                    var r = await SaveToDraft();
-                    showResult = r;
+                    showResult = await SaveToDraft();
                 }
                 else if (action.Equals("Overwrite"))
                 {
