@@ -422,44 +422,44 @@ namespace SPAJMobile.Droid.Fragments
             #region Set Up Spinner Adapter
             // All dropdowns share one item layout resource and an empty final argument. Only the
             // data array differs per list.
-            var adapterAgama = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayAgama, "");
-            var adapterJenisKelamin = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayJenisKelamin, "");
-            var adapterProvinsi = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayProvinsi, "");
-            var adapterKabKot = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayKabKot, "");
-            var adapterKecamatan = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayKecamatan, "");
-            var adapterKelurahan = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayKelurahan, "");
-            var adapterIdentitas = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayIdentitas, "");
-            var adapterPengirimanPolis = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPengirimanPolis, "");
-            var adapterPekerjaan = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPekerjaan, "");
-            var adapterJabatan = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayJabatan, "");
-            var adapterPenghasilan = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPenghasilan, "");
-            var adapterHubungan = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayHubungan, "");
-            var adapterPertanggunanPokok = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPertanggunanPokok, "");
-            var adapterPremi = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPremi, "");
-            var adapterPremiGain = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPremiGain, "");
-            var adapterPremiAsuransiTstikmal = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPremiAsuransiTstikmal, "");
+            var adapterAgama = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayAgama, "");
+            var adapterJenisKelamin = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayJenisKelamin, "");
+            var adapterProvinsi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayProvinsi, "");
+            var adapterKabKot = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayKabKot, "");
+            var adapterKecamatan = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayKecamatan, "");
+            var adapterKelurahan = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayKelurahan, "");
+            var adapterIdentitas = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayIdentitas, "");
+            var adapterPengirimanPolis = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPengirimanPolis, "");
+            var adapterPekerjaan = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPekerjaan, "");
+            var adapterJabatan = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayJabatan, "");
+            var adapterPenghasilan = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPenghasilan, "");
+            var adapterHubungan = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayHubungan, "");
+            var adapterPertanggunanPokok = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPertanggunanPokok, "");
+            var adapterPremi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPremi, "");
+            var adapterPremiGain = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPremiGain, "");
+            var adapterPremiAsuransiTstikmal = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPremiAsuransiTstikmal, "");
             CustomSpinnerAdapter adapterFrekPembayaran;
             // The coverage spinner has no adapter yet, so the saved type picks the list: type 2
             // is Gain Protection, position 1 of the coverage spinner.
             if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 2)
             {
-                adapterFrekPembayaran = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayFrekPembayaran, "");
+                adapterFrekPembayaran = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaran, "");
             }
             else
             {
-                adapterFrekPembayaran = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayFrekPembayaranLanraria, "");
+                adapterFrekPembayaran = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranLanraria, "");
             }
-            var adapterAlokasiDana = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayAlokasiDana, "");
-            var adapterCaraPembayaran = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayCaraPembayaran, "");
-            var adapterPengiriman = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayAlamatPengirimanPolis, "");
-            var adapterLain = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayYaTidak, "");
-            var adapterPembayaranSetoranAwal = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPembayaranSetoranAwal, "");
+            var adapterAlokasiDana = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayAlokasiDana, "");
+            var adapterCaraPembayaran = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayCaraPembayaran, "");
+            var adapterPengiriman = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayAlamatPengirimanPolis, "");
+            var adapterLain = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayYaTidak, "");
+            var adapterPembayaranSetoranAwal = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPembayaranSetoranAwal, "");
 
             // This adapter is bound early because the restore logic further down selects positions
             // in this spinner.
             cboPembayaranSetoranAwal.Adapter = adapterPembayaranSetoranAwal;
             cbometodepenawaranspaj = view.FindViewById<Spinner>(Resource.Id.cbometodepenawaranspaj);
-            var adaptermetodepenawaranspaj = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayMetodePenawaranSPAJ, "");
+            var adaptermetodepenawaranspaj = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayMetodePenawaranSPAJ, "");
             cbometodepenawaranspaj.Adapter = adaptermetodepenawaranspaj;
 
             cboJenisKelamin.Adapter = adapterJenisKelamin;
