@@ -376,7 +376,7 @@ namespace SPAJMobile.Droid.Fragments
                         txtberatBdnTertanggung.Enabled = false;
                         // HUBUNGAN_CALONPOLIS_INT is passed through Convert.ToInt32 and used as
                         // the relationship spinner position.
-                        cboHubunganTertanggung.SetSelection(Convert.ToInt32(App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_INT));
+                        cboHubunganTertanggung.SetSelection(App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_INT);
                         cboHubunganTertanggung.Visibility = ViewStates.Gone;
                         txtHubunganTertanggung.Visibility = ViewStates.Visible;
                         txtHubunganTertanggung.Text = cboHubunganTertanggung.SelectedItem.ToString();
@@ -722,7 +722,7 @@ namespace SPAJMobile.Droid.Fragments
                         txtsumberPenghasilanTertanggung.Text = App.CurrentTableDaftar.TERTANGGUNGSUMBER_PENGHASILANTEXT;
                         txttinggiBdnTertanggung.Enabled = false;
                         txtberatBdnTertanggung.Enabled = false;
-                        cboHubunganTertanggung.SetSelection(Convert.ToInt32(App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_INT));
+                        cboHubunganTertanggung.SetSelection(App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_INT);
                         cboHubunganTertanggung.Visibility = ViewStates.Gone;
                         txtHubunganTertanggung.Visibility = ViewStates.Visible;
                         txtHubunganTertanggung.Text = cboHubunganTertanggung.SelectedItem.ToString();

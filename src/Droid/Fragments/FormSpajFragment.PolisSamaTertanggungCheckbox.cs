@@ -43,7 +43,7 @@ namespace SPAJMobile.Droid.Fragments
                 // The flag is stored before anything else because every later step reads it from
                 // the table, not from the checkbox. That includes the visibility branch and the
                 // Enabled toggles further down.
-                App.CurrentTableDaftar.POLISSAMADENGANTERTANGGUNG = ((CompoundButton) chkPolisSamaTertanggung).Checked;
+                App.CurrentTableDaftar.POLISSAMADENGANTERTANGGUNG = chkPolisSamaTertanggung.Checked;
 
                 presisi_re_re = 1;
 

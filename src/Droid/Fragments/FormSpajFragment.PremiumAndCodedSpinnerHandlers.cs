@@ -187,7 +187,7 @@ namespace SPAJMobile.Droid.Fragments
             {
                 if (cboPembayaranSetoranAwal.SelectedItemPosition != -1)
                 {
-                    App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = Convert.ToInt32(cboPembayaranSetoranAwal.SelectedItemPosition) * 12;
+                    App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = cboPembayaranSetoranAwal.SelectedItemPosition * 12;
                 }
              
             }
@@ -197,7 +197,7 @@ namespace SPAJMobile.Droid.Fragments
                 {
                     if (cboPembayaranSetoranAwal.SelectedItemPosition != -1)
                     {
-                        App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = Convert.ToInt32(cboPembayaranSetoranAwal.SelectedItemPosition) * 12;
+                        App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = cboPembayaranSetoranAwal.SelectedItemPosition * 12;
                     }
 
                     // Types 4 and 5 also fix MASAPERTANGGUNGAN, at 7 and 8 respectively. This
@@ -208,7 +208,7 @@ namespace SPAJMobile.Droid.Fragments
                 {
                     if (cboPembayaranSetoranAwal.SelectedItemPosition != -1)
                     {
-                        App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = Convert.ToInt32(cboPembayaranSetoranAwal.SelectedItemPosition) * 12;
+                        App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = cboPembayaranSetoranAwal.SelectedItemPosition * 12;
                     }
 
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 8;
@@ -221,7 +221,7 @@ namespace SPAJMobile.Droid.Fragments
                     }
                     else
                     {
-                        App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = (Convert.ToInt32(cboPembayaranSetoranAwal.SelectedItemPosition) - 1) * 12;
+                        App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = (cboPembayaranSetoranAwal.SelectedItemPosition - 1) * 12;
                     }
                 }
             }
@@ -316,23 +316,23 @@ namespace SPAJMobile.Droid.Fragments
 
             if (cboPembayaranSetoranAwal.SelectedItemPosition == 1)
             {
-                totalpremi = Convert.ToString(Convert.ToInt32(tpremi) * 12);
+                totalpremi = Convert.ToString(tpremi * 12);
             }
             else if (cboPembayaranSetoranAwal.SelectedItemPosition == 2)
             {
-                totalpremi = Convert.ToString(Convert.ToInt32(tpremi) * 24);
+                totalpremi = Convert.ToString(tpremi * 24);
             }
             else if (cboPembayaranSetoranAwal.SelectedItemPosition == 3)
             {
-                totalpremi = Convert.ToString(Convert.ToInt32(tpremi) * 36);
+                totalpremi = Convert.ToString(tpremi * 36);
             }
             else if (cboPembayaranSetoranAwal.SelectedItemPosition == 4)
             {
-                totalpremi = Convert.ToString(Convert.ToInt32(tpremi) * 48);
+                totalpremi = Convert.ToString(tpremi * 48);
             }
             else if (cboPembayaranSetoranAwal.SelectedItemPosition == 5)
             {
-                totalpremi = Convert.ToString(Convert.ToInt32(tpremi) * 60);
+                totalpremi = Convert.ToString(tpremi * 60);
             }
 
             // Thousands separators are inserted by hand according to the digit count. 16800000 has
@@ -340,19 +340,19 @@ namespace SPAJMobile.Droid.Fragments
             // 4.200.000". An empty total or "0", the only other lengths, clears the text.
             if (totalpremi.Length == 9)
             {
-                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.ToString().Substring(0, 3) + "." + totalpremi.ToString().Substring(3, 3) + "." + totalpremi.ToString().Substring(6, 3);
+                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.Substring(0, 3) + "." + totalpremi.Substring(3, 3) + "." + totalpremi.Substring(6, 3);
             }
             else if (totalpremi.Length == 8)
             {
-                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.ToString().Substring(0, 2) + "." + totalpremi.ToString().Substring(2, 3) + "." + totalpremi.ToString().Substring(5, 3);
+                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.Substring(0, 2) + "." + totalpremi.Substring(2, 3) + "." + totalpremi.Substring(5, 3);
             }
             else if (totalpremi.Length == 7)
             {
-                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.ToString().Substring(0, 1) + "." + totalpremi.ToString().Substring(1, 3) + "." + totalpremi.ToString().Substring(4, 3);
+                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.Substring(0, 1) + "." + totalpremi.Substring(1, 3) + "." + totalpremi.Substring(4, 3);
             }
             else if (totalpremi.Length == 6)
             {
-                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.ToString().Substring(0, 3) + "." + totalpremi.ToString().Substring(3, 3);
+                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.Substring(0, 3) + "." + totalpremi.Substring(3, 3);
             }
             else
             {
