@@ -175,15 +175,12 @@ namespace SPAJMobile.Droid.Fragments
 
         private void CbopembayaranSetoranAwal_ItemSelected(object sender, ItemSelectedEventArgs e)
         {
-            // Both sides of ?? are the same record, so this is simply the current application. It
-            // must not be null.
-            var jenispertanggungan = App.CurrentTableDaftar ?? App.CurrentTableDaftar;
             var tpremi = 0;
 
             // JENISPERTANGGUNGAN_INT selects the rule for months paid. For types 2, 4 and 5, the
             // count is the selected position times 12, so position 3 stores 36. A position of -1
             // (nothing selected) leaves the stored value unchanged.
-            if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 2)
+            if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 2)
             {
                 if (cboPembayaranSetoranAwal.SelectedItemPosition != -1)
                 {
@@ -193,7 +190,7 @@ namespace SPAJMobile.Droid.Fragments
             }
             else
             {
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 4)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 4)
                 {
                     if (cboPembayaranSetoranAwal.SelectedItemPosition != -1)
                     {
@@ -204,7 +201,7 @@ namespace SPAJMobile.Droid.Fragments
                     // overwrites any value typed into txtMasaPertanggungan.
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 7;
                 }
-                else if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 5)
+                else if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 5)
                 {
                     if (cboPembayaranSetoranAwal.SelectedItemPosition != -1)
                     {
@@ -213,7 +210,7 @@ namespace SPAJMobile.Droid.Fragments
 
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 8;
                 }
-                else if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 1)
+                else if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 1)
                 {
                     if (cboPembayaranSetoranAwal.SelectedItemPosition == 1)
                     {
@@ -239,7 +236,7 @@ namespace SPAJMobile.Droid.Fragments
             {
                 tpremi = 700000;
 
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 4)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 4)
                 {
                     tpremi = 500000;
                      // MASAPERTANGGUNGAN is set again here, so the premium choice also enforces
@@ -247,7 +244,7 @@ namespace SPAJMobile.Droid.Fragments
                      App.CurrentTableDaftar.MASAPERTANGGUNGAN = 7;
                 }
 
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 5)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 5)
                 {
                     tpremi = 500000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 8;
@@ -255,11 +252,11 @@ namespace SPAJMobile.Droid.Fragments
             }
             else if (cboPremi.SelectedItemPosition == 2)
             {
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 1)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 1)
                 {
                     tpremi = 1000000;
                 }
-                else if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 2)
+                else if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 2)
                 {
                     tpremi = 1000000;
                 }
@@ -268,13 +265,13 @@ namespace SPAJMobile.Droid.Fragments
                     tpremi = 1000000;
                 }
 
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 4)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 4)
                 {
                     tpremi = 700000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 7;
                 }
 
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 5)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 5)
                 {
                     tpremi = 700000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 8;
@@ -282,13 +279,13 @@ namespace SPAJMobile.Droid.Fragments
             }
             else if(cboPremi.SelectedItemPosition == 3)
             {
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 4)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 4)
                 {
                     tpremi = 1000000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 7;
                 }
 
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 5)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 5)
                 {
                     tpremi = 1000000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 8;
@@ -296,13 +293,13 @@ namespace SPAJMobile.Droid.Fragments
             }
             else if (cboPremi.SelectedItemPosition == 4)
             {
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 4)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 4)
                 {
                     tpremi = 2000000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 7;
                 }
 
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 5)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 5)
                 {
                     tpremi = 2000000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 8;
