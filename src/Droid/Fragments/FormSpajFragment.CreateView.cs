@@ -53,7 +53,7 @@ namespace SPAJMobile.Droid.Fragments
             // that moment, the dialog keeps opening at today even after a date has been picked.
             if (string.IsNullOrEmpty(App.CurrentTableDaftar.POLISTGLLAHIR))
             {
-                tglLahirPemegangPolis.Click += delegate (object sender, System.EventArgs e)
+                tglLahirPemegangPolis.Click += delegate (object sender, EventArgs e)
                 {
                     var date = DateTime.Today;
                     // DatePickerDialog takes a zero-based month, hence the -1. For example, March
@@ -66,7 +66,7 @@ namespace SPAJMobile.Droid.Fragments
             {
                 // This handler reads the saved date again on every click, so the dialog opens at
                 // the most recently stored value.
-                tglLahirPemegangPolis.Click += delegate (object sender, System.EventArgs e)
+                tglLahirPemegangPolis.Click += delegate (object sender, EventArgs e)
                 {
                     // Convert.ToDateTime parses with the current culture and throws a
                     // FormatException if the stored text does not parse.
@@ -81,7 +81,7 @@ namespace SPAJMobile.Droid.Fragments
             // date to today for the lifetime of this view.
             if (string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR))
             {
-                txtTglLahirTertanggung.Click += delegate (object sender, System.EventArgs e)
+                txtTglLahirTertanggung.Click += delegate (object sender, EventArgs e)
                 {
                     var date = DateTime.Today;
                     var dialog = new DatePickerDialog(this.Context, OnDateTertanggungSet, date.Year, date.Month - 1, date.Day);
@@ -90,7 +90,7 @@ namespace SPAJMobile.Droid.Fragments
             }
             else
             {
-                txtTglLahirTertanggung.Click += delegate (object sender, System.EventArgs e)
+                txtTglLahirTertanggung.Click += delegate (object sender, EventArgs e)
                 {
                     // Parsed with the current culture on each click; unparseable stored text
                     // throws here.

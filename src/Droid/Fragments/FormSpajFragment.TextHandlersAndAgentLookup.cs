@@ -24,72 +24,72 @@ namespace SPAJMobile.Droid.Fragments
         /// Each insured-person field is written to the current application on every keystroke, so
         /// no separate save step exists for this section.
         /// </summary>
-        private void TxtTertanggungSumberPenghasilan_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtTertanggungSumberPenghasilan_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.TERTANGGUNGSUMBER_PENGHASILANTEXT = txtTertanggungSumberPenghasilan.Text;
         }
 
-        private void TxtTertanggungPekerjaan_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtTertanggungPekerjaan_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.TERTANGGUNGPEKERJAANTEXT = txtTertanggungPekerjaan.Text;
         }
 
-        private void TxtTertanggungJabatan_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtTertanggungJabatan_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT = txtTertanggungJabatan.Text;
         }
 
-        private void TxtTglLahirTertanggung_TextChanged1(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtTglLahirTertanggung_TextChanged1(object sender, TextChangedEventArgs e)
         {
 
         }
 
-        private void TxtnikTertanggung_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtnikTertanggung_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.TERTANGGUNGNOIDENTITAS = txtnikTertanggung.Text;
         }
 
-        private void TxtrwKorespondensiTertanggung_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtrwKorespondensiTertanggung_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.TERTANGGUNGALAMAT_KORESPONDENSIRW= txtrwKorespondensiTertanggung.Text;
         }
 
-        private void TxtrtKorespondensiTertanggung_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtrtKorespondensiTertanggung_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.TERTANGGUNGALAMAT_KORESPONDENSIRT = txtrtKorespondensiTertanggung.Text;
         }
 
-        private void TxtTertanggungAlamatKorespondensi_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtTertanggungAlamatKorespondensi_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.TERTANGGUNGALAMAT_KORESPONDENSI = txtTertanggungAlamatKorespondensi.Text;
         }
 
-        private void TxtkodePosTertanggung_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtkodePosTertanggung_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.TERTANGGUNGALAMAT_KODEPOS = txtkodePosTertanggung.Text;
         }
 
-        private void TxtrwTertanggung_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtrwTertanggung_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.TERTANGGUNGALAMAT_RW= txtrwTertanggung.Text;
         }
 
-        private void TxtrtTertanggung_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtrtTertanggung_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.TERTANGGUNGALAMAT_RT = txtrtTertanggung.Text;
         }
 
-        private void TxtalamatSesuaiKtpTertanggung_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtalamatSesuaiKtpTertanggung_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.TERTANGGUNGALAMAT = txtalamatSesuaiKtpTertanggung.Text;
         }
 
-        private void TxttempatLahirTertanggung_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxttempatLahirTertanggung_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.TERTANGGUNGTMPTLAHIR = txttempatLahirTertanggung.Text;
         }
 
-        private void TxtnamaLengkapTertanggung_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtnamaLengkapTertanggung_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.TERTANGGUNGNAMA = txtnamaLengkapTertanggung.Text;
         }
@@ -101,73 +101,73 @@ namespace SPAJMobile.Droid.Fragments
         /// Policy-delivery fields are saved as typed. Their region names are free text here, not
         /// cascaded codes.
         /// </summary>
-        private void TxtKelurahanKirimPolis_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtKelurahanKirimPolis_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.KELURAHANKIRIMPOLIS = txtKelurahanKirimPolis.Text;
         }
 
-        private void TxtKecamatanKirimPolis_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtKecamatanKirimPolis_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.KECAMATANKIRIMPOLIS = txtKecamatanKirimPolis.Text;
         }
 
-        private void TxtKabupatenKirimPolis_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtKabupatenKirimPolis_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.KABUPATENKIRIMPOLIS = txtKabupatenKirimPolis.Text;
         }
 
-        private void TxtPropinsiKirimPolis_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPropinsiKirimPolis_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.PROPINSIKIRIMPOLIS = txtPropinsiKirimPolis.Text;
         }
 
-        private void TxtPolisAlamatKodepos_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisAlamatKodepos_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISALAMAT_KODEPOS = txtPolisAlamatKodepos.Text;
         }
 
-        private void TxtKodeposKirimPolis_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtKodeposKirimPolis_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.KODEPOSKIRIMPOLIS = txtKodeposKirimPolis.Text;
         }
 
-        private void TxtAlamatKirimPolis_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtAlamatKirimPolis_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.ALAMATKIRIMPOLIS = txtAlamatKirimPolis.Text;
         }
 
-        private void TxtEmailKirim_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtEmailKirim_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.EMAILKIRIMPOLIS = txtEmailKirim.Text;
         }
 
-        private void TxtNamaKirim_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtNamaKirim_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.NAMAKIRIMPOLIS = txtNamaKirim.Text;
         }
 
-        private void TxtRWKirim_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtRWKirim_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.RWKIRIMPOLIS = txtRWKirim.Text;
         }
 
-        private void TxtRTKirim_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtRTKirim_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.RTKIRIMPOLIS = txtRTKirim.Text;
         }
 
-        private void TxtUP_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtUP_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.UPKIRIMPOLIS = txtUP.Text;
         }
         #endregion
         #region RIWAYAT KESEHATAN
-        private void TxtPertanyaan3_17_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPertanyaan3_17_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.PERTANYAAN3_17_NEW_TEXT =  txtPertanyaan3_17.Text;
         }
 
-        private void TxtPertanyaan3_16_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPertanyaan3_16_TextChanged(object sender, TextChangedEventArgs e)
         {
             // An empty field is stored as 0, so clearing the box never passes "" to
             // Convert.ToInt32.
@@ -181,33 +181,33 @@ namespace SPAJMobile.Droid.Fragments
             }
         }
 
-        private void TxtPernyataanSakit_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPernyataanSakit_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.PERTANYAAN7_TEXT = txtPernyataanSakit.Text;
         }
         #endregion
         #region ALAMAT POLIS KORESPONDENSI
-        private void TxtPolisAlamatKorespondensiKodepos_TextChanged1(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisAlamatKorespondensiKodepos_TextChanged1(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISALAMAT_KORESPONDENSIKODEPOS = txtPolisAlamatKorespondensiKodepos.Text;
         }
 
-        private void TxtPolisAlamatKorespondensiRW_TextChanged1(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisAlamatKorespondensiRW_TextChanged1(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISALAMAT_KORESPONDENSIRW = txtPolisAlamatKorespondensiRW.Text;
         }
 
-        private void TxtPolisAlamatKorespondensiRT_TextChanged1(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisAlamatKorespondensiRT_TextChanged1(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISALAMAT_KORESPONDENSIRT = txtPolisAlamatKorespondensiRT.Text;
         }
 
-        private void TxtPolisAlamatKorespondensi_TextChanged1(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisAlamatKorespondensi_TextChanged1(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISALAMAT_KORESPONDENSI = txtPolisAlamatKorespondensi.Text;
         }
 
-        private void TxtkonfEmailPemegangPolis_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtkonfEmailPemegangPolis_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.EMAIL_POLIS_KONFIRM = txtkonfEmailPemegangPolis.Text;
             // While the policyholder is also the insured, the value is mirrored into the insured's
@@ -223,12 +223,12 @@ namespace SPAJMobile.Droid.Fragments
 
         #region RINCIAN PRIBADI POLIS
 
-        private void TxtPolisSumberPenghasilan_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisSumberPenghasilan_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISSUMBER_PENGHASILANTEXT = txtPolisSumberPenghasilan.Text;
         }
 
-        private void TxtPolisTinggiBadan_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisTinggiBadan_TextChanged(object sender, TextChangedEventArgs e)
         {
             // An empty height is stored as 0. When the policyholder is the insured, the raw text
             // is also mirrored to the insured's height field.
@@ -246,7 +246,7 @@ namespace SPAJMobile.Droid.Fragments
             }
         }
 
-        private void TxtPolisNoIdentitas_TextChanged1(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisNoIdentitas_TextChanged1(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISNOIDENTITAS = txtPolisNoIdentitas.Text;
             if (App.CurrentTableDaftar.POLISSAMADENGANTERTANGGUNG)
@@ -255,7 +255,7 @@ namespace SPAJMobile.Droid.Fragments
             }
         }
 
-        private void TxtPolisBeratBadan_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisBeratBadan_TextChanged(object sender, TextChangedEventArgs e)
         {
             // An empty weight is stored as 0, and the raw text is mirrored as for height.
             if (txtPolisBeratBadan.Text != "")
@@ -273,12 +273,12 @@ namespace SPAJMobile.Droid.Fragments
 
         }
 
-        private void TxtPolisTmptLahir_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisTmptLahir_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISTMPTLAHIR = txtPolisTmptLahir.Text;
         }
 
-        private void TxtPolisPekerjaan_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisPekerjaan_TextChanged(object sender, TextChangedEventArgs e)
         {
             // Here the mirror runs before the policyholder's own value is saved. Either order
             // leaves both fields holding the same text.
@@ -289,17 +289,17 @@ namespace SPAJMobile.Droid.Fragments
             App.CurrentTableDaftar.POLISPEKERJAANTEXT = txtPolisPekerjaan.Text;
         }
 
-        private void TxtPolisAlamatRW_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisAlamatRW_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISALAMAT_RW = txtPolisAlamatRW.Text;
         }
 
-        private void TxtPolisAlamatRT_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisAlamatRT_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISALAMAT_RT = txtPolisAlamatRT.Text;
         }
 
-        private void TxtPolisJabatan_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisJabatan_TextChanged(object sender, TextChangedEventArgs e)
         {
             if (App.CurrentTableDaftar.POLISSAMADENGANTERTANGGUNG)
             {
@@ -308,12 +308,12 @@ namespace SPAJMobile.Droid.Fragments
             App.CurrentTableDaftar.POLISJABATANTEXT = txtPolisJabatan.Text;
         }
 
-        private void TxtPolisAlamat_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisAlamat_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISALAMAT = txtPolisAlamat.Text;
         }
 
-        private void TxtPolisEmail_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisEmail_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISEMAIL = txtPolisEmail.Text;
             if (App.CurrentTableDaftar.POLISSAMADENGANTERTANGGUNG)
@@ -322,7 +322,7 @@ namespace SPAJMobile.Droid.Fragments
             }
         }
 
-        private void TxtPolisNoHP_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisNoHP_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISNOHP = txtPolisNoHP.Text;
             if (App.CurrentTableDaftar.POLISSAMADENGANTERTANGGUNG)
@@ -331,7 +331,7 @@ namespace SPAJMobile.Droid.Fragments
             }
         }
 
-        private void TxtPolisNama_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private void TxtPolisNama_TextChanged(object sender, TextChangedEventArgs e)
         {
             App.CurrentTableDaftar.POLISNAMA = txtPolisNama.Text;
         }
@@ -561,7 +561,7 @@ namespace SPAJMobile.Droid.Fragments
         /// Looks up the agent on every keystroke. Clearing the code blanks the name and licence
         /// fields, while a typed code fills them only when the server answers for that same code.
         /// </summary>
-        private async void TxtKodeAgen_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private async void TxtKodeAgen_TextChanged(object sender, TextChangedEventArgs e)
         {
             if (txtKodeAgen.Text == "")
             {

@@ -347,7 +347,7 @@ namespace SPAJMobile.Droid.Fragments
         public static FormSpajFragment NewInstance()
         {
             return new FormSpajFragment
-            { Arguments = new Android.OS.Bundle() };
+            { Arguments = new Bundle() };
         }
 
         /// <summary>
