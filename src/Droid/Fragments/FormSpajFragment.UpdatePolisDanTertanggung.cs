@@ -62,20 +62,20 @@ namespace SPAJMobile.Droid.Fragments
             {
                 // In this mode the lookup matches PIN_LOGIN against the upper-cased selected SPAJ
                 // number, so the stored PIN_LOGIN must be upper case for the row to be found.
-                var ta = App.CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Where(p => p.PIN_LOGIN == App.NO_SPAJ_SELECTED.ToUpper()).FirstOrDefault();
-                if (ta != null)
+                var staterkit = App.CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Where(p => p.PIN_LOGIN == App.NO_SPAJ_SELECTED.ToUpper()).FirstOrDefault();
+                if (staterkit != null)
                 {
-                    stat = ta.STATUS;
-                    nospaj = ta.NO_SPAJ;
+                    stat = staterkit.STATUS;
+                    nospaj = staterkit.NO_SPAJ;
                 }
             }
             else
             {
-                var ta = App.CARDatabase.Connection.Table<TableStaterKit>().Where(p => p.ID_STATERKIT == App.CurrentTableDaftar.IDSTATERKIT).FirstOrDefault();
-                if (ta != null)
+                var staterkit = App.CARDatabase.Connection.Table<TableStaterKit>().Where(p => p.ID_STATERKIT == App.CurrentTableDaftar.IDSTATERKIT).FirstOrDefault();
+                if (staterkit != null)
                 {
-                    stat = ta.STATUS;
-                    nospaj = ta.ID_SPAJ;
+                    stat = staterkit.STATUS;
+                    nospaj = staterkit.ID_SPAJ;
                 }
             }
 
