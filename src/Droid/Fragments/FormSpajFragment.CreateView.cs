@@ -452,7 +452,7 @@ namespace SPAJMobile.Droid.Fragments
             var adapterAlokasiDana = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayAlokasiDana, "");
             var adapterCaraPembayaran = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayCaraPembayaran, "");
             var adapterPengiriman = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayAlamatPengirimanPolis, "");
-            var adapterLain = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayYaTidak, "");
+            var adapterYaTidak = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayYaTidak, "");
             var adapterPembayaranSetoranAwal = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPembayaranSetoranAwal, "");
 
             // This adapter is bound early because the restore logic further down selects positions
@@ -505,29 +505,29 @@ namespace SPAJMobile.Droid.Fragments
             cboAlokasiInvestasi.Adapter = adapterAlokasiDana;
             cboCaraPembayaran.Adapter = adapterCaraPembayaran;
             cboAlamatPengirimanPolis.Adapter = adapterPengiriman;
-            cboPertanyaan1.Adapter = adapterLain;
-            cboPertanyaan2.Adapter = adapterLain;
-            cboPertanyaan3.Adapter = adapterLain;
-            cboPertanyaan3_1.Adapter = adapterLain;
-            cboPertanyaan3_2.Adapter = adapterLain;
-            cboPertanyaan3_3.Adapter = adapterLain;
-            cboPertanyaan3_4.Adapter = adapterLain;
-            cboPertanyaan3_5.Adapter = adapterLain;
-            cboPertanyaan3_6.Adapter = adapterLain;
-            cboPertanyaan3_7.Adapter = adapterLain;
-            cboPertanyaan3_8.Adapter = adapterLain;
-            cboPertanyaan3_9.Adapter = adapterLain;
-            cboPertanyaan3_10.Adapter = adapterLain;
-            cboPertanyaan3_11.Adapter = adapterLain;
-            cboPertanyaan3_12.Adapter = adapterLain;
-            cboPertanyaan3_13.Adapter = adapterLain;
-            cboPertanyaan3_14.Adapter = adapterLain;
-            cboPertanyaan3_15.Adapter = adapterLain;
-            cboPertanyaan3_16.Adapter = adapterLain;
-            cboPertanyaan3_17.Adapter = adapterLain;
-            cboPertanyaan4.Adapter = adapterLain;
-            cboPertanyaan5.Adapter = adapterLain;
-            cboPertanyaan6.Adapter = adapterLain;
+            cboPertanyaan1.Adapter = adapterYaTidak;
+            cboPertanyaan2.Adapter = adapterYaTidak;
+            cboPertanyaan3.Adapter = adapterYaTidak;
+            cboPertanyaan3_1.Adapter = adapterYaTidak;
+            cboPertanyaan3_2.Adapter = adapterYaTidak;
+            cboPertanyaan3_3.Adapter = adapterYaTidak;
+            cboPertanyaan3_4.Adapter = adapterYaTidak;
+            cboPertanyaan3_5.Adapter = adapterYaTidak;
+            cboPertanyaan3_6.Adapter = adapterYaTidak;
+            cboPertanyaan3_7.Adapter = adapterYaTidak;
+            cboPertanyaan3_8.Adapter = adapterYaTidak;
+            cboPertanyaan3_9.Adapter = adapterYaTidak;
+            cboPertanyaan3_10.Adapter = adapterYaTidak;
+            cboPertanyaan3_11.Adapter = adapterYaTidak;
+            cboPertanyaan3_12.Adapter = adapterYaTidak;
+            cboPertanyaan3_13.Adapter = adapterYaTidak;
+            cboPertanyaan3_14.Adapter = adapterYaTidak;
+            cboPertanyaan3_15.Adapter = adapterYaTidak;
+            cboPertanyaan3_16.Adapter = adapterYaTidak;
+            cboPertanyaan3_17.Adapter = adapterYaTidak;
+            cboPertanyaan4.Adapter = adapterYaTidak;
+            cboPertanyaan5.Adapter = adapterYaTidak;
+            cboPertanyaan6.Adapter = adapterYaTidak;
             #endregion
 
             rvPenerimaManfaat = view.FindViewById<RecyclerView>(Resource.Id.rvPenerimaManfaat);
