@@ -132,9 +132,9 @@ namespace SPAJMobile.Droid.Fragments
                 lLayoutPersetujuanCarlisya13.Visibility = ViewStates.Gone;
                 lLayoutPersetujuanCarlisya10.Visibility = ViewStates.Gone;
 
-                Iimg_alokasi_sekaligus.Visibility = ViewStates.Gone;
-                Iimg_alokasi_reguler.Visibility = ViewStates.Gone;
-                Iimg_alokasi_topup.Visibility = ViewStates.Gone;
+                img_alokasi_sekaligus.Visibility = ViewStates.Gone;
+                img_alokasi_reguler.Visibility = ViewStates.Gone;
+                img_alokasi_topup.Visibility = ViewStates.Gone;
 
                 lLayoutAkadsub6istikmal.Visibility = ViewStates.Gone;
                 lLayoutAkadsub7istikmal.Visibility = ViewStates.Gone;
@@ -630,9 +630,9 @@ namespace SPAJMobile.Droid.Fragments
                 lLayoutPersetujuanCarlisya13.Visibility = ViewStates.Gone;
                 lLayoutPersetujuanCarlisya10.Visibility = ViewStates.Gone;
 
-                Iimg_alokasi_sekaligus.Visibility = ViewStates.Gone;
-                Iimg_alokasi_reguler.Visibility = ViewStates.Gone;
-                Iimg_alokasi_topup.Visibility = ViewStates.Gone;
+                img_alokasi_sekaligus.Visibility = ViewStates.Gone;
+                img_alokasi_reguler.Visibility = ViewStates.Gone;
+                img_alokasi_topup.Visibility = ViewStates.Gone;
                 // Proteksi 8 and Istikmal share the same premium list. Positions 0–4 map to fixed
                 // benefit amounts below.
                 cboPremi.Adapter = adapterSpinnerPremiAsuransiIstikmal;
@@ -829,9 +829,9 @@ namespace SPAJMobile.Droid.Fragments
                 lLayoutPersetujuanCarlisya13.Visibility = ViewStates.Visible;
                 lLayoutPersetujuanCarlisya10.Visibility = ViewStates.Visible;
 
-                Iimg_alokasi_sekaligus.Visibility = ViewStates.Gone;
-                Iimg_alokasi_reguler.Visibility = ViewStates.Gone;
-                Iimg_alokasi_topup.Visibility = ViewStates.Gone;
+                img_alokasi_sekaligus.Visibility = ViewStates.Gone;
+                img_alokasi_reguler.Visibility = ViewStates.Gone;
+                img_alokasi_topup.Visibility = ViewStates.Gone;
                 // The premium list and the rule for position 5 are the same as for Proteksi 8, and
                 // the check must likewise run before JENISPERTANGGUNGAN_INT is changed to 4.
                 cboPremi.Adapter = adapterSpinnerPremiAsuransiIstikmal;
@@ -978,9 +978,9 @@ namespace SPAJMobile.Droid.Fragments
                 lLayoutPersetujuanCarlisya13.Visibility = ViewStates.Gone;
                 lLayoutPersetujuanCarlisya10.Visibility = ViewStates.Gone;
 
-                Iimg_alokasi_sekaligus.Visibility = ViewStates.Gone;
-                Iimg_alokasi_reguler.Visibility = ViewStates.Gone;
-                Iimg_alokasi_topup.Visibility = ViewStates.Gone;
+                img_alokasi_sekaligus.Visibility = ViewStates.Gone;
+                img_alokasi_reguler.Visibility = ViewStates.Gone;
+                img_alokasi_topup.Visibility = ViewStates.Gone;
 
                 tblDaftar.JENISPERTANGGUNGAN = "Carlinkpro";
                 tblDaftar.JENISPERTANGGUNGAN_INT = 1;

@@ -406,9 +406,9 @@ namespace SPAJMobile.Droid.Fragments
 
 
 
-            Iimg_alokasi_sekaligus = view.FindViewById<ImageView>(Resource.Id.img_alokasi_sekaligus);
-            Iimg_alokasi_reguler = view.FindViewById<ImageView>(Resource.Id.img_alokasi_reguler);
-            Iimg_alokasi_topup = view.FindViewById<ImageView>(Resource.Id.img_alokasi_topup);
+            img_alokasi_sekaligus = view.FindViewById<ImageView>(Resource.Id.img_alokasi_sekaligus);
+            img_alokasi_reguler = view.FindViewById<ImageView>(Resource.Id.img_alokasi_reguler);
+            img_alokasi_topup = view.FindViewById<ImageView>(Resource.Id.img_alokasi_topup);
 
             //Tabarru
             txtIuranPesertaDasar = view.FindViewById<EditText>(Resource.Id.txtIuranPesertaDasar);

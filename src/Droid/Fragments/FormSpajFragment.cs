@@ -296,9 +296,9 @@ namespace SPAJMobile.Droid.Fragments
         private LinearLayout lLayoutPersetujuanCarlisya11;
         private LinearLayout lLayoutPersetujuanCarlisya12;
         private LinearLayout lLayoutPersetujuanCarlisya13;
-        private ImageView Iimg_alokasi_sekaligus;
-        private ImageView Iimg_alokasi_reguler;
-        private ImageView Iimg_alokasi_topup;
+        private ImageView img_alokasi_sekaligus;
+        private ImageView img_alokasi_reguler;
+        private ImageView img_alokasi_topup;
         private TextView txt_akad_4;
         private TextView txt_akad_5;
         private TextView txt_akad_6;
