@@ -28,7 +28,7 @@ namespace SPAJMobile.Droid.Fragments
         /// </summary>
         private HttpClient client;
         private PenerimaManfaatAdapter adapter;
-        private Dialog dialogForm;
+        private Dialog loadingDialog;
         private EditText tglLahirPemegangPolis;
         private EditText txtTglLahirTertanggung;
         private Button btnTambahPenerima;
@@ -411,9 +411,9 @@ namespace SPAJMobile.Droid.Fragments
         /// </summary>
         private void HideLoadingDialog()
         {
-            if (dialogForm != null)
+            if (loadingDialog != null)
             {
-                dialogForm.Dismiss();
+                loadingDialog.Dismiss();
             }
         }
 
