@@ -157,7 +157,6 @@ namespace SPAJMobile.Droid.Fragments
             txtnamaLengkapTertanggung = view.FindViewById<EditText>(Resource.Id.txtnamaLengkapTertanggung);
             txttempatLahirTertanggung = view.FindViewById<EditText>(Resource.Id.txtTempatLahirTertanggung);
             txtTglLahirTertanggung = view.FindViewById<EditText>(Resource.Id.txtTglLahirTertanggung);
-            cbojenisKelaminTertanggung = view.FindViewById<Spinner>(Resource.Id.cboJenisKelaminTertanggung);
             txtalamatSesuaiKtpTertanggung = view.FindViewById<EditText>(Resource.Id.txtalamatSesuaiKtpTertanggung);
             txtrtTertanggung = view.FindViewById<EditText>(Resource.Id.txtrtTertanggung);
             txtrwTertanggung = view.FindViewById<EditText>(Resource.Id.txtrwTertanggung);

@@ -242,12 +242,12 @@ namespace SPAJMobile.Droid.Fragments
                         txtnamaLengkapTertanggung.Enabled = false;
                         txttempatLahirTertanggung.Enabled = false;
                         txtTglLahirTertanggung.Enabled = false;
-                        // cboJenisKelaminTertanggung and cbojenisKelaminTertanggung are two names
-                        // for the same spinner, so the label shows the selection just set.
+                        // The selection is made before the label reads the spinner, so the label
+                        // shows the selection just set.
                         cboJenisKelaminTertanggung.SetSelection(App.CurrentTableDaftar.TERTANGGUNGJK + 1);
-                        cbojenisKelaminTertanggung.Visibility = ViewStates.Gone;
+                        cboJenisKelaminTertanggung.Visibility = ViewStates.Gone;
                         txtjenisKelaminTertanggung.Visibility = ViewStates.Visible;
-                        txtjenisKelaminTertanggung.Text = cbojenisKelaminTertanggung.SelectedItem.ToString();
+                        txtjenisKelaminTertanggung.Text = cboJenisKelaminTertanggung.SelectedItem.ToString();
                         cboAgamaTertanggung.SetSelection(App.CurrentTableDaftar.TERTANGGUNGAGAMA);
                         cboAgamaTertanggung.Visibility = ViewStates.Gone;
                         txtagamaTertanggung.Visibility = ViewStates.Visible;
@@ -593,11 +593,11 @@ namespace SPAJMobile.Droid.Fragments
                         txtnamaLengkapTertanggung.Enabled = false;
                         txttempatLahirTertanggung.Enabled = false;
                         txtTglLahirTertanggung.Enabled = false;
-                        // The same spinner under both names, as in the other branch.
+                        // The selection comes before the label reads it, as in the other branch.
                         cboJenisKelaminTertanggung.SetSelection(App.CurrentTableDaftar.TERTANGGUNGJK + 1);
-                        cbojenisKelaminTertanggung.Visibility = ViewStates.Gone;
+                        cboJenisKelaminTertanggung.Visibility = ViewStates.Gone;
                         txtjenisKelaminTertanggung.Visibility = ViewStates.Visible;
-                        txtjenisKelaminTertanggung.Text = cbojenisKelaminTertanggung.SelectedItem.ToString();
+                        txtjenisKelaminTertanggung.Text = cboJenisKelaminTertanggung.SelectedItem.ToString();
                         cboAgamaTertanggung.SetSelection(App.CurrentTableDaftar.TERTANGGUNGAGAMA);
                         cboAgamaTertanggung.Visibility = ViewStates.Gone;
                         txtagamaTertanggung.Visibility = ViewStates.Visible;
@@ -942,7 +942,7 @@ namespace SPAJMobile.Droid.Fragments
             cboAgama.ItemSelected += CboAgama_ItemSelected;
             cboJenisKelamin.ItemSelected += CboJenisKelamin_ItemSelected;
             cboAgamaTertanggung.ItemSelected += CboagamaTertanggung_ItemSelected;
-            cbojenisKelaminTertanggung.ItemSelected += CbojenisKelaminTertanggung_ItemSelected;
+            cboJenisKelaminTertanggung.ItemSelected += CboJenisKelaminTertanggung_ItemSelected;
             // The delivery selections are applied again after the read-only branch, so they hold
             // in editable mode too.
             cboPengirimanPolisPemegangPolis.SetSelection(key_poliskirim_polis);

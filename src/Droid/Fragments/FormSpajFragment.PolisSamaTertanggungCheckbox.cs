@@ -57,7 +57,7 @@ namespace SPAJMobile.Droid.Fragments
                     // least the source position. Otherwise it falls back to the first entry. For
                     // example, a source at position 5 with a target count of 3 selects position 0.
                     // The same pattern repeats for every spinner below.
-                    if (cbojenisKelaminTertanggung.Count >= cboJenisKelamin.SelectedItemPosition)
+                    if (cboJenisKelaminTertanggung.Count >= cboJenisKelamin.SelectedItemPosition)
                     {
                         cboJenisKelaminTertanggung.SetSelection(cboJenisKelamin.SelectedItemPosition);
                     }
@@ -204,12 +204,12 @@ namespace SPAJMobile.Droid.Fragments
                             App.CurrentTableDaftar.TERTANGGUNGALAMAT_KELURAHAN_CODE =
                                 App.CurrentTableDaftar.POLISALAMAT_KELURAHAN_CODE;
 
-                            cbojenisKelaminTertanggung.Visibility = ViewStates.Gone;
+                            cboJenisKelaminTertanggung.Visibility = ViewStates.Gone;
                             txtjenisKelaminTertanggung.Visibility = ViewStates.Visible;
                             // This reads the insured spinner, not the policyholder's, so it
                             // depends on the SetSelection calls above having run first. Moving
                             // this block above them would show the old choice.
-                            txtjenisKelaminTertanggung.Text = cbojenisKelaminTertanggung.SelectedItem.ToString();
+                            txtjenisKelaminTertanggung.Text = cboJenisKelaminTertanggung.SelectedItem.ToString();
 
                             cboAgamaTertanggung.Visibility = ViewStates.Gone;
                             txtagamaTertanggung.Visibility = ViewStates.Visible;
@@ -436,7 +436,7 @@ namespace SPAJMobile.Droid.Fragments
                             txtkonfEmailTertanggung.Enabled = true;
                             txtTertanggungJabatan.Enabled = true;
                             txtTertanggungPekerjaan.Enabled = true;
-                            cbojenisKelaminTertanggung.Visibility = ViewStates.Visible;
+                            cboJenisKelaminTertanggung.Visibility = ViewStates.Visible;
                             txtjenisKelaminTertanggung.Visibility = ViewStates.Gone;
                             cboAgamaTertanggung.Visibility = ViewStates.Visible;
                             txtagamaTertanggung.Visibility = ViewStates.Gone;

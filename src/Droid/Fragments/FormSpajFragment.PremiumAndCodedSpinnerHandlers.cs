@@ -529,21 +529,21 @@ namespace SPAJMobile.Droid.Fragments
             }
         }
 
-        private void CbojenisKelaminTertanggung_ItemSelected(object sender, ItemSelectedEventArgs e)
+        private void CboJenisKelaminTertanggung_ItemSelected(object sender, ItemSelectedEventArgs e)
         {
-            if (cbojenisKelaminTertanggung.SelectedItemPosition != -1 && scode_JkCT.Length != 0)
+            if (cboJenisKelaminTertanggung.SelectedItemPosition != -1 && scode_JkCT.Length != 0)
             {
-                if (cbojenisKelaminTertanggung.SelectedItemPosition >= scode_JkCT.Length)
+                if (cboJenisKelaminTertanggung.SelectedItemPosition >= scode_JkCT.Length)
                 {
                     App.CurrentTableDaftar.TERTANGGUNGJK_CODE = scode_JkCT[0];
                     // Gender indices are stored one lower than the spinner position, for both
                     // insured and policyholder. Religion keeps the raw position.
-                    App.CurrentTableDaftar.TERTANGGUNGJK = cbojenisKelaminTertanggung.SelectedItemPosition - 1;
+                    App.CurrentTableDaftar.TERTANGGUNGJK = cboJenisKelaminTertanggung.SelectedItemPosition - 1;
                 }
                 else
                 {
-                    App.CurrentTableDaftar.TERTANGGUNGJK_CODE = scode_JkCT[cbojenisKelaminTertanggung.SelectedItemPosition];
-                    App.CurrentTableDaftar.TERTANGGUNGJK = cbojenisKelaminTertanggung.SelectedItemPosition - 1;
+                    App.CurrentTableDaftar.TERTANGGUNGJK_CODE = scode_JkCT[cboJenisKelaminTertanggung.SelectedItemPosition];
+                    App.CurrentTableDaftar.TERTANGGUNGJK = cboJenisKelaminTertanggung.SelectedItemPosition - 1;
                 }
             }
         }

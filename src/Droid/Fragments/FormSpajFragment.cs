@@ -74,7 +74,6 @@ namespace SPAJMobile.Droid.Fragments
         private EditText txtkonfEmailPemegangPolis;
         private EditText txtnamaLengkapTertanggung;
         private EditText txttempatLahirTertanggung;
-        private Spinner cbojenisKelaminTertanggung;
         private EditText txtalamatSesuaiKtpTertanggung;
         private EditText txtrtTertanggung;
         private EditText txtrwTertanggung;
