@@ -75,7 +75,7 @@ namespace SPAJMobile.Droid.Fragments
                 Txt_hubungan_antara_cpp.Text = "Hubungan antara Calon Pemegang Polis dengan Calon Tertanggung";
                 Txt_yang_ditunjuk_manfaat_asuransi.Text = "Yang ditunjuk (Penerima Manfaat Asuransi) apabila Tertanggung meninggal dunia:";
                 Txt_syarat_5.Text = "Calon Pemegang Polis dan Calon Tertanggung memberi kuasa yang tidak dapat ditarik kembali dan tidak akan berakhir karena terjadinya resiko meninggal dunia pada diri Calon Pemegang Polis dan Calon Tertanggung atau oleh hal-hal yang ditetapkan dalam pasal 1813 Kitab Undang-Undang Hukum Perdata RI kepada dokter, klinik, rumah sakit, perusahaan asuransi, instansi yang berwenang dan organisasi lainnya ataupun perorangan yang mengetahui mengenai riwayat kesehatan Calon Tertanggung untuk memberikan keterangan yang diminta/diperlukan oleh PT Asuransi Jiwa CalneVan.";
-                ChkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Tertanggung menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
+                chkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Tertanggung menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
                 ChkAlamatKoresPemegangPolisSamaDenganKTP.Text = "Alamat Korespondensi Sama dengan Alamat KTP";
                 ChkCalonPemegangPolisSamaDenganCalonTertanggung.Text = "Calon Pemegang Polis sama dengan Calon Tertanggung";
                 Txt_premi.Text = "Premi";
@@ -553,7 +553,7 @@ namespace SPAJMobile.Droid.Fragments
                 Txt_hubungan_antara_cpp.Text = "Hubungan antara Calon Pemegang Polis dengan Calon Tertanggung";
                 Txt_yang_ditunjuk_manfaat_asuransi.Text = "Yang ditunjuk (Penerima Manfaat Asuransi) apabila Tertanggung meninggal dunia:";
                 Txt_syarat_5.Text = "Calon Pemegang Polis dan Calon Tertanggung memberi kuasa yang tidak dapat ditarik kembali dan tidak akan berakhir karena terjadinya resiko meninggal dunia pada diri Calon Pemegang Polis dan Calon Tertanggung atau oleh hal-hal yang ditetapkan dalam pasal 1813 Kitab Undang-Undang Hukum Perdata RI kepada dokter, klinik, rumah sakit, perusahaan asuransi, instansi yang berwenang dan organisasi lainnya ataupun perorangan yang mengetahui mengenai riwayat kesehatan Calon Tertanggung untuk memberikan keterangan yang diminta/diperlukan oleh PT Asuransi Jiwa CalneVan.";
-                ChkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Tertanggung menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
+                chkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Tertanggung menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
                 ChkAlamatKoresPemegangPolisSamaDenganKTP.Text = "Alamat Korespondensi Sama dengan Alamat KTP";
                 ChkCalonPemegangPolisSamaDenganCalonTertanggung.Text = "Calon Pemegang Polis sama dengan Calon Tertanggung";
                 Txt_premi.Text = "Premi";
@@ -742,7 +742,7 @@ namespace SPAJMobile.Droid.Fragments
                 Txt_hubungan_antara_cpp.Text = "Hubungan antara Calon Pemegang Polis dengan Calon Peserta";
                 Txt_yang_ditunjuk_manfaat_asuransi.Text = "Yang ditunjuk (Penerima Manfaat Asuransi) apabila Peserta meninggal dunia:";
                 Txt_syarat_5.Text = "Calon Pemegang Polis dan Calon Peserta memberi kuasa yang tidak dapat ditarik kembali dan tidak akan berakhir karena terjadinya resiko meninggal dunia pada diri Calon Pemegang Polis dan Calon Peserta atau oleh hal-hal yang ditetapkan dalam pasal 1813 Kitab Undang-Undang Hukum Perdata RI kepada dokter, klinik, rumah sakit, perusahaan asuransi, instansi yang berwenang dan organisasi lainnya ataupun perorangan yang mengetahui mengenai riwayat kesehatan Calon Peserta untuk memberikan keterangan yang diminta/diperlukan oleh PT Asuransi Jiwa CalneVan.";
-                ChkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Peserta menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
+                chkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Peserta menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
                 ChkAlamatKoresPemegangPolisSamaDenganKTP.Text = "Alamat Korespondensi Sama dengan Alamat KTP";
                 ChkCalonPemegangPolisSamaDenganCalonTertanggung.Text = "Calon Pemegang Polis sama dengan Calon Peserta";
                 Txt_premi.Text = "Kontribusi";
@@ -909,7 +909,7 @@ namespace SPAJMobile.Droid.Fragments
                 Txt_hubungan_antara_cpp.Text = "Hubungan antara Calon Pemegang Polis dengan Calon Tertanggung";
                 Txt_yang_ditunjuk_manfaat_asuransi.Text = "Yang ditunjuk (Penerima Manfaat Asuransi) apabila Tertanggung meninggal dunia:";
                 Txt_syarat_5.Text = "Calon Pemegang Polis dan Calon Tertanggung memberi kuasa yang tidak dapat ditarik kembali dan tidak akan berakhir karena terjadinya resiko meninggal dunia pada diri Calon Pemegang Polis dan Calon Tertanggung atau oleh hal-hal yang ditetapkan dalam pasal 1813 Kitab Undang-Undang Hukum Perdata RI kepada dokter, klinik, rumah sakit, perusahaan asuransi, instansi yang berwenang dan organisasi lainnya ataupun perorangan yang mengetahui mengenai riwayat kesehatan Calon Tertanggung untuk memberikan keterangan yang diminta/diperlukan oleh PT Asuransi Jiwa CalneVan.";
-                ChkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Tertanggung menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
+                chkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Tertanggung menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
                 ChkAlamatKoresPemegangPolisSamaDenganKTP.Text = "Alamat Korespondensi Sama dengan Alamat KTP";
                 ChkCalonPemegangPolisSamaDenganCalonTertanggung.Text = "Calon Pemegang Polis sama dengan Calon Tertanggung";
                 Txt_premi.Text = "Premi";

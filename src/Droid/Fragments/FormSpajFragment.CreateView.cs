@@ -345,7 +345,6 @@ namespace SPAJMobile.Droid.Fragments
             Txt_yang_ditunjuk_manfaat_asuransi = view.FindViewById<TextView>(Resource.Id.Txt_yang_ditunjuk_manfaat_asuransi);
             Txt_syarat_5 = view.FindViewById<TextView>(Resource.Id.Txt_syarat_5);
 
-            ChkSetujuSyaratKetentuan = view.FindViewById<CheckBox>(Resource.Id.chkSetujuSyaratKetentuan);
             ChkAlamatKoresPemegangPolisSamaDenganKTP = view.FindViewById<CheckBox>(Resource.Id.chkPolisAlamatSamaKoresponden);
             ChkCalonPemegangPolisSamaDenganCalonTertanggung = view.FindViewById<CheckBox>(Resource.Id.chkPolisSamaTertanggung);
 

@@ -243,7 +243,6 @@ namespace SPAJMobile.Droid.Fragments
         private TextView Txt_hubungan_antara_cpp;
         private TextView Txt_yang_ditunjuk_manfaat_asuransi;
         private TextView Txt_syarat_5;
-        private CheckBox ChkSetujuSyaratKetentuan;
         private CheckBox ChkAlamatKoresPemegangPolisSamaDenganKTP;
         private CheckBox ChkCalonPemegangPolisSamaDenganCalonTertanggung;
         private TextView Txt_premi;
