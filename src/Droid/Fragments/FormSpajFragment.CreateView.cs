@@ -24,6 +24,7 @@ using Newtonsoft.Json;
 using RecyclerView = Android.Support.V7.Widget.RecyclerView;
 using Android.Support.V4.App;
 using Android.Text.Style;
+using SPAJMobile.Utils.Tables;
 
 namespace SPAJMobile.Droid.Fragments
 {
@@ -659,7 +660,7 @@ namespace SPAJMobile.Droid.Fragments
                 {
                     // This premium text is restored to position 3 rather than to the saved PREMI
                     // index.
-                    cboPremi.SetSelection(3);
+                    cboPremi.SetSelection((int)PembayaranPremi.none);
                 }
                 else
                 {

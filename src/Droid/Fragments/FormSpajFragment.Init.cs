@@ -1168,7 +1168,7 @@ namespace SPAJMobile.Droid.Fragments
             // NILAIPREMI skips it.
             if (App.CurrentTableDaftar.JENISPERTANGGUNGAN == "Gain Protection" && App.CurrentTableDaftar.NILAIPREMI == "Rp. 1.050.000")
             {
-                cboPremi.SetSelection(3);
+                cboPremi.SetSelection((int)PembayaranPremi.none);
             }
         }
     }

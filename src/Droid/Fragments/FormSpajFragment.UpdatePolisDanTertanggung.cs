@@ -557,7 +557,7 @@ namespace SPAJMobile.Droid.Fragments
             // This special case overrides the premium position restored earlier. It applies only
             // when both the product name and the premium text match these exact strings.
             if (App.CurrentTableDaftar.JENISPERTANGGUNGAN == "Gain Protection" && App.CurrentTableDaftar.NILAIPREMI == "Rp. 1.050.000")
-                cboPremi.SetSelection(3);
+                cboPremi.SetSelection((int)PembayaranPremi.none);
         }
     }
 }
