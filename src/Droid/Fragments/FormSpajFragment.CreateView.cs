@@ -22,7 +22,6 @@ using Button = Android.Widget.Button;
 using CheckBox = Android.Widget.CheckBox;
 using Newtonsoft.Json;
 using RecyclerView = Android.Support.V7.Widget.RecyclerView;
-using Android.Support.V4.App;
 using Android.Text.Style;
 using SPAJMobile.Utils.Tables;
 
