@@ -75,7 +75,7 @@ namespace SPAJMobile.Droid.Fragments
                 Txt_hubungan_antara_cpp.Text = "Hubungan antara Calon Pemegang Polis dengan Calon Tertanggung";
                 Txt_yang_ditunjuk_manfaat_asuransi.Text = "Yang ditunjuk (Penerima Manfaat Asuransi) apabila Tertanggung meninggal dunia:";
                 Txt_syarat_5.Text = "Calon Pemegang Polis dan Calon Tertanggung memberi kuasa yang tidak dapat ditarik kembali dan tidak akan berakhir karena terjadinya resiko meninggal dunia pada diri Calon Pemegang Polis dan Calon Tertanggung atau oleh hal-hal yang ditetapkan dalam pasal 1813 Kitab Undang-Undang Hukum Perdata RI kepada dokter, klinik, rumah sakit, perusahaan asuransi, instansi yang berwenang dan organisasi lainnya ataupun perorangan yang mengetahui mengenai riwayat kesehatan Calon Tertanggung untuk memberikan keterangan yang diminta/diperlukan oleh PT Asuransi Jiwa CalneVan.";
-                ChkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Tertanggung menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
+                chkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Tertanggung menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
                 ChkAlamatKoresPemegangPolisSamaDenganKTP.Text = "Alamat Korespondensi Sama dengan Alamat KTP";
                 ChkCalonPemegangPolisSamaDenganCalonTertanggung.Text = "Calon Pemegang Polis sama dengan Calon Tertanggung";
                 Txt_premi.Text = "Premi";
@@ -132,9 +132,9 @@ namespace SPAJMobile.Droid.Fragments
                 lLayoutPersetujuanCarlisya13.Visibility = ViewStates.Gone;
                 lLayoutPersetujuanCarlisya10.Visibility = ViewStates.Gone;
 
-                Iimg_alokasi_sekaligus.Visibility = ViewStates.Gone;
-                Iimg_alokasi_reguler.Visibility = ViewStates.Gone;
-                Iimg_alokasi_topup.Visibility = ViewStates.Gone;
+                img_alokasi_sekaligus.Visibility = ViewStates.Gone;
+                img_alokasi_reguler.Visibility = ViewStates.Gone;
+                img_alokasi_topup.Visibility = ViewStates.Gone;
 
                 lLayoutAkadsub6istikmal.Visibility = ViewStates.Gone;
                 lLayoutAkadsub7istikmal.Visibility = ViewStates.Gone;
@@ -553,7 +553,7 @@ namespace SPAJMobile.Droid.Fragments
                 Txt_hubungan_antara_cpp.Text = "Hubungan antara Calon Pemegang Polis dengan Calon Tertanggung";
                 Txt_yang_ditunjuk_manfaat_asuransi.Text = "Yang ditunjuk (Penerima Manfaat Asuransi) apabila Tertanggung meninggal dunia:";
                 Txt_syarat_5.Text = "Calon Pemegang Polis dan Calon Tertanggung memberi kuasa yang tidak dapat ditarik kembali dan tidak akan berakhir karena terjadinya resiko meninggal dunia pada diri Calon Pemegang Polis dan Calon Tertanggung atau oleh hal-hal yang ditetapkan dalam pasal 1813 Kitab Undang-Undang Hukum Perdata RI kepada dokter, klinik, rumah sakit, perusahaan asuransi, instansi yang berwenang dan organisasi lainnya ataupun perorangan yang mengetahui mengenai riwayat kesehatan Calon Tertanggung untuk memberikan keterangan yang diminta/diperlukan oleh PT Asuransi Jiwa CalneVan.";
-                ChkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Tertanggung menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
+                chkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Tertanggung menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
                 ChkAlamatKoresPemegangPolisSamaDenganKTP.Text = "Alamat Korespondensi Sama dengan Alamat KTP";
                 ChkCalonPemegangPolisSamaDenganCalonTertanggung.Text = "Calon Pemegang Polis sama dengan Calon Tertanggung";
                 Txt_premi.Text = "Premi";
@@ -630,9 +630,9 @@ namespace SPAJMobile.Droid.Fragments
                 lLayoutPersetujuanCarlisya13.Visibility = ViewStates.Gone;
                 lLayoutPersetujuanCarlisya10.Visibility = ViewStates.Gone;
 
-                Iimg_alokasi_sekaligus.Visibility = ViewStates.Gone;
-                Iimg_alokasi_reguler.Visibility = ViewStates.Gone;
-                Iimg_alokasi_topup.Visibility = ViewStates.Gone;
+                img_alokasi_sekaligus.Visibility = ViewStates.Gone;
+                img_alokasi_reguler.Visibility = ViewStates.Gone;
+                img_alokasi_topup.Visibility = ViewStates.Gone;
                 // Proteksi 8 and Istikmal share the same premium list. Positions 0–4 map to fixed
                 // benefit amounts below.
                 cboPremi.Adapter = adapterSpinnerPremiAsuransiIstikmal;
@@ -742,7 +742,7 @@ namespace SPAJMobile.Droid.Fragments
                 Txt_hubungan_antara_cpp.Text = "Hubungan antara Calon Pemegang Polis dengan Calon Peserta";
                 Txt_yang_ditunjuk_manfaat_asuransi.Text = "Yang ditunjuk (Penerima Manfaat Asuransi) apabila Peserta meninggal dunia:";
                 Txt_syarat_5.Text = "Calon Pemegang Polis dan Calon Peserta memberi kuasa yang tidak dapat ditarik kembali dan tidak akan berakhir karena terjadinya resiko meninggal dunia pada diri Calon Pemegang Polis dan Calon Peserta atau oleh hal-hal yang ditetapkan dalam pasal 1813 Kitab Undang-Undang Hukum Perdata RI kepada dokter, klinik, rumah sakit, perusahaan asuransi, instansi yang berwenang dan organisasi lainnya ataupun perorangan yang mengetahui mengenai riwayat kesehatan Calon Peserta untuk memberikan keterangan yang diminta/diperlukan oleh PT Asuransi Jiwa CalneVan.";
-                ChkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Peserta menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
+                chkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Peserta menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
                 ChkAlamatKoresPemegangPolisSamaDenganKTP.Text = "Alamat Korespondensi Sama dengan Alamat KTP";
                 ChkCalonPemegangPolisSamaDenganCalonTertanggung.Text = "Calon Pemegang Polis sama dengan Calon Peserta";
                 Txt_premi.Text = "Kontribusi";
@@ -829,9 +829,9 @@ namespace SPAJMobile.Droid.Fragments
                 lLayoutPersetujuanCarlisya13.Visibility = ViewStates.Visible;
                 lLayoutPersetujuanCarlisya10.Visibility = ViewStates.Visible;
 
-                Iimg_alokasi_sekaligus.Visibility = ViewStates.Gone;
-                Iimg_alokasi_reguler.Visibility = ViewStates.Gone;
-                Iimg_alokasi_topup.Visibility = ViewStates.Gone;
+                img_alokasi_sekaligus.Visibility = ViewStates.Gone;
+                img_alokasi_reguler.Visibility = ViewStates.Gone;
+                img_alokasi_topup.Visibility = ViewStates.Gone;
                 // The premium list and the rule for position 5 are the same as for Proteksi 8, and
                 // the check must likewise run before JENISPERTANGGUNGAN_INT is changed to 4.
                 cboPremi.Adapter = adapterSpinnerPremiAsuransiIstikmal;
@@ -909,7 +909,7 @@ namespace SPAJMobile.Droid.Fragments
                 Txt_hubungan_antara_cpp.Text = "Hubungan antara Calon Pemegang Polis dengan Calon Tertanggung";
                 Txt_yang_ditunjuk_manfaat_asuransi.Text = "Yang ditunjuk (Penerima Manfaat Asuransi) apabila Tertanggung meninggal dunia:";
                 Txt_syarat_5.Text = "Calon Pemegang Polis dan Calon Tertanggung memberi kuasa yang tidak dapat ditarik kembali dan tidak akan berakhir karena terjadinya resiko meninggal dunia pada diri Calon Pemegang Polis dan Calon Tertanggung atau oleh hal-hal yang ditetapkan dalam pasal 1813 Kitab Undang-Undang Hukum Perdata RI kepada dokter, klinik, rumah sakit, perusahaan asuransi, instansi yang berwenang dan organisasi lainnya ataupun perorangan yang mengetahui mengenai riwayat kesehatan Calon Tertanggung untuk memberikan keterangan yang diminta/diperlukan oleh PT Asuransi Jiwa CalneVan.";
-                ChkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Tertanggung menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
+                chkSetujuSyaratKetentuan.Text = "Dengan ini Calon Pemegang Polis dan Calon Tertanggung menyatakan setuju dengan Pernyataan dan Kuasa diatas.";
                 ChkAlamatKoresPemegangPolisSamaDenganKTP.Text = "Alamat Korespondensi Sama dengan Alamat KTP";
                 ChkCalonPemegangPolisSamaDenganCalonTertanggung.Text = "Calon Pemegang Polis sama dengan Calon Tertanggung";
                 Txt_premi.Text = "Premi";
@@ -978,9 +978,9 @@ namespace SPAJMobile.Droid.Fragments
                 lLayoutPersetujuanCarlisya13.Visibility = ViewStates.Gone;
                 lLayoutPersetujuanCarlisya10.Visibility = ViewStates.Gone;
 
-                Iimg_alokasi_sekaligus.Visibility = ViewStates.Gone;
-                Iimg_alokasi_reguler.Visibility = ViewStates.Gone;
-                Iimg_alokasi_topup.Visibility = ViewStates.Gone;
+                img_alokasi_sekaligus.Visibility = ViewStates.Gone;
+                img_alokasi_reguler.Visibility = ViewStates.Gone;
+                img_alokasi_topup.Visibility = ViewStates.Gone;
 
                 tblDaftar.JENISPERTANGGUNGAN = "Carlinkpro";
                 tblDaftar.JENISPERTANGGUNGAN_INT = 1;

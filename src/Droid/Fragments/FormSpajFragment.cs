@@ -28,7 +28,7 @@ namespace SPAJMobile.Droid.Fragments
         /// </summary>
         private HttpClient client;
         private PenerimaManfaatAdapter adapter;
-        private Dialog dialogForm;
+        private Dialog loadingDialog;
         private EditText tglLahirPemegangPolis;
         private EditText txtTglLahirTertanggung;
         private Button btnTambahPenerima;
@@ -74,7 +74,6 @@ namespace SPAJMobile.Droid.Fragments
         private EditText txtkonfEmailPemegangPolis;
         private EditText txtnamaLengkapTertanggung;
         private EditText txttempatLahirTertanggung;
-        private Spinner cbojenisKelaminTertanggung;
         private EditText txtalamatSesuaiKtpTertanggung;
         private EditText txtrtTertanggung;
         private EditText txtrwTertanggung;
@@ -244,7 +243,6 @@ namespace SPAJMobile.Droid.Fragments
         private TextView Txt_hubungan_antara_cpp;
         private TextView Txt_yang_ditunjuk_manfaat_asuransi;
         private TextView Txt_syarat_5;
-        private CheckBox ChkSetujuSyaratKetentuan;
         private CheckBox ChkAlamatKoresPemegangPolisSamaDenganKTP;
         private CheckBox ChkCalonPemegangPolisSamaDenganCalonTertanggung;
         private TextView Txt_premi;
@@ -296,9 +294,9 @@ namespace SPAJMobile.Droid.Fragments
         private LinearLayout lLayoutPersetujuanCarlisya11;
         private LinearLayout lLayoutPersetujuanCarlisya12;
         private LinearLayout lLayoutPersetujuanCarlisya13;
-        private ImageView Iimg_alokasi_sekaligus;
-        private ImageView Iimg_alokasi_reguler;
-        private ImageView Iimg_alokasi_topup;
+        private ImageView img_alokasi_sekaligus;
+        private ImageView img_alokasi_reguler;
+        private ImageView img_alokasi_topup;
         private TextView txt_akad_4;
         private TextView txt_akad_5;
         private TextView txt_akad_6;
@@ -347,7 +345,7 @@ namespace SPAJMobile.Droid.Fragments
         public static FormSpajFragment NewInstance()
         {
             return new FormSpajFragment
-            { Arguments = new Android.OS.Bundle() };
+            { Arguments = new Bundle() };
         }
 
         /// <summary>
@@ -411,9 +409,9 @@ namespace SPAJMobile.Droid.Fragments
         /// </summary>
         private void HideLoadingDialog()
         {
-            if (dialogForm != null)
+            if (loadingDialog != null)
             {
-                dialogForm.Dismiss();
+                loadingDialog.Dismiss();
             }
         }
 

@@ -175,45 +175,42 @@ namespace SPAJMobile.Droid.Fragments
 
         private void CbopembayaranSetoranAwal_ItemSelected(object sender, ItemSelectedEventArgs e)
         {
-            // Both sides of ?? are the same record, so this is simply the current application. It
-            // must not be null.
-            var jenispertanggungan = App.CurrentTableDaftar ?? App.CurrentTableDaftar;
             var tpremi = 0;
 
             // JENISPERTANGGUNGAN_INT selects the rule for months paid. For types 2, 4 and 5, the
             // count is the selected position times 12, so position 3 stores 36. A position of -1
             // (nothing selected) leaves the stored value unchanged.
-            if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 2)
+            if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 2)
             {
                 if (cboPembayaranSetoranAwal.SelectedItemPosition != -1)
                 {
-                    App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = Convert.ToInt32(cboPembayaranSetoranAwal.SelectedItemPosition) * 12;
+                    App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = cboPembayaranSetoranAwal.SelectedItemPosition * 12;
                 }
              
             }
             else
             {
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 4)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 4)
                 {
                     if (cboPembayaranSetoranAwal.SelectedItemPosition != -1)
                     {
-                        App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = Convert.ToInt32(cboPembayaranSetoranAwal.SelectedItemPosition) * 12;
+                        App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = cboPembayaranSetoranAwal.SelectedItemPosition * 12;
                     }
 
                     // Types 4 and 5 also fix MASAPERTANGGUNGAN, at 7 and 8 respectively. This
                     // overwrites any value typed into txtMasaPertanggungan.
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 7;
                 }
-                else if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 5)
+                else if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 5)
                 {
                     if (cboPembayaranSetoranAwal.SelectedItemPosition != -1)
                     {
-                        App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = Convert.ToInt32(cboPembayaranSetoranAwal.SelectedItemPosition) * 12;
+                        App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = cboPembayaranSetoranAwal.SelectedItemPosition * 12;
                     }
 
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 8;
                 }
-                else if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 1)
+                else if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 1)
                 {
                     if (cboPembayaranSetoranAwal.SelectedItemPosition == 1)
                     {
@@ -221,7 +218,7 @@ namespace SPAJMobile.Droid.Fragments
                     }
                     else
                     {
-                        App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = (Convert.ToInt32(cboPembayaranSetoranAwal.SelectedItemPosition) - 1) * 12;
+                        App.CurrentTableDaftar.PEMBAYARANSETORANAWAL = (cboPembayaranSetoranAwal.SelectedItemPosition - 1) * 12;
                     }
                 }
             }
@@ -239,7 +236,7 @@ namespace SPAJMobile.Droid.Fragments
             {
                 tpremi = 700000;
 
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 4)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 4)
                 {
                     tpremi = 500000;
                      // MASAPERTANGGUNGAN is set again here, so the premium choice also enforces
@@ -247,7 +244,7 @@ namespace SPAJMobile.Droid.Fragments
                      App.CurrentTableDaftar.MASAPERTANGGUNGAN = 7;
                 }
 
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 5)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 5)
                 {
                     tpremi = 500000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 8;
@@ -255,11 +252,11 @@ namespace SPAJMobile.Droid.Fragments
             }
             else if (cboPremi.SelectedItemPosition == 2)
             {
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 1)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 1)
                 {
                     tpremi = 1000000;
                 }
-                else if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 2)
+                else if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 2)
                 {
                     tpremi = 1000000;
                 }
@@ -268,13 +265,13 @@ namespace SPAJMobile.Droid.Fragments
                     tpremi = 1000000;
                 }
 
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 4)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 4)
                 {
                     tpremi = 700000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 7;
                 }
 
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 5)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 5)
                 {
                     tpremi = 700000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 8;
@@ -282,13 +279,13 @@ namespace SPAJMobile.Droid.Fragments
             }
             else if(cboPremi.SelectedItemPosition == 3)
             {
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 4)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 4)
                 {
                     tpremi = 1000000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 7;
                 }
 
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 5)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 5)
                 {
                     tpremi = 1000000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 8;
@@ -296,13 +293,13 @@ namespace SPAJMobile.Droid.Fragments
             }
             else if (cboPremi.SelectedItemPosition == 4)
             {
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 4)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 4)
                 {
                     tpremi = 2000000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 7;
                 }
 
-                if (jenispertanggungan.JENISPERTANGGUNGAN_INT == 5)
+                if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 5)
                 {
                     tpremi = 2000000;
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 8;
@@ -316,23 +313,23 @@ namespace SPAJMobile.Droid.Fragments
 
             if (cboPembayaranSetoranAwal.SelectedItemPosition == 1)
             {
-                totalpremi = Convert.ToString(Convert.ToInt32(tpremi) * 12);
+                totalpremi = Convert.ToString(tpremi * 12);
             }
             else if (cboPembayaranSetoranAwal.SelectedItemPosition == 2)
             {
-                totalpremi = Convert.ToString(Convert.ToInt32(tpremi) * 24);
+                totalpremi = Convert.ToString(tpremi * 24);
             }
             else if (cboPembayaranSetoranAwal.SelectedItemPosition == 3)
             {
-                totalpremi = Convert.ToString(Convert.ToInt32(tpremi) * 36);
+                totalpremi = Convert.ToString(tpremi * 36);
             }
             else if (cboPembayaranSetoranAwal.SelectedItemPosition == 4)
             {
-                totalpremi = Convert.ToString(Convert.ToInt32(tpremi) * 48);
+                totalpremi = Convert.ToString(tpremi * 48);
             }
             else if (cboPembayaranSetoranAwal.SelectedItemPosition == 5)
             {
-                totalpremi = Convert.ToString(Convert.ToInt32(tpremi) * 60);
+                totalpremi = Convert.ToString(tpremi * 60);
             }
 
             // Thousands separators are inserted by hand according to the digit count. 16800000 has
@@ -340,19 +337,19 @@ namespace SPAJMobile.Droid.Fragments
             // 4.200.000". An empty total or "0", the only other lengths, clears the text.
             if (totalpremi.Length == 9)
             {
-                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.ToString().Substring(0, 3) + "." + totalpremi.ToString().Substring(3, 3) + "." + totalpremi.ToString().Substring(6, 3);
+                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.Substring(0, 3) + "." + totalpremi.Substring(3, 3) + "." + totalpremi.Substring(6, 3);
             }
             else if (totalpremi.Length == 8)
             {
-                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.ToString().Substring(0, 2) + "." + totalpremi.ToString().Substring(2, 3) + "." + totalpremi.ToString().Substring(5, 3);
+                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.Substring(0, 2) + "." + totalpremi.Substring(2, 3) + "." + totalpremi.Substring(5, 3);
             }
             else if (totalpremi.Length == 7)
             {
-                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.ToString().Substring(0, 1) + "." + totalpremi.ToString().Substring(1, 3) + "." + totalpremi.ToString().Substring(4, 3);
+                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.Substring(0, 1) + "." + totalpremi.Substring(1, 3) + "." + totalpremi.Substring(4, 3);
             }
             else if (totalpremi.Length == 6)
             {
-                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.ToString().Substring(0, 3) + "." + totalpremi.ToString().Substring(3, 3);
+                txtTotalSetoranAwal.Text = "Rp. " + totalpremi.Substring(0, 3) + "." + totalpremi.Substring(3, 3);
             }
             else
             {
@@ -532,21 +529,21 @@ namespace SPAJMobile.Droid.Fragments
             }
         }
 
-        private void CbojenisKelaminTertanggung_ItemSelected(object sender, ItemSelectedEventArgs e)
+        private void CboJenisKelaminTertanggung_ItemSelected(object sender, ItemSelectedEventArgs e)
         {
-            if (cbojenisKelaminTertanggung.SelectedItemPosition != -1 && scode_JkCT.Length != 0)
+            if (cboJenisKelaminTertanggung.SelectedItemPosition != -1 && scode_JkCT.Length != 0)
             {
-                if (cbojenisKelaminTertanggung.SelectedItemPosition >= scode_JkCT.Length)
+                if (cboJenisKelaminTertanggung.SelectedItemPosition >= scode_JkCT.Length)
                 {
                     App.CurrentTableDaftar.TERTANGGUNGJK_CODE = scode_JkCT[0];
                     // Gender indices are stored one lower than the spinner position, for both
                     // insured and policyholder. Religion keeps the raw position.
-                    App.CurrentTableDaftar.TERTANGGUNGJK = cbojenisKelaminTertanggung.SelectedItemPosition - 1;
+                    App.CurrentTableDaftar.TERTANGGUNGJK = cboJenisKelaminTertanggung.SelectedItemPosition - 1;
                 }
                 else
                 {
-                    App.CurrentTableDaftar.TERTANGGUNGJK_CODE = scode_JkCT[cbojenisKelaminTertanggung.SelectedItemPosition];
-                    App.CurrentTableDaftar.TERTANGGUNGJK = cbojenisKelaminTertanggung.SelectedItemPosition - 1;
+                    App.CurrentTableDaftar.TERTANGGUNGJK_CODE = scode_JkCT[cboJenisKelaminTertanggung.SelectedItemPosition];
+                    App.CurrentTableDaftar.TERTANGGUNGJK = cboJenisKelaminTertanggung.SelectedItemPosition - 1;
                 }
             }
         }

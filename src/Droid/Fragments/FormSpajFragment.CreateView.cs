@@ -22,8 +22,8 @@ using Button = Android.Widget.Button;
 using CheckBox = Android.Widget.CheckBox;
 using Newtonsoft.Json;
 using RecyclerView = Android.Support.V7.Widget.RecyclerView;
-using Android.Support.V4.App;
 using Android.Text.Style;
+using SPAJMobile.Utils.Tables;
 
 namespace SPAJMobile.Droid.Fragments
 {
@@ -53,7 +53,7 @@ namespace SPAJMobile.Droid.Fragments
             // that moment, the dialog keeps opening at today even after a date has been picked.
             if (string.IsNullOrEmpty(App.CurrentTableDaftar.POLISTGLLAHIR))
             {
-                tglLahirPemegangPolis.Click += delegate (object sender, System.EventArgs e)
+                tglLahirPemegangPolis.Click += delegate (object sender, EventArgs e)
                 {
                     var date = DateTime.Today;
                     // DatePickerDialog takes a zero-based month, hence the -1. For example, March
@@ -66,7 +66,7 @@ namespace SPAJMobile.Droid.Fragments
             {
                 // This handler reads the saved date again on every click, so the dialog opens at
                 // the most recently stored value.
-                tglLahirPemegangPolis.Click += delegate (object sender, System.EventArgs e)
+                tglLahirPemegangPolis.Click += delegate (object sender, EventArgs e)
                 {
                     // Convert.ToDateTime parses with the current culture and throws a
                     // FormatException if the stored text does not parse.
@@ -81,7 +81,7 @@ namespace SPAJMobile.Droid.Fragments
             // date to today for the lifetime of this view.
             if (string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGTGLLAHIR))
             {
-                txtTglLahirTertanggung.Click += delegate (object sender, System.EventArgs e)
+                txtTglLahirTertanggung.Click += delegate (object sender, EventArgs e)
                 {
                     var date = DateTime.Today;
                     var dialog = new DatePickerDialog(this.Context, OnDateTertanggungSet, date.Year, date.Month - 1, date.Day);
@@ -90,7 +90,7 @@ namespace SPAJMobile.Droid.Fragments
             }
             else
             {
-                txtTglLahirTertanggung.Click += delegate (object sender, System.EventArgs e)
+                txtTglLahirTertanggung.Click += delegate (object sender, EventArgs e)
                 {
                     // Parsed with the current culture on each click; unparseable stored text
                     // throws here.
@@ -157,7 +157,6 @@ namespace SPAJMobile.Droid.Fragments
             txtnamaLengkapTertanggung = view.FindViewById<EditText>(Resource.Id.txtnamaLengkapTertanggung);
             txttempatLahirTertanggung = view.FindViewById<EditText>(Resource.Id.txtTempatLahirTertanggung);
             txtTglLahirTertanggung = view.FindViewById<EditText>(Resource.Id.txtTglLahirTertanggung);
-            cbojenisKelaminTertanggung = view.FindViewById<Spinner>(Resource.Id.cboJenisKelaminTertanggung);
             txtalamatSesuaiKtpTertanggung = view.FindViewById<EditText>(Resource.Id.txtalamatSesuaiKtpTertanggung);
             txtrtTertanggung = view.FindViewById<EditText>(Resource.Id.txtrtTertanggung);
             txtrwTertanggung = view.FindViewById<EditText>(Resource.Id.txtrwTertanggung);
@@ -346,7 +345,6 @@ namespace SPAJMobile.Droid.Fragments
             Txt_yang_ditunjuk_manfaat_asuransi = view.FindViewById<TextView>(Resource.Id.Txt_yang_ditunjuk_manfaat_asuransi);
             Txt_syarat_5 = view.FindViewById<TextView>(Resource.Id.Txt_syarat_5);
 
-            ChkSetujuSyaratKetentuan = view.FindViewById<CheckBox>(Resource.Id.chkSetujuSyaratKetentuan);
             ChkAlamatKoresPemegangPolisSamaDenganKTP = view.FindViewById<CheckBox>(Resource.Id.chkPolisAlamatSamaKoresponden);
             ChkCalonPemegangPolisSamaDenganCalonTertanggung = view.FindViewById<CheckBox>(Resource.Id.chkPolisSamaTertanggung);
 
@@ -406,9 +404,9 @@ namespace SPAJMobile.Droid.Fragments
 
 
 
-            Iimg_alokasi_sekaligus = view.FindViewById<ImageView>(Resource.Id.img_alokasi_sekaligus);
-            Iimg_alokasi_reguler = view.FindViewById<ImageView>(Resource.Id.img_alokasi_reguler);
-            Iimg_alokasi_topup = view.FindViewById<ImageView>(Resource.Id.img_alokasi_topup);
+            img_alokasi_sekaligus = view.FindViewById<ImageView>(Resource.Id.img_alokasi_sekaligus);
+            img_alokasi_reguler = view.FindViewById<ImageView>(Resource.Id.img_alokasi_reguler);
+            img_alokasi_topup = view.FindViewById<ImageView>(Resource.Id.img_alokasi_topup);
 
             //Tabarru
             txtIuranPesertaDasar = view.FindViewById<EditText>(Resource.Id.txtIuranPesertaDasar);
@@ -422,44 +420,44 @@ namespace SPAJMobile.Droid.Fragments
             #region Set Up Spinner Adapter
             // All dropdowns share one item layout resource and an empty final argument. Only the
             // data array differs per list.
-            var adapterAgama = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayAgama, "");
-            var adapterJenisKelamin = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayJenisKelamin, "");
-            var adapterProvinsi = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayProvinsi, "");
-            var adapterKabKot = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayKabKot, "");
-            var adapterKecamatan = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayKecamatan, "");
-            var adapterKelurahan = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayKelurahan, "");
-            var adapterIdentitas = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayIdentitas, "");
-            var adapterPengirimanPolis = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPengirimanPolis, "");
-            var adapterPekerjaan = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPekerjaan, "");
-            var adapterJabatan = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayJabatan, "");
-            var adapterPenghasilan = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPenghasilan, "");
-            var adapterHubungan = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayHubungan, "");
-            var adapterPertanggunanPokok = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPertanggunanPokok, "");
-            var adapterPremi = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPremi, "");
-            var adapterPremiGain = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPremiGain, "");
-            var adapterPremiAsuransiTstikmal = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPremiAsuransiTstikmal, "");
+            var adapterAgama = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayAgama, "");
+            var adapterJenisKelamin = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayJenisKelamin, "");
+            var adapterProvinsi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayProvinsi, "");
+            var adapterKabKot = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayKabKot, "");
+            var adapterKecamatan = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayKecamatan, "");
+            var adapterKelurahan = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayKelurahan, "");
+            var adapterIdentitas = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayIdentitas, "");
+            var adapterPengirimanPolis = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPengirimanPolis, "");
+            var adapterPekerjaan = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPekerjaan, "");
+            var adapterJabatan = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayJabatan, "");
+            var adapterPenghasilan = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPenghasilan, "");
+            var adapterHubungan = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayHubungan, "");
+            var adapterPertanggunanPokok = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPertanggunanPokok, "");
+            var adapterPremi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPremi, "");
+            var adapterPremiGain = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPremiGain, "");
+            var adapterPremiAsuransiTstikmal = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPremiAsuransiTstikmal, "");
             CustomSpinnerAdapter adapterFrekPembayaran;
             // The coverage spinner has no adapter yet, so the saved type picks the list: type 2
             // is Gain Protection, position 1 of the coverage spinner.
             if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 2)
             {
-                adapterFrekPembayaran = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayFrekPembayaran, "");
+                adapterFrekPembayaran = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaran, "");
             }
             else
             {
-                adapterFrekPembayaran = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayFrekPembayaranLanraria, "");
+                adapterFrekPembayaran = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranLanraria, "");
             }
-            var adapterAlokasiDana = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayAlokasiDana, "");
-            var adapterCaraPembayaran = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayCaraPembayaran, "");
-            var adapterPengiriman = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayAlamatPengirimanPolis, "");
-            var adapterLain = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayYaTidak, "");
-            var adapterPembayaranSetoranAwal = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayPembayaranSetoranAwal, "");
+            var adapterAlokasiDana = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayAlokasiDana, "");
+            var adapterCaraPembayaran = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayCaraPembayaran, "");
+            var adapterPengiriman = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayAlamatPengirimanPolis, "");
+            var adapterYaTidak = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayYaTidak, "");
+            var adapterPembayaranSetoranAwal = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayPembayaranSetoranAwal, "");
 
             // This adapter is bound early because the restore logic further down selects positions
             // in this spinner.
             cboPembayaranSetoranAwal.Adapter = adapterPembayaranSetoranAwal;
             cbometodepenawaranspaj = view.FindViewById<Spinner>(Resource.Id.cbometodepenawaranspaj);
-            var adaptermetodepenawaranspaj = new CustomSpinnerAdapter(Context, 2131296806, DataCollection.arrayMetodePenawaranSPAJ, "");
+            var adaptermetodepenawaranspaj = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayMetodePenawaranSPAJ, "");
             cbometodepenawaranspaj.Adapter = adaptermetodepenawaranspaj;
 
             cboJenisKelamin.Adapter = adapterJenisKelamin;
@@ -505,29 +503,29 @@ namespace SPAJMobile.Droid.Fragments
             cboAlokasiInvestasi.Adapter = adapterAlokasiDana;
             cboCaraPembayaran.Adapter = adapterCaraPembayaran;
             cboAlamatPengirimanPolis.Adapter = adapterPengiriman;
-            cboPertanyaan1.Adapter = adapterLain;
-            cboPertanyaan2.Adapter = adapterLain;
-            cboPertanyaan3.Adapter = adapterLain;
-            cboPertanyaan3_1.Adapter = adapterLain;
-            cboPertanyaan3_2.Adapter = adapterLain;
-            cboPertanyaan3_3.Adapter = adapterLain;
-            cboPertanyaan3_4.Adapter = adapterLain;
-            cboPertanyaan3_5.Adapter = adapterLain;
-            cboPertanyaan3_6.Adapter = adapterLain;
-            cboPertanyaan3_7.Adapter = adapterLain;
-            cboPertanyaan3_8.Adapter = adapterLain;
-            cboPertanyaan3_9.Adapter = adapterLain;
-            cboPertanyaan3_10.Adapter = adapterLain;
-            cboPertanyaan3_11.Adapter = adapterLain;
-            cboPertanyaan3_12.Adapter = adapterLain;
-            cboPertanyaan3_13.Adapter = adapterLain;
-            cboPertanyaan3_14.Adapter = adapterLain;
-            cboPertanyaan3_15.Adapter = adapterLain;
-            cboPertanyaan3_16.Adapter = adapterLain;
-            cboPertanyaan3_17.Adapter = adapterLain;
-            cboPertanyaan4.Adapter = adapterLain;
-            cboPertanyaan5.Adapter = adapterLain;
-            cboPertanyaan6.Adapter = adapterLain;
+            cboPertanyaan1.Adapter = adapterYaTidak;
+            cboPertanyaan2.Adapter = adapterYaTidak;
+            cboPertanyaan3.Adapter = adapterYaTidak;
+            cboPertanyaan3_1.Adapter = adapterYaTidak;
+            cboPertanyaan3_2.Adapter = adapterYaTidak;
+            cboPertanyaan3_3.Adapter = adapterYaTidak;
+            cboPertanyaan3_4.Adapter = adapterYaTidak;
+            cboPertanyaan3_5.Adapter = adapterYaTidak;
+            cboPertanyaan3_6.Adapter = adapterYaTidak;
+            cboPertanyaan3_7.Adapter = adapterYaTidak;
+            cboPertanyaan3_8.Adapter = adapterYaTidak;
+            cboPertanyaan3_9.Adapter = adapterYaTidak;
+            cboPertanyaan3_10.Adapter = adapterYaTidak;
+            cboPertanyaan3_11.Adapter = adapterYaTidak;
+            cboPertanyaan3_12.Adapter = adapterYaTidak;
+            cboPertanyaan3_13.Adapter = adapterYaTidak;
+            cboPertanyaan3_14.Adapter = adapterYaTidak;
+            cboPertanyaan3_15.Adapter = adapterYaTidak;
+            cboPertanyaan3_16.Adapter = adapterYaTidak;
+            cboPertanyaan3_17.Adapter = adapterYaTidak;
+            cboPertanyaan4.Adapter = adapterYaTidak;
+            cboPertanyaan5.Adapter = adapterYaTidak;
+            cboPertanyaan6.Adapter = adapterYaTidak;
             #endregion
 
             rvPenerimaManfaat = view.FindViewById<RecyclerView>(Resource.Id.rvPenerimaManfaat);
@@ -661,7 +659,7 @@ namespace SPAJMobile.Droid.Fragments
                 {
                     // This premium text is restored to position 3 rather than to the saved PREMI
                     // index.
-                    cboPremi.SetSelection(3);
+                    cboPremi.SetSelection((int)PembayaranPremi.none);
                 }
                 else
                 {

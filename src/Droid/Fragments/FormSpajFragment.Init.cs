@@ -242,12 +242,12 @@ namespace SPAJMobile.Droid.Fragments
                         txtnamaLengkapTertanggung.Enabled = false;
                         txttempatLahirTertanggung.Enabled = false;
                         txtTglLahirTertanggung.Enabled = false;
-                        // cboJenisKelaminTertanggung and cbojenisKelaminTertanggung are two names
-                        // for the same spinner, so the label shows the selection just set.
+                        // The selection is made before the label reads the spinner, so the label
+                        // shows the selection just set.
                         cboJenisKelaminTertanggung.SetSelection(App.CurrentTableDaftar.TERTANGGUNGJK + 1);
-                        cbojenisKelaminTertanggung.Visibility = ViewStates.Gone;
+                        cboJenisKelaminTertanggung.Visibility = ViewStates.Gone;
                         txtjenisKelaminTertanggung.Visibility = ViewStates.Visible;
-                        txtjenisKelaminTertanggung.Text = cbojenisKelaminTertanggung.SelectedItem.ToString();
+                        txtjenisKelaminTertanggung.Text = cboJenisKelaminTertanggung.SelectedItem.ToString();
                         cboAgamaTertanggung.SetSelection(App.CurrentTableDaftar.TERTANGGUNGAGAMA);
                         cboAgamaTertanggung.Visibility = ViewStates.Gone;
                         txtagamaTertanggung.Visibility = ViewStates.Visible;
@@ -376,7 +376,7 @@ namespace SPAJMobile.Droid.Fragments
                         txtberatBdnTertanggung.Enabled = false;
                         // HUBUNGAN_CALONPOLIS_INT is passed through Convert.ToInt32 and used as
                         // the relationship spinner position.
-                        cboHubunganTertanggung.SetSelection(Convert.ToInt32(App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_INT));
+                        cboHubunganTertanggung.SetSelection(App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_INT);
                         cboHubunganTertanggung.Visibility = ViewStates.Gone;
                         txtHubunganTertanggung.Visibility = ViewStates.Visible;
                         txtHubunganTertanggung.Text = cboHubunganTertanggung.SelectedItem.ToString();
@@ -593,11 +593,11 @@ namespace SPAJMobile.Droid.Fragments
                         txtnamaLengkapTertanggung.Enabled = false;
                         txttempatLahirTertanggung.Enabled = false;
                         txtTglLahirTertanggung.Enabled = false;
-                        // The same spinner under both names, as in the other branch.
+                        // The selection comes before the label reads it, as in the other branch.
                         cboJenisKelaminTertanggung.SetSelection(App.CurrentTableDaftar.TERTANGGUNGJK + 1);
-                        cbojenisKelaminTertanggung.Visibility = ViewStates.Gone;
+                        cboJenisKelaminTertanggung.Visibility = ViewStates.Gone;
                         txtjenisKelaminTertanggung.Visibility = ViewStates.Visible;
-                        txtjenisKelaminTertanggung.Text = cbojenisKelaminTertanggung.SelectedItem.ToString();
+                        txtjenisKelaminTertanggung.Text = cboJenisKelaminTertanggung.SelectedItem.ToString();
                         cboAgamaTertanggung.SetSelection(App.CurrentTableDaftar.TERTANGGUNGAGAMA);
                         cboAgamaTertanggung.Visibility = ViewStates.Gone;
                         txtagamaTertanggung.Visibility = ViewStates.Visible;
@@ -722,7 +722,7 @@ namespace SPAJMobile.Droid.Fragments
                         txtsumberPenghasilanTertanggung.Text = App.CurrentTableDaftar.TERTANGGUNGSUMBER_PENGHASILANTEXT;
                         txttinggiBdnTertanggung.Enabled = false;
                         txtberatBdnTertanggung.Enabled = false;
-                        cboHubunganTertanggung.SetSelection(Convert.ToInt32(App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_INT));
+                        cboHubunganTertanggung.SetSelection(App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_INT);
                         cboHubunganTertanggung.Visibility = ViewStates.Gone;
                         txtHubunganTertanggung.Visibility = ViewStates.Visible;
                         txtHubunganTertanggung.Text = cboHubunganTertanggung.SelectedItem.ToString();
@@ -942,7 +942,7 @@ namespace SPAJMobile.Droid.Fragments
             cboAgama.ItemSelected += CboAgama_ItemSelected;
             cboJenisKelamin.ItemSelected += CboJenisKelamin_ItemSelected;
             cboAgamaTertanggung.ItemSelected += CboagamaTertanggung_ItemSelected;
-            cbojenisKelaminTertanggung.ItemSelected += CbojenisKelaminTertanggung_ItemSelected;
+            cboJenisKelaminTertanggung.ItemSelected += CboJenisKelaminTertanggung_ItemSelected;
             // The delivery selections are applied again after the read-only branch, so they hold
             // in editable mode too.
             cboPengirimanPolisPemegangPolis.SetSelection(key_poliskirim_polis);
@@ -1168,7 +1168,7 @@ namespace SPAJMobile.Droid.Fragments
             // NILAIPREMI skips it.
             if (App.CurrentTableDaftar.JENISPERTANGGUNGAN == "Gain Protection" && App.CurrentTableDaftar.NILAIPREMI == "Rp. 1.050.000")
             {
-                cboPremi.SetSelection(3);
+                cboPremi.SetSelection((int)PembayaranPremi.none);
             }
         }
     }
