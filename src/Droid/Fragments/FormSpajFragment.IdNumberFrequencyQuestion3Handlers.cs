@@ -31,7 +31,7 @@ namespace SPAJMobile.Droid.Fragments
         /// connection does. Because the handler is async void, an exception from deserializing
         /// escapes to the UI thread instead of to a caller.
         /// </summary>
-        private async void TxtPolisNoIdentitas_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
+        private async void TxtPolisNoIdentitas_TextChanged(object sender, TextChangedEventArgs e)
         {
             // With no connection, or when the request fails, it only shows the alert and returns,
             // so NOKTP and TERTANGGUNGNOIDENTITAS below are not updated for this keystroke either.

@@ -31,7 +31,7 @@ namespace SPAJMobile.Droid.Fragments
         /// </summary>
         private async void CboPremi_ItemSelected(
             object sender,
-            Android.Widget.AdapterView.ItemSelectedEventArgs e)
+            AdapterView.ItemSelectedEventArgs e)
         {
             var tblDaftar = App.CurrentTableDaftar ?? App.CurrentTableDaftar;
 
