@@ -449,7 +449,7 @@ namespace SPAJMobile.Droid.Fragments
             {
                 ShowAlert("Pendaftaran", "Tanggal Lahir Pemegang Polis harus lebih kecil dari tanggal sekarang", false, "");
 
-                if (!string.IsNullOrEmpty(Convert.ToString(App.CurrentTableDaftar.POLISTGLLAHIR)))
+                if (!string.IsNullOrEmpty(App.CurrentTableDaftar.POLISTGLLAHIR))
                 {
                     // Assigning txtTglLahir.Text may raise its text-changed event again. The
                     // restored value is not in the future, so that second pass goes down the else

@@ -51,13 +51,9 @@ namespace SPAJMobile.Droid.Fragments
                 return;
             }
 
-            List<BindingMaster> templistPHBindingMaster = null;
-
             // Deserializing runs on a worker thread; the awaits resume on the UI thread, which the
             // adapter changes below depend on.
-            List<BindingMaster> templistBindingMaster = await Task.Run(() => JsonConvert.DeserializeObject<List<BindingMaster>>(json));
-
-            templistPHBindingMaster = templistBindingMaster;
+            List<BindingMaster> templistPHBindingMaster = await Task.Run(() => JsonConvert.DeserializeObject<List<BindingMaster>>(json));
 
             if (templistPHBindingMaster != null)
             {
@@ -77,8 +73,6 @@ namespace SPAJMobile.Droid.Fragments
                     // scode_Hubungan. With 3 results the array ends as [prompt, r1, r2, r3].
                     arraytypeprodukphmaster[0] = "Pilih : ";
                     int loopcountphmaster = 1;
-
-                    List<TableMaster> templisttablemaster = new List<TableMaster>();
 
                     foreach (BindingMaster bm in templistPHBindingMaster)
                     {
@@ -277,7 +271,7 @@ namespace SPAJMobile.Droid.Fragments
                     maskStrCommonASet4 = totalsetno.ToString();
                 }
 
-                txtTotalSetoranAwal.Text = maskStrCommonASet4.ToString();
+                txtTotalSetoranAwal.Text = maskStrCommonASet4;
             }
             else
             {

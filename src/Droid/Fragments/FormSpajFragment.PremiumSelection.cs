@@ -145,12 +145,11 @@ namespace SPAJMobile.Droid.Fragments
                             // The body is a JSON string literal, so it is deserialized to a plain
                             // string before being compared with "0".
                             var Result = await Task.Run(() => Newtonsoft.Json.JsonConvert.DeserializeObject<string>(response));
-                            var Resultx = Result;
 
                             // When the server answers "0", the rate keeps its starting value of 0.
-                            if (Resultx != "0")
+                            if (Result != "0")
                             {
-                                rate = Convert.ToDouble(Resultx);
+                                rate = Convert.ToDouble(Result);
                             }
 
                             if (UmurTertanggung2 >= 17 && UmurTertanggung2 <= 24 && masa == 10)
@@ -229,11 +228,10 @@ namespace SPAJMobile.Droid.Fragments
                             var response = await client.GetStringAsync($"api/user/RateGainProtection?umur_tertanggung={UmurTertanggung2}&masa={masa}");
 
                             var Result = await Task.Run(() => Newtonsoft.Json.JsonConvert.DeserializeObject<string>(response));
-                            var Resultx = Result;
 
-                            if (Resultx != "0")
+                            if (Result != "0")
                             {
-                                rate = Convert.ToDouble(Resultx);
+                                rate = Convert.ToDouble(Result);
                             }
 
                             if (UmurTertanggung2 >= 17 && UmurTertanggung2 <= 24 && masa == 10)
@@ -310,11 +308,10 @@ namespace SPAJMobile.Droid.Fragments
                             var response = await client.GetStringAsync($"api/user/RateGainProtection?umur_tertanggung={UmurTertanggung2}&masa={masa}");
 
                             var Result = await Task.Run(() => Newtonsoft.Json.JsonConvert.DeserializeObject<string>(response));
-                            var Resultx = Result;
 
-                            if (Resultx != "0")
+                            if (Result != "0")
                             {
-                                rate = Convert.ToDouble(Resultx);
+                                rate = Convert.ToDouble(Result);
                             }
 
                             if (UmurTertanggung2 >= 17 && UmurTertanggung2 <= 24 && masa == 10)

@@ -173,7 +173,7 @@ namespace SPAJMobile.Droid.Fragments
                 // the age bands below is the one YearFrac returns for today and the birth date.
                 usia = DateTime.Now.Date.Subtract(Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR)).TotalDays;
                 double usiapolis = Math.Round((usia) / 365.25);
-                usia = (double)usiapolis;
+                usia = usiapolis;
                 //total year
                 usia = YearFrac(DateTime.Now, Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR));
                 // An age of exactly 0 skips the whole calculation and leaves the sum insured as
@@ -268,7 +268,7 @@ namespace SPAJMobile.Droid.Fragments
                         double usiax = 0;
                         usia = DateTime.Now.Date.Subtract(Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR)).TotalDays;
                         usiapolis = Math.Round((usia) / 365.25);
-                        usiax = (double)usiapolis;
+                        usiax = usiapolis;
                         usiax = YearFrac(DateTime.Now, Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR));
                         // The cover term runs to age 55 for ages 17–45 and to age 70 for ages
                         // 46–60. Convert.ToInt32 rounds to the nearest whole number, with .5 going
@@ -367,7 +367,7 @@ namespace SPAJMobile.Droid.Fragments
                         double usiax = 0;
                         usia = DateTime.Now.Date.Subtract(Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR)).TotalDays;
                         usiapolis = Math.Round((usia) / 365.25);
-                        usiax = (double)usiapolis;
+                        usiax = usiapolis;
                         usiax = YearFrac(DateTime.Now, Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR));
                         if (usiax >= 17 && usiax <= 45)
                         {
@@ -460,7 +460,7 @@ namespace SPAJMobile.Droid.Fragments
                         double usiax = 0;
                         usia = DateTime.Now.Date.Subtract(Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR)).TotalDays;
                         usiapolis = Math.Round((usia) / 365.25);
-                        usiax = (double)usiapolis;
+                        usiax = usiapolis;
                         usiax = YearFrac(DateTime.Now, Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR));
                         if (usiax >= 17 && usiax <= 45)
                         {
@@ -511,8 +511,8 @@ namespace SPAJMobile.Droid.Fragments
                 var json3 = await client3.RequestJSONObject(HttpRequest.RESTServices.User,
                 HttpRequest.METHOD.GET,
                 "ParameterCarlisya",
-                string.Format("Param={0}", "1"), typeof(string)); var ret3 = json3 as string;
-                string valuecls = ret3;
+                string.Format("Param={0}", "1"), typeof(string));
+                string valuecls = json3 as string;
                 // Only the exact reply "0" blocks the product. A null reply, any other text, or a
                 // non-string result continues into the branch.
                 if (valuecls == "0")
@@ -678,7 +678,7 @@ namespace SPAJMobile.Droid.Fragments
                 // If the birth date is empty or cannot be parsed, dateLahirx stays at the current
                 // time. Nothing below reads it.
                 DateTime dateLahirx = DateTime.Now;
-                if (!string.IsNullOrEmpty(Convert.ToString(tblDaftar.TERTANGGUNGTGLLAHIR)))
+                if (!string.IsNullOrEmpty(tblDaftar.TERTANGGUNGTGLLAHIR))
                 {
                     DateTime.TryParse(tblDaftar.TERTANGGUNGTGLLAHIR, out dateLahirx);
                 }
@@ -701,8 +701,8 @@ namespace SPAJMobile.Droid.Fragments
                 var json3 = await client3.RequestJSONObject(HttpRequest.RESTServices.User,
                 HttpRequest.METHOD.GET,
                 "ParameterCarlisya",
-                string.Format("Param={0}", "1"), typeof(string)); var ret3 = json3 as string;
-                string valuecls = ret3;
+                string.Format("Param={0}", "1"), typeof(string));
+                string valuecls = json3 as string;
                 if (valuecls == "0")
                 {
                     ShowAlert("Coming Soon", "Coming Soon");
@@ -872,7 +872,7 @@ namespace SPAJMobile.Droid.Fragments
                     txtUangPertanggungan.Text = "Rp. ";
                 }
                 DateTime dateLahirx = DateTime.Now;
-                if (!string.IsNullOrEmpty(Convert.ToString(tblDaftar.TERTANGGUNGTGLLAHIR)))
+                if (!string.IsNullOrEmpty(tblDaftar.TERTANGGUNGTGLLAHIR))
                 {
                     DateTime.TryParse(tblDaftar.TERTANGGUNGTGLLAHIR, out dateLahirx);
                 }
