@@ -67,21 +67,21 @@ namespace SPAJMobile.Droid.Fragments
 
                     // The array has one slot more than the results. Worked example: 3 results give
                     // a 4-slot array.
-                    string[] arraytypeprodukphmaster = new string[templistPHBindingMaster.Count + 1];
+                    string[] arrayhubunganphmaster = new string[templistPHBindingMaster.Count + 1];
 
                     // The prompt keeps slot 0 and the results follow it, so positions match
                     // scode_Hubungan. With 3 results the array ends as [prompt, r1, r2, r3].
-                    arraytypeprodukphmaster[0] = "Pilih : ";
+                    arrayhubunganphmaster[0] = "Pilih : ";
                     int loopcountphmaster = 1;
 
                     foreach (BindingMaster bm in templistPHBindingMaster)
                     {
-                        arraytypeprodukphmaster[loopcountphmaster] = bm.SDESC;
+                        arrayhubunganphmaster[loopcountphmaster] = bm.SDESC;
                         loopcountphmaster++;
                     }
 
                     cboHubunganTertanggung.Adapter = null;
-                    CustomSpinnerAdapter adapterphmaster = new CustomSpinnerAdapter(Context, Resource.Layout.support_simple_spinner_dropdown_item, arraytypeprodukphmaster, "");
+                    CustomSpinnerAdapter adapterphmaster = new CustomSpinnerAdapter(Context, Resource.Layout.support_simple_spinner_dropdown_item, arrayhubunganphmaster, "");
                     cboHubunganTertanggung.Adapter = adapterphmaster;
 
                     // Flags that the relationship options were replaced from the server reply.
@@ -188,38 +188,38 @@ namespace SPAJMobile.Droid.Fragments
 
                 // The total is the monthly premium times the payment count. Worked example: 350000
                 // * 12 = 4200000. It is a plain int, so products above about 2.1 billion overflow.
-                int totalsetno = 0;
+                int totalSetoran = 0;
 
                 if (cboPremi.SelectedItemPosition == 0)
-                    totalsetno = 350000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                    totalSetoran = 350000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
                 else if (cboPremi.SelectedItemPosition == 1)
-                    totalsetno = 700000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                    totalSetoran = 700000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
                 else if (cboPremi.SelectedItemPosition == 2)
                 {
                     // Types 1 and 2 get the same 1000000 rate; any other type stays at 0 for
                     // position 2, unless the type 4/5 blocks below set it.
                     if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 1)
                     {
-                        totalsetno = 1000000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                        totalSetoran = 1000000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
                     }
                     else if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 2)
                     {
-                        totalsetno = 1000000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                        totalSetoran = 1000000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
                     }
                 }
 
                 if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 4)
                 {
                     if (cboPremi.SelectedItemPosition == 0)
-                        totalsetno = 350000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                        totalSetoran = 350000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
                     else if (cboPremi.SelectedItemPosition == 1)
-                        totalsetno = 500000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                        totalSetoran = 500000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
                     else if (cboPremi.SelectedItemPosition == 2)
-                        totalsetno = 700000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                        totalSetoran = 700000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
                     else if (cboPremi.SelectedItemPosition == 3)
-                        totalsetno = 1000000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                        totalSetoran = 1000000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
                     else if (cboPremi.SelectedItemPosition == 4)
-                        totalsetno = 2000000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                        totalSetoran = 2000000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
 
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 7;
                 }
@@ -227,51 +227,51 @@ namespace SPAJMobile.Droid.Fragments
                 if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 5)
                 {
                     if (cboPremi.SelectedItemPosition == 0)
-                        totalsetno = 350000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                        totalSetoran = 350000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
                     else if (cboPremi.SelectedItemPosition == 1)
-                        totalsetno = 500000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                        totalSetoran = 500000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
                     else if (cboPremi.SelectedItemPosition == 2)
-                        totalsetno = 700000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                        totalSetoran = 700000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
                     else if (cboPremi.SelectedItemPosition == 3)
-                        totalsetno = 1000000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                        totalSetoran = 1000000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
                     else if (cboPremi.SelectedItemPosition == 4)
-                        totalsetno = 2000000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
+                        totalSetoran = 2000000 * App.CurrentTableDaftar.PEMBAYARANSETORANAWAL;
 
                     App.CurrentTableDaftar.MASAPERTANGGUNGAN = 8;
                 }
 
-                string maskStrCommonASet4 = "";
+                string totalSetoranText = "";
 
 
                 // Inserts dots as thousands separators by string length. Worked example: 4200000
                 // has 7 digits, giving "4" + "." + "200" + "." + "000" = "4.200.000". Totals with
                 // fewer than 6 digits, such as 0, are shown without dots.
-                if (totalsetno.ToString().Length == 10)//angka 1 milyar
+                if (totalSetoran.ToString().Length == 10)//angka 1 milyar
                 {
-                    maskStrCommonASet4 = totalsetno.ToString().Substring(0, 1) + "." + totalsetno.ToString().Substring(1, 3) + "." + totalsetno.ToString().Substring(4, 3) + "." + totalsetno.ToString().Substring(7, 3);
+                    totalSetoranText = totalSetoran.ToString().Substring(0, 1) + "." + totalSetoran.ToString().Substring(1, 3) + "." + totalSetoran.ToString().Substring(4, 3) + "." + totalSetoran.ToString().Substring(7, 3);
                 }
-                else if (totalsetno.ToString().Length == 9)//angka 3 ratusan juta
+                else if (totalSetoran.ToString().Length == 9)//angka 3 ratusan juta
                 {
-                    maskStrCommonASet4 = totalsetno.ToString().Substring(0, 3) + "." + totalsetno.ToString().Substring(3, 3) + "." + totalsetno.ToString().Substring(6, 3);
+                    totalSetoranText = totalSetoran.ToString().Substring(0, 3) + "." + totalSetoran.ToString().Substring(3, 3) + "." + totalSetoran.ToString().Substring(6, 3);
                 }
-                else if (totalsetno.ToString().Length == 8)//angka 2 puluhan juta
+                else if (totalSetoran.ToString().Length == 8)//angka 2 puluhan juta
                 {
-                    maskStrCommonASet4 = totalsetno.ToString().Substring(0, 2) + "." + totalsetno.ToString().Substring(2, 3) + "." + totalsetno.ToString().Substring(5, 3);
+                    totalSetoranText = totalSetoran.ToString().Substring(0, 2) + "." + totalSetoran.ToString().Substring(2, 3) + "." + totalSetoran.ToString().Substring(5, 3);
                 }
-                else if (totalsetno.ToString().Length == 7)//angka 1 juta
+                else if (totalSetoran.ToString().Length == 7)//angka 1 juta
                 {
-                    maskStrCommonASet4 = totalsetno.ToString().Substring(0, 1) + "." + totalsetno.ToString().Substring(1, 3) + "." + totalsetno.ToString().Substring(4, 3);
+                    totalSetoranText = totalSetoran.ToString().Substring(0, 1) + "." + totalSetoran.ToString().Substring(1, 3) + "." + totalSetoran.ToString().Substring(4, 3);
                 }
-                else if (totalsetno.ToString().Length == 6)//angka ratusan ribu
+                else if (totalSetoran.ToString().Length == 6)//angka ratusan ribu
                 {
-                    maskStrCommonASet4 = totalsetno.ToString().Substring(0, 3) + "." + totalsetno.ToString().Substring(3, 3);
+                    totalSetoranText = totalSetoran.ToString().Substring(0, 3) + "." + totalSetoran.ToString().Substring(3, 3);
                 }
                 else
                 {
-                    maskStrCommonASet4 = totalsetno.ToString();
+                    totalSetoranText = totalSetoran.ToString();
                 }
 
-                txtTotalSetoranAwal.Text = maskStrCommonASet4;
+                txtTotalSetoranAwal.Text = totalSetoranText;
             }
             else
             {

@@ -489,8 +489,8 @@ namespace SPAJMobile.Droid.Fragments
                 // Gain Protection and Istikmal/Proteksi 8 use different frequency lists, so the
                 // adapter is replaced every time. The stored FREKUENSIPREMI index is then applied
                 // to whichever list is now in place.
-                CustomSpinnerAdapter adapterSpinner2 = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaran, "");
-                cboFrekuensiPremi.Adapter = adapterSpinner2;
+                CustomSpinnerAdapter adapterFrekuensiPremi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaran, "");
+                cboFrekuensiPremi.Adapter = adapterFrekuensiPremi;
                 cboFrekuensiPremi.Enabled = true;
                 cboFrekuensiPremi.SetSelection(App.CurrentTableDaftar.FREKUENSIPREMI);
                 // Position 2 in arrayFrekPembayaran is the only frequency that shows the premium
@@ -507,12 +507,12 @@ namespace SPAJMobile.Droid.Fragments
             else if (cboJenisPertanggungan.SelectedItemPosition == 3) //Jenis Pertanggungan Proteksi 8
             {
                 //check CLOSING PRODUCT
-                var client3 = new HttpRequest();
-                var json3 = await client3.RequestJSONObject(HttpRequest.RESTServices.User,
+                var closingRequest = new HttpRequest();
+                var closingReply = await closingRequest.RequestJSONObject(HttpRequest.RESTServices.User,
                 HttpRequest.METHOD.GET,
                 "ParameterCarlisya",
                 string.Format("Param={0}", "1"), typeof(string));
-                string valuecls = json3 as string;
+                string valuecls = closingReply as string;
                 // Only the exact reply "0" blocks the product. A null reply, any other text, or a
                 // non-string result continues into the branch.
                 if (valuecls == "0")
@@ -689,20 +689,20 @@ namespace SPAJMobile.Droid.Fragments
 
                 // The Istikmal frequency list is used for both products, and the stored index is
                 // applied to it before the spinner is enabled.
-                CustomSpinnerAdapter adapterSpinner2 = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranIstikmal, "");
-                cboFrekuensiPremi.Adapter = adapterSpinner2;
+                CustomSpinnerAdapter adapterFrekuensiPremi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranIstikmal, "");
+                cboFrekuensiPremi.Adapter = adapterFrekuensiPremi;
                 cboFrekuensiPremi.SetSelection(App.CurrentTableDaftar.FREKUENSIPREMI);
                 cboFrekuensiPremi.Enabled = true;
             }
             else if (cboJenisPertanggungan.SelectedItemPosition == 2) //Jenis Pertanggungan Asuransi Istikmal
             {
                 //check CLOSING PRODUCT
-                var client3 = new HttpRequest();
-                var json3 = await client3.RequestJSONObject(HttpRequest.RESTServices.User,
+                var closingRequest = new HttpRequest();
+                var closingReply = await closingRequest.RequestJSONObject(HttpRequest.RESTServices.User,
                 HttpRequest.METHOD.GET,
                 "ParameterCarlisya",
                 string.Format("Param={0}", "1"), typeof(string));
-                string valuecls = json3 as string;
+                string valuecls = closingReply as string;
                 if (valuecls == "0")
                 {
                     ShowAlert("Coming Soon", "Coming Soon");
@@ -880,8 +880,8 @@ namespace SPAJMobile.Droid.Fragments
                 // Istikmal always has a fixed term of 7, shown only in the text field, with the
                 // record's MASAPERTANGGUNGAN left unchanged.
                 txtMasaPertanggungan.Text = "7";
-                CustomSpinnerAdapter adapterSpinner2 = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranIstikmal, "");
-                cboFrekuensiPremi.Adapter = adapterSpinner2;
+                CustomSpinnerAdapter adapterFrekuensiPremi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranIstikmal, "");
+                cboFrekuensiPremi.Adapter = adapterFrekuensiPremi;
                 cboFrekuensiPremi.SetSelection(App.CurrentTableDaftar.FREKUENSIPREMI);
                 cboFrekuensiPremi.Enabled = true;
             }
@@ -993,14 +993,14 @@ namespace SPAJMobile.Droid.Fragments
 
                 // Only the frequency list is swapped here. No stored frequency is re-selected and
                 // the enabled state is not changed, so the spinner opens at its default position.
-                CustomSpinnerAdapter adapterSpinner2 = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranCarlinkpro, "");
-                cboFrekuensiPremi.Adapter = adapterSpinner2;
+                CustomSpinnerAdapter adapterFrekuensiPremi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranCarlinkpro, "");
+                cboFrekuensiPremi.Adapter = adapterFrekuensiPremi;
             }
             // Every branch that finishes updates the attachments page, so it matches the newly
             // selected product. The two early returns skip this step, but the Carlinkpro run they
             // start still reaches it.
-            LampiranFragment frag3 = (LampiranFragment)App.lampiran;
-            frag3.RefreshPage();
+            LampiranFragment lampiranFragment = (LampiranFragment)App.lampiran;
+            lampiranFragment.RefreshPage();
         }
     }
 }
