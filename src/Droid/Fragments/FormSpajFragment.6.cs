@@ -103,9 +103,9 @@ namespace SPAJMobile.Droid.Fragments
                     // statement box.
                     if (staterkit.STATUS == 3 || staterkit.STATUS == 5 || staterkit.STATUS == 9)
                     {
-                        // en is set to 1 only here and in the twin branch below; nothing else
+                        // formLocked is set to 1 only here and in the twin branch below; nothing else
                         // shown assigns it.
-                        en = 1;
+                        formLocked = 1;
                         txtKodeAgen.Enabled = false;      
                         txtPolisNama.Enabled = false;
                         txtPolisTmptLahir.Enabled = false;
@@ -452,7 +452,7 @@ namespace SPAJMobile.Droid.Fragments
                     // Status 3, 5 or 9 means read-only, the same as in the branch above.
                     if (staterkit.STATUS == 3 || staterkit.STATUS == 5 || staterkit.STATUS == 9)
                     {
-                        en = 1;
+                        formLocked = 1;
                         txtKodeAgen.Enabled = false;      
                         txtPolisNama.Enabled = false;
                         txtPolisTmptLahir.Enabled = false;

@@ -15,7 +15,7 @@ namespace SPAJMobile.Droid.Fragments
         /// <summary>
         /// While this is nonzero, a premium selection does not overwrite the stored PREMI.
         /// </summary>
-        public int en = 0;
+        public int formLocked = 0;
 
         /// <summary>
         /// This holds the initial deposit from the last premium selection and is reassigned on
@@ -45,10 +45,10 @@ namespace SPAJMobile.Droid.Fragments
                 App.CurrentTableDaftar.PREMI = 3;
                 EditSPAJ = 1;
             }
-            else if(App.CurrentTableDaftar != null && en == 0)
+            else if(App.CurrentTableDaftar != null && formLocked == 0)
             {
-                // The spinner position is written back only while en is 0. Any other value of en
-                // leaves the stored PREMI as it is.
+                // The spinner position is written back only while formLocked is 0. Any other value
+                // of formLocked leaves the stored PREMI as it is.
                 App.CurrentTableDaftar.PREMI = cboPremi.SelectedItemPosition;
             }
 
