@@ -63,7 +63,7 @@ namespace SPAJMobile.Droid.Fragments
             // InvariantCulture keeps English month names regardless of device locale; for example
             // 5 March 1990 becomes "05 March 1990".
             tglLahirPemegangPolis.Text = e.Date.ToString("dd MMMM yyyy", System.Globalization.CultureInfo.InvariantCulture);
-            await TxtTglLahir_TextChanged();
+            await TxtTglLahir_DateChanged();
         }
 
         private async void OnDateTertanggungSet(object sender, DatePickerDialog.DateSetEventArgs e)

@@ -280,7 +280,7 @@ namespace SPAJMobile.Droid.Fragments
                 App.CurrentTableDaftar.POLISSUMBER_PENGHASILAN_CODE = "";
                 App.CurrentTableDaftar.POLISTERTANGGUNG = false;
                 // The birth dates are seeded with DateTime.Now.ToString(), which uses the device's
-                // current culture format. TxtTglLahir_TextChanged later reads POLISTGLLAHIR back
+                // current culture format. TxtTglLahir_DateChanged later reads POLISTGLLAHIR back
                 // with Convert.ToDateTime, which also uses the current culture. The round trip
                 // therefore depends on the culture staying the same between the two steps.
                 App.CurrentTableDaftar.POLISTGLLAHIR = DateTime.Now.ToString();
@@ -432,9 +432,9 @@ namespace SPAJMobile.Droid.Fragments
         /// alert and restores the previous value. An accepted date is stored and then passed on to
         /// UpdatePolisDanTertanggung.
         /// </summary>
-        private async Task TxtTglLahir_TextChanged()
+        private async Task TxtTglLahir_DateChanged()
         {
-            bool parse = true;
+            bool accepted = true;
             DateTime tanggal = DateTime.Now;
 
             // Empty text or text that does not parse as a date is left as it is and not stored.
@@ -465,8 +465,8 @@ namespace SPAJMobile.Droid.Fragments
 
                 // warning is set to 1 here. This method never clears it back to 0.
                 warning = 1;
-                // Clearing parse stops a rejected date from reaching UpdatePolisDanTertanggung.
-                parse = false;
+                // Clearing accepted stops a rejected date from reaching UpdatePolisDanTertanggung.
+                accepted = false;
 
             }
             else
@@ -477,7 +477,7 @@ namespace SPAJMobile.Droid.Fragments
                 App.CurrentTableDaftar.POLISTGLLAHIR = Convert.ToDateTime(txtTglLahir.Text).ToString("yyyy/MM/dd HH:mm:ss");
             }
 
-            if (parse)
+            if (accepted)
             {
                 await UpdatePolisDanTertanggung();
             }
@@ -495,7 +495,7 @@ namespace SPAJMobile.Droid.Fragments
         }
 
         /// <summary>
-        /// The insured's twin of TxtTglLahir_TextChanged, without its call to
+        /// The insured's twin of TxtTglLahir_DateChanged, without its call to
         /// UpdatePolisDanTertanggung, which itself calls this. Text that does not parse as a date
         /// is left as it is and not stored.
         /// </summary>
