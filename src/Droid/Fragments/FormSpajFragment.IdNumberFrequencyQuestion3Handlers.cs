@@ -282,7 +282,7 @@ namespace SPAJMobile.Droid.Fragments
             // shows.
             App.CurrentTableDaftar.TOTALSETORANAWAL = "Rp. " + txtTotalSetoranAwal.Text;
 
-            if (App.CurrentTableDaftar.PEMBAYARANSETORANAWAL != 0)
+            if (App.CurrentTableDaftar.PEMBAYARANSETORANAWAL != (int)PembayaranPremiPeriode.none)
             {
                 // The remaining branches move the payment spinner to match the stored count.
                 // Calling SetSelection on cboFrekuensiPremi can raise this handler again, and the

@@ -6,6 +6,7 @@ using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
 using SPAJMobile.Utils;
+using SPAJMobile.Utils.Tables;
 using static SPAJMobile.Age;
 
 namespace SPAJMobile.Droid.Fragments
@@ -42,7 +43,7 @@ namespace SPAJMobile.Droid.Fragments
             // filling them from the chosen option.
             if(App.CurrentTableDaftar.PREMI < 0)
             {
-                App.CurrentTableDaftar.PREMI = 3;
+                App.CurrentTableDaftar.PREMI = (int)PembayaranPremi.none;
                 EditSPAJ = 1;
             }
             else if(App.CurrentTableDaftar != null && formLocked == 0)
