@@ -169,7 +169,7 @@ namespace SPAJMobile.Droid.Fragments
                 }
                 int nilMasaPremi = 0;
                 double usia = 0;
-                // The day count divided by 365.25 is replaced at line 158. The value that feeds
+                // The day count divided by 365.25 is replaced below. The value that feeds
                 // the age bands below is the one YearFrac returns for today and the birth date.
                 usia = DateTime.Now.Date.Subtract(Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR)).TotalDays;
                 double usiapolis = Math.Round((usia) / 365.25);
@@ -636,7 +636,7 @@ namespace SPAJMobile.Droid.Fragments
                 // Proteksi 8 and Istikmal share the same premium list. Positions 0–4 map to fixed
                 // benefit amounts below.
                 cboPremi.Adapter = adapterSpinnerPremiAsuransiIstikmal;
-                // This check must run before line 577 overwrites JENISPERTANGGUNGAN_INT. When the
+                // This check must run before JENISPERTANGGUNGAN_INT is overwritten below. When the
                 // record previously held type 0 or 1, the stored PREMI index belongs to another
                 // list, so position 5 is selected instead. Otherwise the stored index is reused.
                 if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 0 || App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 1)
