@@ -6,6 +6,7 @@ using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
 using SPAJMobile.Utils;
+using SPAJMobile.Utils.Tables;
 using static SPAJMobile.Age;
 
 namespace SPAJMobile.Droid.Fragments
@@ -15,7 +16,7 @@ namespace SPAJMobile.Droid.Fragments
         /// <summary>
         /// While this is nonzero, a premium selection does not overwrite the stored PREMI.
         /// </summary>
-        public int en = 0;
+        public int formLocked = 0;
 
         /// <summary>
         /// This holds the initial deposit from the last premium selection and is reassigned on
@@ -31,7 +32,7 @@ namespace SPAJMobile.Droid.Fragments
         /// </summary>
         private async void CboPremi_ItemSelected(
             object sender,
-            Android.Widget.AdapterView.ItemSelectedEventArgs e)
+            AdapterView.ItemSelectedEventArgs e)
         {
             var tblDaftar = App.CurrentTableDaftar ?? App.CurrentTableDaftar;
 
@@ -42,13 +43,13 @@ namespace SPAJMobile.Droid.Fragments
             // filling them from the chosen option.
             if(App.CurrentTableDaftar.PREMI < 0)
             {
-                App.CurrentTableDaftar.PREMI = 3;
+                App.CurrentTableDaftar.PREMI = (int)PembayaranPremi.none;
                 EditSPAJ = 1;
             }
-            else if(App.CurrentTableDaftar != null && en == 0)
+            else if(App.CurrentTableDaftar != null && formLocked == 0)
             {
-                // The spinner position is written back only while en is 0. Any other value of en
-                // leaves the stored PREMI as it is.
+                // The spinner position is written back only while formLocked is 0. Any other value
+                // of formLocked leaves the stored PREMI as it is.
                 App.CurrentTableDaftar.PREMI = cboPremi.SelectedItemPosition;
             }
 
@@ -145,12 +146,11 @@ namespace SPAJMobile.Droid.Fragments
                             // The body is a JSON string literal, so it is deserialized to a plain
                             // string before being compared with "0".
                             var Result = await Task.Run(() => Newtonsoft.Json.JsonConvert.DeserializeObject<string>(response));
-                            var Resultx = Result;
 
                             // When the server answers "0", the rate keeps its starting value of 0.
-                            if (Resultx != "0")
+                            if (Result != "0")
                             {
-                                rate = Convert.ToDouble(Resultx);
+                                rate = Convert.ToDouble(Result);
                             }
 
                             if (UmurTertanggung2 >= 17 && UmurTertanggung2 <= 24 && masa == 10)
@@ -229,11 +229,10 @@ namespace SPAJMobile.Droid.Fragments
                             var response = await client.GetStringAsync($"api/user/RateGainProtection?umur_tertanggung={UmurTertanggung2}&masa={masa}");
 
                             var Result = await Task.Run(() => Newtonsoft.Json.JsonConvert.DeserializeObject<string>(response));
-                            var Resultx = Result;
 
-                            if (Resultx != "0")
+                            if (Result != "0")
                             {
-                                rate = Convert.ToDouble(Resultx);
+                                rate = Convert.ToDouble(Result);
                             }
 
                             if (UmurTertanggung2 >= 17 && UmurTertanggung2 <= 24 && masa == 10)
@@ -310,11 +309,10 @@ namespace SPAJMobile.Droid.Fragments
                             var response = await client.GetStringAsync($"api/user/RateGainProtection?umur_tertanggung={UmurTertanggung2}&masa={masa}");
 
                             var Result = await Task.Run(() => Newtonsoft.Json.JsonConvert.DeserializeObject<string>(response));
-                            var Resultx = Result;
 
-                            if (Resultx != "0")
+                            if (Result != "0")
                             {
-                                rate = Convert.ToDouble(Resultx);
+                                rate = Convert.ToDouble(Result);
                             }
 
                             if (UmurTertanggung2 >= 17 && UmurTertanggung2 <= 24 && masa == 10)

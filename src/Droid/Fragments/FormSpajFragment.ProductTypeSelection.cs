@@ -169,11 +169,11 @@ namespace SPAJMobile.Droid.Fragments
                 }
                 int nilMasaPremi = 0;
                 double usia = 0;
-                // The day count divided by 365.25 is replaced at line 158. The value that feeds
+                // The day count divided by 365.25 is replaced below. The value that feeds
                 // the age bands below is the one YearFrac returns for today and the birth date.
                 usia = DateTime.Now.Date.Subtract(Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR)).TotalDays;
                 double usiapolis = Math.Round((usia) / 365.25);
-                usia = (double)usiapolis;
+                usia = usiapolis;
                 //total year
                 usia = YearFrac(DateTime.Now, Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR));
                 // An age of exactly 0 skips the whole calculation and leaves the sum insured as
@@ -268,7 +268,7 @@ namespace SPAJMobile.Droid.Fragments
                         double usiax = 0;
                         usia = DateTime.Now.Date.Subtract(Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR)).TotalDays;
                         usiapolis = Math.Round((usia) / 365.25);
-                        usiax = (double)usiapolis;
+                        usiax = usiapolis;
                         usiax = YearFrac(DateTime.Now, Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR));
                         // The cover term runs to age 55 for ages 17–45 and to age 70 for ages
                         // 46–60. Convert.ToInt32 rounds to the nearest whole number, with .5 going
@@ -367,7 +367,7 @@ namespace SPAJMobile.Droid.Fragments
                         double usiax = 0;
                         usia = DateTime.Now.Date.Subtract(Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR)).TotalDays;
                         usiapolis = Math.Round((usia) / 365.25);
-                        usiax = (double)usiapolis;
+                        usiax = usiapolis;
                         usiax = YearFrac(DateTime.Now, Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR));
                         if (usiax >= 17 && usiax <= 45)
                         {
@@ -460,7 +460,7 @@ namespace SPAJMobile.Droid.Fragments
                         double usiax = 0;
                         usia = DateTime.Now.Date.Subtract(Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR)).TotalDays;
                         usiapolis = Math.Round((usia) / 365.25);
-                        usiax = (double)usiapolis;
+                        usiax = usiapolis;
                         usiax = YearFrac(DateTime.Now, Convert.ToDateTime(tblDaftar.TERTANGGUNGTGLLAHIR));
                         if (usiax >= 17 && usiax <= 45)
                         {
@@ -489,8 +489,8 @@ namespace SPAJMobile.Droid.Fragments
                 // Gain Protection and Istikmal/Proteksi 8 use different frequency lists, so the
                 // adapter is replaced every time. The stored FREKUENSIPREMI index is then applied
                 // to whichever list is now in place.
-                CustomSpinnerAdapter adapterSpinner2 = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaran, "");
-                cboFrekuensiPremi.Adapter = adapterSpinner2;
+                CustomSpinnerAdapter adapterFrekuensiPremi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaran, "");
+                cboFrekuensiPremi.Adapter = adapterFrekuensiPremi;
                 cboFrekuensiPremi.Enabled = true;
                 cboFrekuensiPremi.SetSelection(App.CurrentTableDaftar.FREKUENSIPREMI);
                 // Position 2 in arrayFrekPembayaran is the only frequency that shows the premium
@@ -507,12 +507,12 @@ namespace SPAJMobile.Droid.Fragments
             else if (cboJenisPertanggungan.SelectedItemPosition == 3) //Jenis Pertanggungan Proteksi 8
             {
                 //check CLOSING PRODUCT
-                var client3 = new HttpRequest();
-                var json3 = await client3.RequestJSONObject(HttpRequest.RESTServices.User,
+                var closingRequest = new HttpRequest();
+                var closingReply = await closingRequest.RequestJSONObject(HttpRequest.RESTServices.User,
                 HttpRequest.METHOD.GET,
                 "ParameterCarlisya",
-                string.Format("Param={0}", "1"), typeof(string)); var ret3 = json3 as string;
-                string valuecls = ret3;
+                string.Format("Param={0}", "1"), typeof(string));
+                string valuecls = closingReply as string;
                 // Only the exact reply "0" blocks the product. A null reply, any other text, or a
                 // non-string result continues into the branch.
                 if (valuecls == "0")
@@ -636,7 +636,7 @@ namespace SPAJMobile.Droid.Fragments
                 // Proteksi 8 and Istikmal share the same premium list. Positions 0–4 map to fixed
                 // benefit amounts below.
                 cboPremi.Adapter = adapterSpinnerPremiAsuransiIstikmal;
-                // This check must run before line 577 overwrites JENISPERTANGGUNGAN_INT. When the
+                // This check must run before JENISPERTANGGUNGAN_INT is overwritten below. When the
                 // record previously held type 0 or 1, the stored PREMI index belongs to another
                 // list, so position 5 is selected instead. Otherwise the stored index is reused.
                 if (App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 0 || App.CurrentTableDaftar.JENISPERTANGGUNGAN_INT == 1)
@@ -678,7 +678,7 @@ namespace SPAJMobile.Droid.Fragments
                 // If the birth date is empty or cannot be parsed, dateLahirx stays at the current
                 // time. Nothing below reads it.
                 DateTime dateLahirx = DateTime.Now;
-                if (!string.IsNullOrEmpty(Convert.ToString(tblDaftar.TERTANGGUNGTGLLAHIR)))
+                if (!string.IsNullOrEmpty(tblDaftar.TERTANGGUNGTGLLAHIR))
                 {
                     DateTime.TryParse(tblDaftar.TERTANGGUNGTGLLAHIR, out dateLahirx);
                 }
@@ -689,20 +689,20 @@ namespace SPAJMobile.Droid.Fragments
 
                 // The Istikmal frequency list is used for both products, and the stored index is
                 // applied to it before the spinner is enabled.
-                CustomSpinnerAdapter adapterSpinner2 = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranIstikmal, "");
-                cboFrekuensiPremi.Adapter = adapterSpinner2;
+                CustomSpinnerAdapter adapterFrekuensiPremi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranIstikmal, "");
+                cboFrekuensiPremi.Adapter = adapterFrekuensiPremi;
                 cboFrekuensiPremi.SetSelection(App.CurrentTableDaftar.FREKUENSIPREMI);
                 cboFrekuensiPremi.Enabled = true;
             }
             else if (cboJenisPertanggungan.SelectedItemPosition == 2) //Jenis Pertanggungan Asuransi Istikmal
             {
                 //check CLOSING PRODUCT
-                var client3 = new HttpRequest();
-                var json3 = await client3.RequestJSONObject(HttpRequest.RESTServices.User,
+                var closingRequest = new HttpRequest();
+                var closingReply = await closingRequest.RequestJSONObject(HttpRequest.RESTServices.User,
                 HttpRequest.METHOD.GET,
                 "ParameterCarlisya",
-                string.Format("Param={0}", "1"), typeof(string)); var ret3 = json3 as string;
-                string valuecls = ret3;
+                string.Format("Param={0}", "1"), typeof(string));
+                string valuecls = closingReply as string;
                 if (valuecls == "0")
                 {
                     ShowAlert("Coming Soon", "Coming Soon");
@@ -872,7 +872,7 @@ namespace SPAJMobile.Droid.Fragments
                     txtUangPertanggungan.Text = "Rp. ";
                 }
                 DateTime dateLahirx = DateTime.Now;
-                if (!string.IsNullOrEmpty(Convert.ToString(tblDaftar.TERTANGGUNGTGLLAHIR)))
+                if (!string.IsNullOrEmpty(tblDaftar.TERTANGGUNGTGLLAHIR))
                 {
                     DateTime.TryParse(tblDaftar.TERTANGGUNGTGLLAHIR, out dateLahirx);
                 }
@@ -880,8 +880,8 @@ namespace SPAJMobile.Droid.Fragments
                 // Istikmal always has a fixed term of 7, shown only in the text field, with the
                 // record's MASAPERTANGGUNGAN left unchanged.
                 txtMasaPertanggungan.Text = "7";
-                CustomSpinnerAdapter adapterSpinner2 = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranIstikmal, "");
-                cboFrekuensiPremi.Adapter = adapterSpinner2;
+                CustomSpinnerAdapter adapterFrekuensiPremi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranIstikmal, "");
+                cboFrekuensiPremi.Adapter = adapterFrekuensiPremi;
                 cboFrekuensiPremi.SetSelection(App.CurrentTableDaftar.FREKUENSIPREMI);
                 cboFrekuensiPremi.Enabled = true;
             }
@@ -993,14 +993,14 @@ namespace SPAJMobile.Droid.Fragments
 
                 // Only the frequency list is swapped here. No stored frequency is re-selected and
                 // the enabled state is not changed, so the spinner opens at its default position.
-                CustomSpinnerAdapter adapterSpinner2 = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranCarlinkpro, "");
-                cboFrekuensiPremi.Adapter = adapterSpinner2;
+                CustomSpinnerAdapter adapterFrekuensiPremi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, DataCollection.arrayFrekPembayaranCarlinkpro, "");
+                cboFrekuensiPremi.Adapter = adapterFrekuensiPremi;
             }
             // Every branch that finishes updates the attachments page, so it matches the newly
             // selected product. The two early returns skip this step, but the Carlinkpro run they
             // start still reaches it.
-            LampiranFragment frag3 = (LampiranFragment)App.lampiran;
-            frag3.RefreshPage();
+            LampiranFragment lampiranFragment = (LampiranFragment)App.lampiran;
+            lampiranFragment.RefreshPage();
         }
     }
 }
