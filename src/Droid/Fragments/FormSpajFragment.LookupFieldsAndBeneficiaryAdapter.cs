@@ -391,7 +391,7 @@ namespace SPAJMobile.Droid.Fragments
                             kunci_tertanggung_kecamatan_korespondensi++;
                             key_tertanggung_kecamatan_korespondensi++;
                         }
-                        CustomSpinnerAdapter beritaAdapter = new CustomSpinnerAdapter(this.Context, 2131296806, tertanggungkorespondensikecamatan, "");
+                        CustomSpinnerAdapter beritaAdapter = new CustomSpinnerAdapter(this.Context, Resource.Layout.spinner_item, tertanggungkorespondensikecamatan, "");
                         cboTertanggungKorespondensiKecamatan.Adapter = beritaAdapter;
                         // The adapter count is used instead of response.Count so that the
                         // comparison below covers the prompt row as well.
@@ -472,7 +472,7 @@ namespace SPAJMobile.Droid.Fragments
                             kunci_tertanggung_kelurahan_korespondensi++;
                             key_tertanggung_kelurahan_korespondensi++;
                         }
-                        CustomSpinnerAdapter beritaAdapter = new CustomSpinnerAdapter(this.Context, 2131296806, tertanggungkorespondensikelurahan, "");
+                        CustomSpinnerAdapter beritaAdapter = new CustomSpinnerAdapter(this.Context, Resource.Layout.spinner_item, tertanggungkorespondensikelurahan, "");
                         cboTertanggungKorespondensiKelurahan.Adapter = beritaAdapter;
 
                         jumlah_item = beritaAdapter.Count;

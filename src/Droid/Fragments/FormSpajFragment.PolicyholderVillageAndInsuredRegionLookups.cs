@@ -104,7 +104,7 @@ namespace SPAJMobile.Droid.Fragments
                         kunci_kelurahan_korespondensi++;
                         key_kelurahan_korespondensi++;
                     }
-                    var adapterKelurahanKorespondensi = new CustomSpinnerAdapter(Context, 2131296806, itemKelurahanKorespondensi, "");
+                    var adapterKelurahanKorespondensi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, itemKelurahanKorespondensi, "");
                     cboPolisKorespondensiKelurahan.Adapter = adapterKelurahanKorespondensi;
                 }
                 // Position 0 selects the placeholder when no saved village was found.
@@ -158,7 +158,7 @@ namespace SPAJMobile.Droid.Fragments
                         kunci_tertanggung_propinsi++;
                         key_tertanggung_propinsi++;
                     }
-                    var adapterPropinsi = new CustomSpinnerAdapter(Context, 2131296806, itemPropinsi, "");
+                    var adapterPropinsi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, itemPropinsi, "");
                     cboTertanggungPropinsi.Adapter = adapterPropinsi;
                     // Count is taken from the adapter, so it reflects the 500-slot array passed
                     // in, not the number of provinces received.
@@ -246,7 +246,7 @@ namespace SPAJMobile.Droid.Fragments
                         kunci_tertanggung_kotakab++;
                         key_tertanggung_kotakab++;
                     }
-                    var adapterKotaKabTertanggung = new CustomSpinnerAdapter(Context, 2131296806, itemKotaKabTertanggung, "");
+                    var adapterKotaKabTertanggung = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, itemKotaKabTertanggung, "");
 
                     cboTertanggungKabupaten.Adapter = adapterKotaKabTertanggung;
                     jumlah_item = adapterKotaKabTertanggung.Count;
@@ -328,7 +328,7 @@ namespace SPAJMobile.Droid.Fragments
                         kunci_tertanggung_kecamatan++;
                         key_tertanggung_kecamatan++;
                     }
-                    var adapterKecamatanTertanggung = new CustomSpinnerAdapter(Context, 2131296806, itemKecamatanTertanggung, "");
+                    var adapterKecamatanTertanggung = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, itemKecamatanTertanggung, "");
                     cboTertanggungKecamatan.Adapter = adapterKecamatanTertanggung;
                     jumlah_item = adapterKecamatanTertanggung.Count;
                 }
@@ -406,7 +406,7 @@ namespace SPAJMobile.Droid.Fragments
                         kunci_tertanggung_kelurahan++;
                         key_tertanggung_kelurahan++;
                     }
-                    var adapterKelurahanTertanggung = new CustomSpinnerAdapter(Context, 2131296806, itemKelurahan, "");
+                    var adapterKelurahanTertanggung = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, itemKelurahan, "");
                     cboTertanggungKelurahan.Adapter = adapterKelurahanTertanggung;
                     jumlah_item = adapterKelurahanTertanggung.Count;
                 }
@@ -466,7 +466,7 @@ namespace SPAJMobile.Droid.Fragments
                         kunci_tertanggung_propinsi_korespondensi++;
                         key_tertanggung_propinsi_korespondensi++;
                     }
-                    var adapterPropinsi = new CustomSpinnerAdapter(Context, 2131296806, itemPropinsi, "");
+                    var adapterPropinsi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, itemPropinsi, "");
                     cboTertanggungKorespondensiPropinsi.Adapter = adapterPropinsi;
                     jumlah_item = adapterPropinsi.Count; //jumlah row data
                 }
@@ -565,7 +565,7 @@ namespace SPAJMobile.Droid.Fragments
                         kunci_tertanggung_kotakab_korespondensi++;
                         key_tertanggung_kotakab_korespondensi++;
                     }
-                    var adapterKotaKabKorespondensi = new CustomSpinnerAdapter(Context, 2131296806, itemKotaKab, "");
+                    var adapterKotaKabKorespondensi = new CustomSpinnerAdapter(Context, Resource.Layout.spinner_item, itemKotaKab, "");
                     cboTertanggungKorespondensiKabupaten.Adapter = adapterKotaKabKorespondensi;
                     jumlah_item = adapterKotaKabKorespondensi.Count; //jumlah row data
                 }
