@@ -90,7 +90,7 @@ namespace SPAJMobile.Droid.Fragments
 
                 // Choosing "LAIN-LAIN" shows a free-text field. The stored text then comes from
                 // that field instead of from the dropdown label.
-                if (((Java.Lang.Object)cboPolisPekerjaan.SelectedItem).ToString() == "LAIN-LAIN")
+                if (cboPolisPekerjaan.SelectedItem.ToString() == "LAIN-LAIN")
                 {
                     polisPekerjaan.Visibility = ViewStates.Visible;
                     // An empty value or the bare "Pilih" value counts as no earlier free text, so
@@ -355,7 +355,7 @@ namespace SPAJMobile.Droid.Fragments
                 // one takes the master description.
                 App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT = App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT ?? jabatanTertanggungText;
 
-                if (((Java.Lang.Object)cboTertanggungJabatan.SelectedItem).ToString() == "LAIN-LAIN")
+                if (cboTertanggungJabatan.SelectedItem.ToString() == "LAIN-LAIN")
                 {
                     tertanggungJabatan.Visibility = ViewStates.Visible;
                     if (App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT != "" &&
@@ -480,7 +480,7 @@ namespace SPAJMobile.Droid.Fragments
                 // A stored text, such as the one typed for "LAIN-LAIN", is kept; only a draft without
                 // one takes the matched description, or empty when nothing matched.
                 App.CurrentTableDaftar.TERTANGGUNGPEKERJAANTEXT = App.CurrentTableDaftar.TERTANGGUNGPEKERJAANTEXT ?? pekerjaanTertanggungText;
-                if (((Java.Lang.Object)cboTertanggungPekerjaan.SelectedItem).ToString() ==
+                if (cboTertanggungPekerjaan.SelectedItem.ToString() ==
                     "LAIN-LAIN")
                 {
                     tertanggungPekerjaan.Visibility = ViewStates.Visible;
