@@ -160,8 +160,7 @@ namespace SPAJMobile.Droid.Fragments
                                     key = 1;
                                     foreach (DataAlamatKirimPolis alamat_polis in alamatKirimPolis.RESULTS)
                                     {
-                                        DataAlamatKirimPolis data = alamat_polis;
-                                        valAlamatLancar[key] = data.NAMA;
+                                        valAlamatLancar[key] = alamat_polis.NAMA;
                                         // The lookup arrays are allocated elsewhere with a fixed
                                         // size. A server list with at least as many rows as their
                                         // length throws IndexOutOfRangeException here. For
@@ -261,8 +260,7 @@ namespace SPAJMobile.Droid.Fragments
                                     key_agen = 1;
                                     foreach (DataAlamatKirimPolis agen_polis in alamatKirimPolis.RESULTS)
                                     {
-                                        DataAlamatKirimPolis data = agen_polis;
-                                        valAlamatAgen[key_agen] = data.NAMA;
+                                        valAlamatAgen[key_agen] = agen_polis.NAMA;
                                         nama_agen[kunci_agen] = agen_polis.NAMA;
                                         alamat_agen[kunci_agen] = agen_polis.ALAMAT;
                                         propinsi_agen[kunci_agen] = agen_polis.PROPINSI;

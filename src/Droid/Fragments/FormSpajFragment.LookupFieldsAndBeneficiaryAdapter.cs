@@ -543,8 +543,7 @@ namespace SPAJMobile.Droid.Fragments
                 itemView = LayoutInflater.From(parent.Context).
                             Inflate(layoutId, parent, false);
                 
-                var vh = new MyViewHolder(itemView, OnClick, OnLongClick);
-                return vh;
+                return new MyViewHolder(itemView, OnClick, OnLongClick);
             }
 
             public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)

@@ -49,13 +49,12 @@ namespace SPAJMobile.Droid.Fragments
             // GetStringAsync throws on a failed request or a non-success status. Nothing here
             // catches it, so the exception reaches the awaiting caller.
             string response = await client.GetStringAsync("api/user/getmaster?kode=STATE");
-            var json = response;
             // Deserialization runs on a worker thread. The await comes back on the UI context,
             // which the adapter and selection calls below need.
             var List = await Task.Run(() =>
             {
                 return JsonConvert
-                .DeserializeObject<List<MasterListPLResult>>(json);
+                .DeserializeObject<List<MasterListPLResult>>(response);
             });
             // An empty or null result leaves the current adapter and selection untouched.
             if (List != null && List.Count > 0)
@@ -116,11 +115,10 @@ namespace SPAJMobile.Droid.Fragments
             if (App.CurrentTableDaftar.POLISALAMAT_PROPINSI_CODE != null && App.CurrentTableDaftar.POLISALAMAT_PROPINSI_CODE != "")
             {
                 string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KOTAKAB&ID=" + App.CurrentTableDaftar.POLISALAMAT_PROPINSI_CODE);
-                var jsonKotaKab = response;
                 var List = await Task.Run(() =>
                 {
                     return JsonConvert
-                    .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKotaKab);
+                    .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                 });
                 // A null result skips everything. An empty list skips the rebuild but still runs
                 // SetSelection on the old adapter.
@@ -164,11 +162,10 @@ namespace SPAJMobile.Droid.Fragments
                 if (cboPolisPropinsi.SelectedItemPosition == -1)
                 {
                     string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KOTAKAB&ID=" + scode_propinsi[0]);
-                    var jsonKotaKab = response;
                     var List = await Task.Run(() =>
                     {
                         return JsonConvert
-                        .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKotaKab);
+                        .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                     });
                     if (List != null)
                     {
@@ -204,11 +201,10 @@ namespace SPAJMobile.Droid.Fragments
                     // The selected position indexes scode_propinsi directly. This only works
                     // because labels and codes were stored at identical indexes.
                     string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KOTAKAB&ID=" + scode_propinsi[cboPolisPropinsi.SelectedItemPosition]);
-                    var jsonKotaKab = response;
                     var List = await Task.Run(() =>
                     {
                         return JsonConvert
-                        .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKotaKab);
+                        .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                     });
                     if (List != null)
                     {
@@ -264,11 +260,10 @@ namespace SPAJMobile.Droid.Fragments
             if (App.CurrentTableDaftar.POLISALAMAT_KABUPATEN_CODE != null && App.CurrentTableDaftar.POLISALAMAT_KABUPATEN_CODE != "")
             {
                 string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KECAMATAN&ID=" + App.CurrentTableDaftar.POLISALAMAT_KABUPATEN_CODE);
-                var jsonKecamatan = response;
                 var List = await Task.Run(() =>
                 {
                     return JsonConvert
-                    .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKecamatan);
+                    .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                 });
                 if (List != null)
                 {
@@ -307,11 +302,10 @@ namespace SPAJMobile.Droid.Fragments
                 if (cboPolisKabupaten.SelectedItemPosition == -1)
                 {
                     string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KECAMATAN&ID=" + scode_kotakab[0]);
-                    var jsonKecamatan = response;
                     var List = await Task.Run(() =>
                     {
                         return JsonConvert
-                        .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKecamatan);
+                        .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                     });
                     if (List != null)
                     {
@@ -346,11 +340,10 @@ namespace SPAJMobile.Droid.Fragments
                     // The regency position maps to scode_kotakab only while the regency dropdown
                     // shows the list built with the same counters.
                     string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KECAMATAN&ID=" + scode_kotakab[cboPolisKabupaten.SelectedItemPosition]);
-                    var jsonKecamatan = response;
                     var List = await Task.Run(() =>
                     {
                         return JsonConvert
-                        .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKecamatan);
+                        .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                     });
                     if (List != null)
                     {
@@ -405,11 +398,10 @@ namespace SPAJMobile.Droid.Fragments
             if (App.CurrentTableDaftar.POLISALAMAT_KECAMATAN_CODE != null && App.CurrentTableDaftar.POLISALAMAT_KECAMATAN_CODE != "")
             {
                 string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KELURAHAN&ID=" + App.CurrentTableDaftar.POLISALAMAT_KECAMATAN_CODE);
-                var jsonKelurahan = response;
                 var List = await Task.Run(() =>
                 {
                     return JsonConvert
-                    .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKelurahan);
+                    .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                 });
                 if (List != null)
                 {
@@ -446,11 +438,10 @@ namespace SPAJMobile.Droid.Fragments
                 if (cboPolisKecamatan.SelectedItemPosition == -1)
                 {
                     string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KELURAHAN&ID=" + scode_kecamatan[0]);
-                    var jsonKelurahan = response;
                     var List = await Task.Run(() =>
                     {
                         return JsonConvert
-                        .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKelurahan);
+                        .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                     });
                     if (List != null)
                     {
@@ -485,11 +476,10 @@ namespace SPAJMobile.Droid.Fragments
                     // Reads the code at the district dropdown's position, which relies on
                     // scode_kecamatan being filled in step with that dropdown's labels.
                     string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KELURAHAN&ID=" + scode_kecamatan[cboPolisKecamatan.SelectedItemPosition]);
-                    var jsonKelurahan = response;
                     var List = await Task.Run(() =>
                     {
                         return JsonConvert
-                        .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKelurahan);
+                        .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                     });
                     if (List != null)
                     {
@@ -538,11 +528,10 @@ namespace SPAJMobile.Droid.Fragments
                 return;
             }
             string response = await client.GetStringAsync("api/user/getmaster?kode=STATE");
-            var json = response;
             var List = await Task.Run(() =>
             {
                 return JsonConvert
-                .DeserializeObject<List<MasterListPLResult>>(json);
+                .DeserializeObject<List<MasterListPLResult>>(response);
             });
             // Unlike the policy province loader, SetSelection here also runs on an empty list,
             // resetting the existing dropdown to position 0.
@@ -606,11 +595,10 @@ namespace SPAJMobile.Droid.Fragments
                 }
                 // Runs after the padding so the server receives the four-digit form.
                 string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KOTAKAB&ID=" + App.CurrentTableDaftar.POLISALAMAT_KORESPONDENSIPROPINSI_CODE);
-                var jsonKotaKab = response;
                 var List = await Task.Run(() =>
                 {
                     return JsonConvert
-                    .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKotaKab);
+                    .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                 });
                 if (List != null)
                 {
@@ -655,11 +643,10 @@ namespace SPAJMobile.Droid.Fragments
                 if (cboPolisKorespondensiPropinsi.SelectedItemPosition == -1)
                 {
                     string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KOTAKAB&ID=" + scode_propinsi_korespondensi[0]);
-                    var jsonKotaKab = response;
                     var List = await Task.Run(() =>
                     {
                         return JsonConvert
-                        .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKotaKab);
+                        .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                     });
                     if (List != null)
                     {
@@ -699,11 +686,10 @@ namespace SPAJMobile.Droid.Fragments
                     // The position indexes scode_propinsi_korespondensi, which the province loader
                     // filled at matching indexes.
                     string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KOTAKAB&ID=" + scode_propinsi_korespondensi[cboPolisKorespondensiPropinsi.SelectedItemPosition]);
-                    var jsonKotaKab = response;
                     var List = await Task.Run(() =>
                     {
                         return JsonConvert
-                        .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKotaKab);
+                        .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                     });
                     if (List != null)
                     {
@@ -763,11 +749,10 @@ namespace SPAJMobile.Droid.Fragments
             if (App.CurrentTableDaftar.POLISALAMAT_KORESPONDENSIKABUPATEN_CODE != null && App.CurrentTableDaftar.POLISALAMAT_KORESPONDENSIKABUPATEN_CODE != "")
             {
                 string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KECAMATAN&ID=" + App.CurrentTableDaftar.POLISALAMAT_KORESPONDENSIKABUPATEN_CODE);
-                var jsonKecamatan = response;
                 var List = await Task.Run(() =>
                 {
                     return JsonConvert
-                    .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKecamatan);
+                    .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                 });
                 if (List != null)
                 {
@@ -805,11 +790,10 @@ namespace SPAJMobile.Droid.Fragments
                 if (cboPolisKorespondensiKabupaten.SelectedItemPosition == -1)
                 {
                     string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KECAMATAN&ID=" + scode_kotakab_korespondensi[0]);
-                    var jsonKecamatan = response;
                     var List = await Task.Run(() =>
                     {
                         return JsonConvert
-                        .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKecamatan);
+                        .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                     });
                     if (List != null)
                     {
@@ -845,11 +829,10 @@ namespace SPAJMobile.Droid.Fragments
                     // scode_kotakab_korespondensi. Codes and labels were stored at equal indexes,
                     // so this lines up.
                     string response = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KECAMATAN&ID=" + scode_kotakab_korespondensi[cboPolisKorespondensiKabupaten.SelectedItemPosition]);
-                    var jsonKecamatan = response;
                     var List = await Task.Run(() =>
                     {
                         return JsonConvert
-                        .DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKecamatan);
+                        .DeserializeObject<List<ModelMasterKotaKecKel>>(response);
                     });
                     if (List != null)
                     {

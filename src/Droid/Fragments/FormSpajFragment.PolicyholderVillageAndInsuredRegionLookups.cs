@@ -53,10 +53,9 @@ namespace SPAJMobile.Droid.Fragments
                 // code. Nothing here catches it, so the exception reaches whoever awaits this
                 // method.
                 var responseKelurahan = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KELURAHAN&ID=" + App.CurrentTableDaftar.POLISALAMAT_KORESPONDENSIKECAMATAN_CODE);
-                var jsonKelurahan = responseKelurahan;
                 // Deserialization runs on a worker thread. The continuation then touches the
                 // spinner, so the await must keep returning to the UI context.
-                MasterKelurahanKorespondensi = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKelurahan));
+                MasterKelurahanKorespondensi = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKelurahan));
             }
             else
             {
@@ -64,16 +63,14 @@ namespace SPAJMobile.Droid.Fragments
                 if (cboPolisKorespondensiKecamatan.SelectedItemPosition == -1)
                 {
                     var responseKelurahan = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KELURAHAN&ID=" + scode_kecamatan_korespondensi[0]);
-                    var jsonKelurahan = responseKelurahan;
-                    MasterKelurahanKorespondensi = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKelurahan));
+                    MasterKelurahanKorespondensi = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKelurahan));
                 }
                 else
                 {
                     // The selected position indexes the district code list directly. This relies
                     // on that list being filled in the same order as the district spinner's items.
                     var responseKelurahan = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KELURAHAN&ID=" + scode_kecamatan_korespondensi[cboPolisKorespondensiKecamatan.SelectedItemPosition]);
-                    var jsonKelurahan = responseKelurahan;
-                    MasterKelurahanKorespondensi = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKelurahan));
+                    MasterKelurahanKorespondensi = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKelurahan));
                 }
             }
 
@@ -133,10 +130,9 @@ namespace SPAJMobile.Droid.Fragments
             }
 
             var responsePolisPropinsiTertanggung = await client.GetStringAsync("api/user/getmaster?kode=STATE");
-            var json = responsePolisPropinsiTertanggung;
             // This reply uses SCODE and SDESC, not the CODE and DESCRIPTION fields of the regency,
             // district and village lists.
-            var getMasterListPLResult = await Task.Run(() => JsonConvert.DeserializeObject<List<MasterListPLResult>>(json));
+            var getMasterListPLResult = await Task.Run(() => JsonConvert.DeserializeObject<List<MasterListPLResult>>(responsePolisPropinsiTertanggung));
 
             if (getMasterListPLResult != null)
             {
@@ -203,8 +199,7 @@ namespace SPAJMobile.Droid.Fragments
             if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGALAMAT_PROPINSI_CODE))
             {
                 var responseKotaKab = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KOTAKAB&ID=" + App.CurrentTableDaftar.TERTANGGUNGALAMAT_PROPINSI_CODE);
-                var jsonKotaKab = responseKotaKab;
-                MasterKotaKabTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKotaKab));
+                MasterKotaKabTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKotaKab));
             }
             else
             {
@@ -213,14 +208,12 @@ namespace SPAJMobile.Droid.Fragments
                 if (cboTertanggungPropinsi.SelectedItemPosition == -1)
                 {
                     var responseKotaKab = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KOTAKAB&ID=" + scode_tertanggung_propinsi[0]);
-                    var jsonKotaKab = responseKotaKab;
-                    MasterKotaKabTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKotaKab));
+                    MasterKotaKabTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKotaKab));
                 }
                 else
                 {
                     var responseKotaKab = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KOTAKAB&ID=" + scode_tertanggung_propinsi[cboTertanggungPropinsi.SelectedItemPosition]);
-                    var jsonKotaKab = responseKotaKab;
-                    MasterKotaKabTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKotaKab));
+                    MasterKotaKabTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKotaKab));
                 }
             }
 
@@ -286,8 +279,7 @@ namespace SPAJMobile.Droid.Fragments
             if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGALAMAT_KABUPATEN_CODE))
             {
                 var responseKecamatan = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KECAMATAN&ID=" + App.CurrentTableDaftar.TERTANGGUNGALAMAT_KABUPATEN_CODE);
-                var jsonKecamatan = responseKecamatan;
-                MasterKecamatanTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKecamatan));
+                MasterKecamatanTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKecamatan));
             }
             else
             {
@@ -296,14 +288,12 @@ namespace SPAJMobile.Droid.Fragments
                 if (cboTertanggungKabupaten.SelectedItemPosition == -1)
                 {
                     var responseKecamatan = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KECAMATAN&ID=" + scode_tertanggung_kotakab[0]);
-                    var jsonKecamatan = responseKecamatan;
-                    MasterKecamatanTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKecamatan));
+                    MasterKecamatanTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKecamatan));
                 }
                 else
                 {
                     var responseKecamatan = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KECAMATAN&ID=" + scode_tertanggung_kotakab[cboTertanggungKabupaten.SelectedItemPosition]);
-                    var jsonKecamatan = responseKecamatan;
-                    MasterKecamatanTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKecamatan));
+                    MasterKecamatanTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKecamatan));
                 }
             }
 
@@ -366,22 +356,19 @@ namespace SPAJMobile.Droid.Fragments
             if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGALAMAT_KECAMATAN_CODE))
             {
                 var responseKelurahan = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KELURAHAN&ID=" + App.CurrentTableDaftar.TERTANGGUNGALAMAT_KECAMATAN_CODE);
-                var jsonKelurahan = responseKelurahan;
-                MasterKelurahanTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKelurahan));
+                MasterKelurahanTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKelurahan));
             }
             else
             {
                 if (cboTertanggungKecamatan.SelectedItemPosition == -1)
                 {
                     var responseKelurahan = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KELURAHAN&ID=" + scode_tertanggung_kecamatan[0]);
-                    var jsonKelurahan = responseKelurahan;
-                    MasterKelurahanTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKelurahan));
+                    MasterKelurahanTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKelurahan));
                 }
                 else
                 {
                     var responseKelurahan = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KELURAHAN&ID=" + scode_tertanggung_kecamatan[cboTertanggungKecamatan.SelectedItemPosition]);
-                    var jsonKelurahan = responseKelurahan;
-                    MasterKelurahanTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKelurahan));
+                    MasterKelurahanTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKelurahan));
                 }
             }
 
@@ -439,8 +426,7 @@ namespace SPAJMobile.Droid.Fragments
             // Set after the connectivity check. An early return leaves the picker untouched.
             int jumlah_item = 0;
             var responsePolisPropinsiTertanggung = await client.GetStringAsync("api/user/getmaster?kode=STATE");
-            var json = responsePolisPropinsiTertanggung;
-            var getMasterListPLResult = await Task.Run(() => JsonConvert.DeserializeObject<List<MasterListPLResult>>(json));
+            var getMasterListPLResult = await Task.Run(() => JsonConvert.DeserializeObject<List<MasterListPLResult>>(responsePolisPropinsiTertanggung));
 
             if (getMasterListPLResult != null)
             {
@@ -515,8 +501,7 @@ namespace SPAJMobile.Droid.Fragments
                 }
                 var responseKotaKab = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KOTAKAB&ID=" + App.CurrentTableDaftar.TERTANGGUNGALAMAT_KORESPONDENSIPROPINSI_CODE);
 
-                var jsonKotaKab = responseKotaKab;
-                MasterKotaKabTertanggungKorespondensi = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKotaKab));
+                MasterKotaKabTertanggungKorespondensi = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKotaKab));
 
             }
             else
@@ -526,8 +511,7 @@ namespace SPAJMobile.Droid.Fragments
                     // With no selection, slot 0 of the province code list is sent, and that slot
                     // holds the placeholder text.
                     var responseKotaKab = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KOTAKAB&ID=" + scode_tertanggung_propinsi_korespondensi[0]);
-                    var jsonKotaKab = responseKotaKab;
-                    MasterKotaKabTertanggungKorespondensi = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKotaKab));
+                    MasterKotaKabTertanggungKorespondensi = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKotaKab));
 
                 }
                 else
@@ -536,8 +520,7 @@ namespace SPAJMobile.Droid.Fragments
                     // scode_tertanggung_propinsi_korespondensi, which
                     // cariTertanggungKorespondensiPropinsi fills in the same order as the spinner.
                     var responseKotaKab = await client.GetStringAsync("api/user/MSTKOTAKECKEL?kode=KOTAKAB&ID=" + scode_tertanggung_propinsi_korespondensi[cboTertanggungKorespondensiPropinsi.SelectedItemPosition]);
-                    var jsonKotaKab = responseKotaKab;
-                    MasterKotaKabTertanggungKorespondensi = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(jsonKotaKab));
+                    MasterKotaKabTertanggungKorespondensi = await Task.Run(() => JsonConvert.DeserializeObject<List<ModelMasterKotaKecKel>>(responseKotaKab));
 
                 }
             }
