@@ -385,7 +385,6 @@ namespace SPAJMobile.Droid.Fragments
             // The code array's slot 0 holds the prompt text, matching the spinner's slot 0, so
             // callers can detect "nothing chosen" by comparing against "Pilih : ".
             scode_JkPP[0] = "Pilih : ";
-            List<TableMaster> Objectjk = null;
 
             // The indexer throws KeyNotFoundException if the master data has no "GENDER" entry.
             var JkPP = App.MASTER_DATA["GENDER"];
@@ -393,7 +392,6 @@ namespace SPAJMobile.Droid.Fragments
             if (JkPP.Count > 0)
             {
 
-                Objectjk = JkPP;
                 cboJenisKelamin.Adapter = null;
                 string[] valArray = new string[JkPP.Count + 1];
                 valArray[0] = "Pilih : ";
@@ -434,14 +432,12 @@ namespace SPAJMobile.Droid.Fragments
         {
             int val = 0;
             scode_AgamaPP[0] = "Pilih : ";
-            List<TableMaster> Objectjk = null;
 
             var AgamaPP = App.MASTER_DATA["RELIGION"];
 
             if (AgamaPP.Count > 0)
             {
 
-                Objectjk = AgamaPP;
                 cboAgama.Adapter = null;
                 string[] valArray = new string[AgamaPP.Count + 1];
                 valArray[0] = "Pilih : ";
@@ -475,14 +471,12 @@ namespace SPAJMobile.Droid.Fragments
         {
             int val = 0;
             scode_JabatanPP[0] = "Pilih : ";
-            List<TableMaster> Objectjk = null;
 
             var JabatanPP = App.MASTER_DATA["JABATAN"];
 
             if (JabatanPP.Count > 0)
             {
 
-                Objectjk = JabatanPP;
                 cboPolisJabatan.Adapter = null;
                 string[] valArray = new string[JabatanPP.Count + 1];
                 valArray[0] = "Pilih : ";

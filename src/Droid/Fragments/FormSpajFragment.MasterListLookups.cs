@@ -39,15 +39,12 @@ namespace SPAJMobile.Droid.Fragments
             // The placeholder text is also the marker the code checks later. A selected code equal
             // to "Pilih : " is stored as 0 instead of being parsed as a number.
             scode_PekerjaanPP[0] = "Pilih : ";
-            List<TableMaster> dataI = null;
 
             // The indexer requires the "PEKERJAAN" key to be present in App.MASTER_DATA before
             // this runs.
             List<TableMaster> dataIh = App.MASTER_DATA["PEKERJAAN"];
             if (dataIh.Count > 0)
             {
-
-                dataI = dataIh;
 
                 // The old adapter is cleared before the list is rebuilt, so the spinner never
                 // shows a stale list while the arrays are refilled.
@@ -151,13 +148,10 @@ namespace SPAJMobile.Droid.Fragments
         {
             int selPos = 0;
             scode_PenghasilanPP[0] = "Pilih : ";
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataPenghasilanPP = App.MASTER_DATA["INCOMECD"];
             if (dataPenghasilanPP.Count > 0)
             {
-                dataI = dataPenghasilanPP;
-
                 cboPolisPenghasilan.Adapter = null;
                 string[] items =
                     new string[dataPenghasilanPP.Count + 1];
@@ -196,13 +190,10 @@ namespace SPAJMobile.Droid.Fragments
             int selPos = 0;
             scode_JkCT[0] = "Pilih : ";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["GENDER"];
             if (dataPenghasilanCP.Count > 0)
             {
-                dataI = dataPenghasilanCP;
-
                 cboJenisKelaminTertanggung.Adapter = null;
                 string[] items =
                     new string[dataPenghasilanCP.Count + 1];
@@ -250,13 +241,10 @@ namespace SPAJMobile.Droid.Fragments
             int selPos = 0;
             scode_AgamaCT[0] = "Pilih : ";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["RELIGION"];
             if (dataPenghasilanCP.Count > 0)
             {
-                dataI = dataPenghasilanCP;
-
                 cboAgamaTertanggung.Adapter = null;
                 string[] items =
                     new string[dataPenghasilanCP.Count + 1];
@@ -305,13 +293,10 @@ namespace SPAJMobile.Droid.Fragments
             string jabatanTertanggungText = "";
 
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["JABATAN"];
             if (dataPenghasilanCP.Count > 0)
             {
-                dataI = dataPenghasilanCP;
-
                 cboTertanggungJabatan.Adapter = null;
                 string[] items =
                     new string[dataPenghasilanCP.Count + 1];
@@ -432,13 +417,10 @@ namespace SPAJMobile.Droid.Fragments
             scode_PekerjaanCT[0] = "Pilih : ";
             string pekerjaanTertanggungText = "";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["PEKERJAAN"];
             if (dataPenghasilanCP.Count > 0)
             {
-                dataI = dataPenghasilanCP;
-
                 cboTertanggungPekerjaan.Adapter = null;
 
                 string[] items =
@@ -551,13 +533,10 @@ namespace SPAJMobile.Droid.Fragments
             int selPos = 0;
             scode_PenghasilanCT[0] = "Pilih : ";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["INCOMECD"];
             if (dataPenghasilanCP.Count > 0)
             {
-                dataI = dataPenghasilanCP;
-
                 cboTertanggungPenghasilan.Adapter = null;
                 string[] items =
                     new string[dataPenghasilanCP.Count + 1];
@@ -601,13 +580,10 @@ namespace SPAJMobile.Droid.Fragments
         {
             int selPos = 0;
             scode_IdentitasPP[0] = "Pilih : ";
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataIdentitas = App.MASTER_DATA["REFTYPE_POLIS"];
             if (dataIdentitas.Count > 0)
             {
-                dataI = dataIdentitas;
-
                 cboIdentitas.Adapter = null;
                 string[] items =
                     new string[dataIdentitas.Count + 1];
@@ -645,13 +621,10 @@ namespace SPAJMobile.Droid.Fragments
             int selPos = 0;
             scode_IdentitasCT[0] = "Pilih : ";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataIdentitas = App.MASTER_DATA["REFTYPE"];
             if (dataIdentitas.Count > 0)
             {
-                dataI = dataIdentitas;
-
                 cboIdentitasTertanggung.Adapter = null;
                 string[] items =
                     new string[dataIdentitas.Count + 1];
@@ -699,13 +672,10 @@ namespace SPAJMobile.Droid.Fragments
             int selPos = 0;
             scode_SumberPenghasilanPP[0] = "Pilih : ";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataSumberPenghasilan = App.MASTER_DATA["FUNDSOURCECD"];
             if (dataSumberPenghasilan.Count > 0)
             {
-                dataI = dataSumberPenghasilan;
-
                 cboSumberPenghasilanPemegangPolis.Adapter = null;
                 string[] items =
                     new string[dataSumberPenghasilan.Count + 1];
@@ -752,13 +722,10 @@ namespace SPAJMobile.Droid.Fragments
             int selPos = 0;
             scode_SumberPenghasilanCT[0] = "Pilih : ";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataSumberPenghasilan = App.MASTER_DATA["FUNDSOURCECD"];
             if (dataSumberPenghasilan.Count > 0)
             {
-                dataI = dataSumberPenghasilan;
-
                 cboSumberPenghasilanTertanggung.Adapter = null;
                 string[] items =
                     new string[dataSumberPenghasilan.Count + 1];
@@ -803,13 +770,10 @@ namespace SPAJMobile.Droid.Fragments
         {
             int selPos = 0;
             scode_Hubungan[0] = "Pilih : ";
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataSumberPenghasilan = App.MASTER_DATA["RELATIONPH"];
             if (dataSumberPenghasilan.Count > 0)
             {
-                dataI = dataSumberPenghasilan;
-
                 cboHubunganTertanggung.Adapter = null;
                 string[] items =
                     new string[dataSumberPenghasilan.Count + 1];
@@ -844,13 +808,10 @@ namespace SPAJMobile.Droid.Fragments
         {
             int selPos = 0;
             scode_CaraBayar[0] = "Pilih : ";
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataCaraBayar = App.MASTER_DATA["PREMMETH"];
             if (dataCaraBayar.Count > 0)
             {
-                dataI = dataCaraBayar;
-
                 cboCaraPembayaran.Adapter = null;
                 string[] items =
                     new string[dataCaraBayar.Count + 1];
