@@ -395,19 +395,19 @@ namespace SPAJMobile.Droid.Fragments
                 cboJenisKelamin.Adapter = null;
                 string[] valArray = new string[JkPP.Count + 1];
                 valArray[0] = "Pilih : ";
-                foreach (var JkPP_Ct in JkPP)
+                foreach (var jk in JkPP)
                 {
                     // key_JkPP and kunci_JkPP are fields that are not reset in this method. They
                     // must equal 1 on entry, or the rows are written at the wrong slots or past
                     // the end of valArray. This method leaves them advanced past the list, so
                     // calling it a second time needs them reset elsewhere first.
-                    valArray[key_JkPP] = JkPP_Ct.SDESC;
-                    scode_JkPP[kunci_JkPP] = JkPP_Ct.SCODE;
+                    valArray[key_JkPP] = jk.SDESC;
+                    scode_JkPP[kunci_JkPP] = jk.SCODE;
                     // POLISJK is converted with ToString, which is never empty for a value type.
                     // The matching below is therefore decided by POLISJK_CODE alone.
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.POLISJK.ToString()))
                     {
-                        if (App.CurrentTableDaftar.POLISJK_CODE == JkPP_Ct.SCODE)
+                        if (App.CurrentTableDaftar.POLISJK_CODE == jk.SCODE)
                         {
                             // If several codes match, the last one wins. If none matches, val
                             // stays 0 and the prompt is selected.
@@ -441,13 +441,13 @@ namespace SPAJMobile.Droid.Fragments
                 cboAgama.Adapter = null;
                 string[] valArray = new string[AgamaPP.Count + 1];
                 valArray[0] = "Pilih : ";
-                foreach (var AgamaPP_Ct in AgamaPP)
+                foreach (var agama in AgamaPP)
                 {
-                    valArray[key_AgamaPP] = AgamaPP_Ct.SDESC;
-                    scode_AgamaPP[kunci_AgamaPP] = AgamaPP_Ct.SCODE;
+                    valArray[key_AgamaPP] = agama.SDESC;
+                    scode_AgamaPP[kunci_AgamaPP] = agama.SCODE;
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.POLISAGAMA.ToString()))
                     {
-                        if (App.CurrentTableDaftar.POLISAGAMA_CODE == AgamaPP_Ct.SCODE)
+                        if (App.CurrentTableDaftar.POLISAGAMA_CODE == agama.SCODE)
                         {
                             val = kunci_AgamaPP;
                         }
@@ -480,15 +480,15 @@ namespace SPAJMobile.Droid.Fragments
                 cboPolisJabatan.Adapter = null;
                 string[] valArray = new string[JabatanPP.Count + 1];
                 valArray[0] = "Pilih : ";
-                foreach (var JabatanPP_Ct in JabatanPP)
+                foreach (var jabatan in JabatanPP)
                 {
-                    valArray[key_JabatanPP] = JabatanPP_Ct.SDESC;
-                    scode_JabatanPP[kunci_JabatanPP] = JabatanPP_Ct.SCODE;
+                    valArray[key_JabatanPP] = jabatan.SDESC;
+                    scode_JabatanPP[kunci_JabatanPP] = jabatan.SCODE;
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.POLISJABATAN.ToString()))
                     {
                         // Here the stored value is the numeric code itself, compared as a string,
                         // unlike gender and religion, which use a separate *_CODE field.
-                        if (App.CurrentTableDaftar.POLISJABATAN.ToString() == JabatanPP_Ct.SCODE)
+                        if (App.CurrentTableDaftar.POLISJABATAN.ToString() == jabatan.SCODE)
                         {
                             val = kunci_JabatanPP;
                         }

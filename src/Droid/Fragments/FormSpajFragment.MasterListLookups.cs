@@ -42,8 +42,8 @@ namespace SPAJMobile.Droid.Fragments
 
             // The indexer requires the "PEKERJAAN" key to be present in App.MASTER_DATA before
             // this runs.
-            List<TableMaster> dataIh = App.MASTER_DATA["PEKERJAAN"];
-            if (dataIh.Count > 0)
+            List<TableMaster> dataPekerjaanPP = App.MASTER_DATA["PEKERJAAN"];
+            if (dataPekerjaanPP.Count > 0)
             {
 
                 // The old adapter is cleared before the list is rebuilt, so the spinner never
@@ -51,22 +51,22 @@ namespace SPAJMobile.Droid.Fragments
                 cboPolisPekerjaan.Adapter = null;
                 // There is one extra slot because index 0 holds the placeholder. For example, 12
                 // master rows give 13 items.
-                string[] items = new string[dataIh.Count + 1];
+                string[] items = new string[dataPekerjaanPP.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataIh)
+                foreach (var item in dataPekerjaanPP)
                 {
                     // The description and the code go into two parallel arrays through two
                     // separate counters. A spinner position maps to a code only while both
                     // counters advance together.
-                    items[key_PekerjaanPP] = dataan.SDESC;
-                    scode_PekerjaanPP[kunci_PekerjaanPP] = dataan.SCODE;
+                    items[key_PekerjaanPP] = item.SDESC;
+                    scode_PekerjaanPP[kunci_PekerjaanPP] = item.SCODE;
 
                     // The saved value is matched through its ToString() against SCODE. A numeric
                     // code only matches when SCODE has the same digits with no padding.
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.POLISPEKERJAAN.ToString()))
                     {
-                        if (App.CurrentTableDaftar.POLISPEKERJAAN.ToString() == dataan.SCODE)
+                        if (App.CurrentTableDaftar.POLISPEKERJAAN.ToString() == item.SCODE)
                         {
                             // If several rows share the saved code, the last matching position
                             // wins.
@@ -157,16 +157,16 @@ namespace SPAJMobile.Droid.Fragments
                     new string[dataPenghasilanPP.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataPenghasilanPP)
+                foreach (var item in dataPenghasilanPP)
                 {
-                    items[key_PenghasilanPP] = dataan.SDESC;
-                    scode_PenghasilanPP[kunci_PenghasilanPP] = dataan.SCODE;
+                    items[key_PenghasilanPP] = item.SDESC;
+                    scode_PenghasilanPP[kunci_PenghasilanPP] = item.SCODE;
 
                     // The match uses the saved _CODE string, not the numeric field. The
                     // IsNullOrEmpty test on a ToString() result only guards against a null or
                     // empty string form.
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.POLISPENGHASILAN.ToString()) &&
-                        App.CurrentTableDaftar.POLISPENGHASILAN_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.POLISPENGHASILAN_CODE == item.SCODE)
                     {
                         selPos = kunci_PenghasilanPP;
                     }
@@ -191,21 +191,21 @@ namespace SPAJMobile.Droid.Fragments
             scode_JkCT[0] = "Pilih : ";
             int jml_adapter = 0;
 
-            List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["GENDER"];
-            if (dataPenghasilanCP.Count > 0)
+            List<TableMaster> dataJkCT = App.MASTER_DATA["GENDER"];
+            if (dataJkCT.Count > 0)
             {
                 cboJenisKelaminTertanggung.Adapter = null;
                 string[] items =
-                    new string[dataPenghasilanCP.Count + 1];
+                    new string[dataJkCT.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataPenghasilanCP)
+                foreach (var item in dataJkCT)
                 {
-                    items[key_JkCT] = dataan.SDESC;
-                    scode_JkCT[kunci_JkCT] = dataan.SCODE;
+                    items[key_JkCT] = item.SDESC;
+                    scode_JkCT[kunci_JkCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGJK.ToString()) &&
-                        App.CurrentTableDaftar.TERTANGGUNGJK_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.TERTANGGUNGJK_CODE == item.SCODE)
                     {
                         selPos = kunci_JkCT;
                     }
@@ -242,21 +242,21 @@ namespace SPAJMobile.Droid.Fragments
             scode_AgamaCT[0] = "Pilih : ";
             int jml_adapter = 0;
 
-            List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["RELIGION"];
-            if (dataPenghasilanCP.Count > 0)
+            List<TableMaster> dataAgamaCT = App.MASTER_DATA["RELIGION"];
+            if (dataAgamaCT.Count > 0)
             {
                 cboAgamaTertanggung.Adapter = null;
                 string[] items =
-                    new string[dataPenghasilanCP.Count + 1];
+                    new string[dataAgamaCT.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataPenghasilanCP)
+                foreach (var item in dataAgamaCT)
                 {
-                    items[key_AgamaCT] = dataan.SDESC;
-                    scode_AgamaCT[kunci_AgamaCT] = dataan.SCODE;
+                    items[key_AgamaCT] = item.SDESC;
+                    scode_AgamaCT[kunci_AgamaCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGAGAMA.ToString()) &&
-                        App.CurrentTableDaftar.TERTANGGUNGAGAMA_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.TERTANGGUNGAGAMA_CODE == item.SCODE)
                     {
                         selPos = kunci_AgamaCT;
                     }
@@ -294,26 +294,26 @@ namespace SPAJMobile.Droid.Fragments
 
             int jml_adapter = 0;
 
-            List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["JABATAN"];
-            if (dataPenghasilanCP.Count > 0)
+            List<TableMaster> dataJabatanCT = App.MASTER_DATA["JABATAN"];
+            if (dataJabatanCT.Count > 0)
             {
                 cboTertanggungJabatan.Adapter = null;
                 string[] items =
-                    new string[dataPenghasilanCP.Count + 1];
+                    new string[dataJabatanCT.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataPenghasilanCP)
+                foreach (var item in dataJabatanCT)
                 {
-                    items[key_JabatanCT] = dataan.SDESC;
-                    scode_JabatanCT[kunci_JabatanCT] = dataan.SCODE;
+                    items[key_JabatanCT] = item.SDESC;
+                    scode_JabatanCT[kunci_JabatanCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGJABATAN.ToString()))
                     {
-                        if (App.CurrentTableDaftar.TERTANGGUNGJABATAN.ToString() == dataan.SCODE)
+                        if (App.CurrentTableDaftar.TERTANGGUNGJABATAN.ToString() == item.SCODE)
                         {
                             selPos = kunci_JabatanCT;
                             // The matched description is kept for a draft with no stored text.
-                            jabatanTertanggungText = dataan.SDESC;
+                            jabatanTertanggungText = item.SDESC;
                         }
                     }
                     kunci_JabatanCT = kunci_JabatanCT + 1;
@@ -418,27 +418,27 @@ namespace SPAJMobile.Droid.Fragments
             string pekerjaanTertanggungText = "";
             int jml_adapter = 0;
 
-            List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["PEKERJAAN"];
-            if (dataPenghasilanCP.Count > 0)
+            List<TableMaster> dataPekerjaanCT = App.MASTER_DATA["PEKERJAAN"];
+            if (dataPekerjaanCT.Count > 0)
             {
                 cboTertanggungPekerjaan.Adapter = null;
 
                 string[] items =
-                    new string[dataPenghasilanCP.Count + 1];
+                    new string[dataPekerjaanCT.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataPenghasilanCP)
+                foreach (var item in dataPekerjaanCT)
                 {
-                    items[key_PekerjaanCT] = dataan.SDESC;
-                    scode_PekerjaanCT[kunci_PekerjaanCT] = dataan.SCODE;
+                    items[key_PekerjaanCT] = item.SDESC;
+                    scode_PekerjaanCT[kunci_PekerjaanCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGPEKERJAAN.ToString()))
                     {
-                        if (App.CurrentTableDaftar.TERTANGGUNGPEKERJAAN.ToString() == dataan.SCODE)
+                        if (App.CurrentTableDaftar.TERTANGGUNGPEKERJAAN.ToString() == item.SCODE)
                         {
                             selPos = kunci_PekerjaanCT;
                             // The matched description is kept for a draft with no stored text.
-                            pekerjaanTertanggungText = dataan.SDESC;
+                            pekerjaanTertanggungText = item.SDESC;
                         }
                     }
                     kunci_PekerjaanCT = kunci_PekerjaanCT + 1;
@@ -534,21 +534,21 @@ namespace SPAJMobile.Droid.Fragments
             scode_PenghasilanCT[0] = "Pilih : ";
             int jml_adapter = 0;
 
-            List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["INCOMECD"];
-            if (dataPenghasilanCP.Count > 0)
+            List<TableMaster> dataPenghasilanCT = App.MASTER_DATA["INCOMECD"];
+            if (dataPenghasilanCT.Count > 0)
             {
                 cboTertanggungPenghasilan.Adapter = null;
                 string[] items =
-                    new string[dataPenghasilanCP.Count + 1];
+                    new string[dataPenghasilanCT.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataPenghasilanCP)
+                foreach (var item in dataPenghasilanCT)
                 {
-                    items[key_PenghasilanCT] = dataan.SDESC;
-                    scode_PenghasilanCT[kunci_PenghasilanCT] = dataan.SCODE;
+                    items[key_PenghasilanCT] = item.SDESC;
+                    scode_PenghasilanCT[kunci_PenghasilanCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGPENGHASILAN.ToString()) &&
-                        App.CurrentTableDaftar.TERTANGGUNGPENGHASILAN_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.TERTANGGUNGPENGHASILAN_CODE == item.SCODE)
                     {
                         selPos = kunci_PenghasilanCT;
                     }
@@ -589,13 +589,13 @@ namespace SPAJMobile.Droid.Fragments
                     new string[dataIdentitas.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataIdentitas)
+                foreach (var item in dataIdentitas)
                 {
-                    items[key_IdentitasPP] = dataan.SDESC;
-                    scode_IdentitasPP[kunci_IdentitasPP] = dataan.SCODE;
+                    items[key_IdentitasPP] = item.SDESC;
+                    scode_IdentitasPP[kunci_IdentitasPP] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.POLISIDENTITAS.ToString()) &&
-                        App.CurrentTableDaftar.POLISIDENTITAS_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.POLISIDENTITAS_CODE == item.SCODE)
                     {
                         selPos = kunci_IdentitasPP;
                     }
@@ -630,13 +630,13 @@ namespace SPAJMobile.Droid.Fragments
                     new string[dataIdentitas.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataIdentitas)
+                foreach (var item in dataIdentitas)
                 {
-                    items[key_IdentitasCT] = dataan.SDESC;
-                    scode_IdentitasCT[kunci_IdentitasCT] = dataan.SCODE;
+                    items[key_IdentitasCT] = item.SDESC;
+                    scode_IdentitasCT[kunci_IdentitasCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGIDENTITAS.ToString()) &&
-                        App.CurrentTableDaftar.TERTANGGUNGIDENTITAS_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.TERTANGGUNGIDENTITAS_CODE == item.SCODE)
                     {
                         selPos = kunci_IdentitasCT;
                     }
@@ -681,13 +681,13 @@ namespace SPAJMobile.Droid.Fragments
                     new string[dataSumberPenghasilan.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataSumberPenghasilan)
+                foreach (var item in dataSumberPenghasilan)
                 {
-                    items[key_SumberPenghasilanPP] = dataan.SDESC;
-                    scode_SumberPenghasilanPP[kunci_SumberPenghasilanPP] = dataan.SCODE;
+                    items[key_SumberPenghasilanPP] = item.SDESC;
+                    scode_SumberPenghasilanPP[kunci_SumberPenghasilanPP] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.POLISSUMBER_PENGHASILAN.ToString()) &&
-                        App.CurrentTableDaftar.POLISSUMBER_PENGHASILAN_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.POLISSUMBER_PENGHASILAN_CODE == item.SCODE)
                     {
                         selPos = kunci_SumberPenghasilanPP;
                     }
@@ -731,13 +731,13 @@ namespace SPAJMobile.Droid.Fragments
                     new string[dataSumberPenghasilan.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataSumberPenghasilan)
+                foreach (var item in dataSumberPenghasilan)
                 {
-                    items[key_SumberPenghasilanCT] = dataan.SDESC;
-                    scode_SumberPenghasilanCT[kunci_SumberPenghasilanCT] = dataan.SCODE;
+                    items[key_SumberPenghasilanCT] = item.SDESC;
+                    scode_SumberPenghasilanCT[kunci_SumberPenghasilanCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGSUMBER_PENGHASILAN.ToString()) &&
-                        App.CurrentTableDaftar.TERTANGGUNGSUMBER_PENGHASILAN_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.TERTANGGUNGSUMBER_PENGHASILAN_CODE == item.SCODE)
                     {
                         selPos = kunci_SumberPenghasilanCT;
                     }
@@ -771,21 +771,21 @@ namespace SPAJMobile.Droid.Fragments
             int selPos = 0;
             scode_Hubungan[0] = "Pilih : ";
 
-            List<TableMaster> dataSumberPenghasilan = App.MASTER_DATA["RELATIONPH"];
-            if (dataSumberPenghasilan.Count > 0)
+            List<TableMaster> dataHubungan = App.MASTER_DATA["RELATIONPH"];
+            if (dataHubungan.Count > 0)
             {
                 cboHubunganTertanggung.Adapter = null;
                 string[] items =
-                    new string[dataSumberPenghasilan.Count + 1];
+                    new string[dataHubungan.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataSumberPenghasilan)
+                foreach (var item in dataHubungan)
                 {
-                    items[key_Hubungan] = dataan.SDESC;
-                    scode_Hubungan[kunci_Hubungan] = dataan.SCODE;
+                    items[key_Hubungan] = item.SDESC;
+                    scode_Hubungan[kunci_Hubungan] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_INT.ToString()) &&
-                        App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_CODE == item.SCODE)
                     {
                         selPos = kunci_Hubungan;
                     }
@@ -817,13 +817,13 @@ namespace SPAJMobile.Droid.Fragments
                     new string[dataCaraBayar.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataCaraBayar)
+                foreach (var item in dataCaraBayar)
                 {
-                    items[key_CaraBayar] = dataan.SDESC;
-                    scode_CaraBayar[kunci_CaraBayar] = dataan.SCODE;
+                    items[key_CaraBayar] = item.SDESC;
+                    scode_CaraBayar[kunci_CaraBayar] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.CARABAYARPREMI.ToString()) &&
-                        App.CurrentTableDaftar.CARABAYARPREMI_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.CARABAYARPREMI_CODE == item.SCODE)
                     {
                         selPos = kunci_CaraBayar;
                     }
