@@ -373,15 +373,15 @@ namespace SPAJMobile.Droid.Fragments
                         // scode[n].
                         string[] tertanggungkorespondensikecamatan = new string[500];
                         tertanggungkorespondensikecamatan[0] = "Pilih : ";
-                        foreach (var list in response)
+                        foreach (var item in response)
                         {
-                            tertanggungkorespondensikecamatan[key_tertanggung_kecamatan_korespondensi] = list.DESCRIPTION;
-                            scode_tertanggung_kecamatan_korespondensi[kunci_tertanggung_kecamatan_korespondensi] = list.CODE;
+                            tertanggungkorespondensikecamatan[key_tertanggung_kecamatan_korespondensi] = item.DESCRIPTION;
+                            scode_tertanggung_kecamatan_korespondensi[kunci_tertanggung_kecamatan_korespondensi] = item.CODE;
 
                             // Remembers where the saved code lands. For example, if it matches the
                             // third server item, the stored position is 3, because the prompt sits
                             // at 0.
-                            if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGALAMAT_KORESPONDENSIKECAMATAN_CODE) && App.CurrentTableDaftar.TERTANGGUNGALAMAT_KORESPONDENSIKECAMATAN_CODE == list.CODE)
+                            if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGALAMAT_KORESPONDENSIKECAMATAN_CODE) && App.CurrentTableDaftar.TERTANGGUNGALAMAT_KORESPONDENSIKECAMATAN_CODE == item.CODE)
                             {
                                 pernah_input_kecamatan_tertanggung_korespondensi = kunci_tertanggung_kecamatan_korespondensi;
                             }
@@ -391,11 +391,11 @@ namespace SPAJMobile.Droid.Fragments
                             kunci_tertanggung_kecamatan_korespondensi++;
                             key_tertanggung_kecamatan_korespondensi++;
                         }
-                        CustomSpinnerAdapter beritaAdapter = new CustomSpinnerAdapter(this.Context, Resource.Layout.spinner_item, tertanggungkorespondensikecamatan, "");
-                        cboTertanggungKorespondensiKecamatan.Adapter = beritaAdapter;
+                        CustomSpinnerAdapter spinnerAdapter = new CustomSpinnerAdapter(this.Context, Resource.Layout.spinner_item, tertanggungkorespondensikecamatan, "");
+                        cboTertanggungKorespondensiKecamatan.Adapter = spinnerAdapter;
                         // The adapter count is used instead of response.Count so that the
                         // comparison below covers the prompt row as well.
-                        jumlah_item = beritaAdapter.Count;
+                        jumlah_item = spinnerAdapter.Count;
                     }
                     // With no saved match, the stored position stays 0 and the prompt is selected.
                     if (jumlah_item >= pernah_input_kecamatan_tertanggung_korespondensi)
@@ -457,14 +457,14 @@ namespace SPAJMobile.Droid.Fragments
                         cboTertanggungKorespondensiKelurahan.Adapter = null;
                         string[] tertanggungkorespondensikelurahan = new string[500];
                         tertanggungkorespondensikelurahan[0] = "Pilih : ";
-                        foreach (var list in response)
+                        foreach (var item in response)
                         {
-                            tertanggungkorespondensikelurahan[key_tertanggung_kelurahan_korespondensi] = list.DESCRIPTION;
-                            scode_tertanggung_kelurahan_korespondensi[kunci_tertanggung_kelurahan_korespondensi] = list.CODE;
+                            tertanggungkorespondensikelurahan[key_tertanggung_kelurahan_korespondensi] = item.DESCRIPTION;
+                            scode_tertanggung_kelurahan_korespondensi[kunci_tertanggung_kelurahan_korespondensi] = item.CODE;
 
                             // Example: if the saved village code is the first item returned, the
                             // spinner selects position 1.
-                            if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGALAMAT_KORESPONDENSIKELURAHAN_CODE) && App.CurrentTableDaftar.TERTANGGUNGALAMAT_KORESPONDENSIKELURAHAN_CODE == list.CODE)
+                            if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGALAMAT_KORESPONDENSIKELURAHAN_CODE) && App.CurrentTableDaftar.TERTANGGUNGALAMAT_KORESPONDENSIKELURAHAN_CODE == item.CODE)
                             {
                                 pernah_input_kelurahan_tertanggung_korespondensi = kunci_tertanggung_kelurahan_korespondensi;
                             }
@@ -472,10 +472,10 @@ namespace SPAJMobile.Droid.Fragments
                             kunci_tertanggung_kelurahan_korespondensi++;
                             key_tertanggung_kelurahan_korespondensi++;
                         }
-                        CustomSpinnerAdapter beritaAdapter = new CustomSpinnerAdapter(this.Context, Resource.Layout.spinner_item, tertanggungkorespondensikelurahan, "");
-                        cboTertanggungKorespondensiKelurahan.Adapter = beritaAdapter;
+                        CustomSpinnerAdapter spinnerAdapter = new CustomSpinnerAdapter(this.Context, Resource.Layout.spinner_item, tertanggungkorespondensikelurahan, "");
+                        cboTertanggungKorespondensiKelurahan.Adapter = spinnerAdapter;
 
-                        jumlah_item = beritaAdapter.Count;
+                        jumlah_item = spinnerAdapter.Count;
                     }
                     if (jumlah_item >= pernah_input_kelurahan_tertanggung_korespondensi)
                     {
@@ -562,8 +562,8 @@ namespace SPAJMobile.Droid.Fragments
                 if (myHolder.HapusClickHandler != null) myHolder.BtnHapus.Click -= myHolder.HapusClickHandler;
                 // The captured position is the one at bind time. After a removal, it can differ
                 // from the item's current place until the list rebinds.
-                myHolder.EditClickHandler = (e, o) => BtnEdit_Click(item, position);
-                myHolder.HapusClickHandler = (e, o) => BtnHapus_Click(item, position);
+                myHolder.EditClickHandler = (sender, args) => BtnEdit_Click(item, position);
+                myHolder.HapusClickHandler = (sender, args) => BtnHapus_Click(item, position);
                 myHolder.BtnEdit.Click += myHolder.EditClickHandler;
                 myHolder.BtnHapus.Click += myHolder.HapusClickHandler;
                 // The Edit and Delete buttons are disabled when the submission status is 3, 5 or
@@ -572,12 +572,12 @@ namespace SPAJMobile.Droid.Fragments
                 // comes from TableStaterKit looked up by IDSTATERKIT.
                 if (App.SPAJ_TAMBAHAN_MODE)
 				{
-                    var sTamb = App.CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Where(p => p.PIN_LOGIN == App.NO_SPAJ_SELECTED.ToUpper()).FirstOrDefault();
+                    var infoStaterkitTambahan = App.CARDatabase.Connection.Table<TableStaterkitSPAJTambahan>().Where(p => p.PIN_LOGIN == App.NO_SPAJ_SELECTED.ToUpper()).FirstOrDefault();
 					// If no status record is found, Enabled is left untouched and keeps whatever
 					// state the recycled holder last had.
-					if (sTamb != null)
+					if (infoStaterkitTambahan != null)
 					{
-						if (sTamb.STATUS == 3 || sTamb.STATUS == 5 || sTamb.STATUS == 9)
+						if (infoStaterkitTambahan.STATUS == 3 || infoStaterkitTambahan.STATUS == 5 || infoStaterkitTambahan.STATUS == 9)
 						{
 							myHolder.BtnEdit.Enabled = false;
 							myHolder.BtnHapus.Enabled = false;
@@ -612,11 +612,11 @@ namespace SPAJMobile.Droid.Fragments
             {
                 // The item is read again from the database, so a beneficiary already deleted
                 // elsewhere shows no dialog and deletes nothing.
-                PenerimaManfaat existBerita = App.CARDatabase.Connection.Table<PenerimaManfaat>().Where(p => p.ID == item.ID).FirstOrDefault();
+                PenerimaManfaat existPenerimaManfaat = App.CARDatabase.Connection.Table<PenerimaManfaat>().Where(p => p.ID == item.ID).FirstOrDefault();
 
-                if (existBerita != null)
+                if (existPenerimaManfaat != null)
                 {
-                    ConfirmationAlert("Penerima Manfaat", "Anda yakin untuk hapus data penerima manfaat ?", "HapusPenerimaManfaat", existBerita);
+                    ConfirmationAlert("Penerima Manfaat", "Anda yakin untuk hapus data penerima manfaat ?", "HapusPenerimaManfaat", existPenerimaManfaat);
                 }
             }
 

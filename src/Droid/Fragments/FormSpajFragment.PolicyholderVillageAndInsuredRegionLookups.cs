@@ -129,21 +129,21 @@ namespace SPAJMobile.Droid.Fragments
                 return;
             }
 
-            var responsePolisPropinsiTertanggung = await client.GetStringAsync("api/user/getmaster?kode=STATE");
+            var responsePropinsi = await client.GetStringAsync("api/user/getmaster?kode=STATE");
             // This reply uses SCODE and SDESC, not the CODE and DESCRIPTION fields of the regency,
             // district and village lists.
-            var getMasterListPLResult = await Task.Run(() => JsonConvert.DeserializeObject<List<MasterListPLResult>>(responsePolisPropinsiTertanggung));
+            var MasterPropinsiTertanggung = await Task.Run(() => JsonConvert.DeserializeObject<List<MasterListPLResult>>(responsePropinsi));
 
-            if (getMasterListPLResult != null)
+            if (MasterPropinsiTertanggung != null)
             {
-                if (getMasterListPLResult.Count > 0)
+                if (MasterPropinsiTertanggung.Count > 0)
                 {
                     //clean
                     cboTertanggungPropinsi.Adapter = null;
 
                     string[] itemPropinsi = new string[500];
                     itemPropinsi[0] = "Pilih : ";
-                    foreach (var item in getMasterListPLResult)
+                    foreach (var item in MasterPropinsiTertanggung)
                     {
                         itemPropinsi[key_tertanggung_propinsi] = item.SDESC;
                         scode_tertanggung_propinsi[kunci_tertanggung_propinsi] = item.SCODE;
@@ -425,18 +425,18 @@ namespace SPAJMobile.Droid.Fragments
             }
             // Set after the connectivity check. An early return leaves the picker untouched.
             int jumlah_item = 0;
-            var responsePolisPropinsiTertanggung = await client.GetStringAsync("api/user/getmaster?kode=STATE");
-            var getMasterListPLResult = await Task.Run(() => JsonConvert.DeserializeObject<List<MasterListPLResult>>(responsePolisPropinsiTertanggung));
+            var responsePropinsi = await client.GetStringAsync("api/user/getmaster?kode=STATE");
+            var MasterPropinsiTertanggungKorespondensi = await Task.Run(() => JsonConvert.DeserializeObject<List<MasterListPLResult>>(responsePropinsi));
 
-            if (getMasterListPLResult != null)
+            if (MasterPropinsiTertanggungKorespondensi != null)
             {
-                if (getMasterListPLResult.Count > 0)
+                if (MasterPropinsiTertanggungKorespondensi.Count > 0)
                 {
                     //clean
                     cboTertanggungKorespondensiPropinsi.Adapter = null;
                     string[] itemPropinsi = new string[500];
                     itemPropinsi[0] = "Pilih : ";
-                    foreach (var item in getMasterListPLResult)
+                    foreach (var item in MasterPropinsiTertanggungKorespondensi)
                     {
                         itemPropinsi[key_tertanggung_propinsi_korespondensi] = item.SDESC;
                         scode_tertanggung_propinsi_korespondensi[kunci_tertanggung_propinsi_korespondensi] = item.SCODE;
