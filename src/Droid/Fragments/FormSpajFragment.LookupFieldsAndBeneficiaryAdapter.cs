@@ -499,9 +499,9 @@ namespace SPAJMobile.Droid.Fragments
     /// Lets a multi-line EditText scroll inside a scrolling parent. The parent is told not to steal
     /// touches while the finger is down, and is released on Up.
     /// </summary>
-    class EditTextScroll : Java.Lang.Object, Android.Views.View.IOnTouchListener
+    class EditTextScroll : Java.Lang.Object, View.IOnTouchListener
         {
-            public bool OnTouch(Android.Views.View v, MotionEvent e) 
+            public bool OnTouch(View v, MotionEvent e) 
             {
                 v.Parent.RequestDisallowInterceptTouchEvent(true);
                switch (e.Action)
