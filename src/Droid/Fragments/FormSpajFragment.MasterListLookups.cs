@@ -39,37 +39,34 @@ namespace SPAJMobile.Droid.Fragments
             // The placeholder text is also the marker the code checks later. A selected code equal
             // to "Pilih : " is stored as 0 instead of being parsed as a number.
             scode_PekerjaanPP[0] = "Pilih : ";
-            List<TableMaster> dataI = null;
 
             // The indexer requires the "PEKERJAAN" key to be present in App.MASTER_DATA before
             // this runs.
-            List<TableMaster> dataIh = App.MASTER_DATA["PEKERJAAN"];
-            if (dataIh.Count > 0)
+            List<TableMaster> dataPekerjaanPP = App.MASTER_DATA["PEKERJAAN"];
+            if (dataPekerjaanPP.Count > 0)
             {
-
-                dataI = dataIh;
 
                 // The old adapter is cleared before the list is rebuilt, so the spinner never
                 // shows a stale list while the arrays are refilled.
                 cboPolisPekerjaan.Adapter = null;
                 // There is one extra slot because index 0 holds the placeholder. For example, 12
                 // master rows give 13 items.
-                string[] items = new string[dataIh.Count + 1];
+                string[] items = new string[dataPekerjaanPP.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataIh)
+                foreach (var item in dataPekerjaanPP)
                 {
                     // The description and the code go into two parallel arrays through two
                     // separate counters. A spinner position maps to a code only while both
                     // counters advance together.
-                    items[key_PekerjaanPP] = dataan.SDESC;
-                    scode_PekerjaanPP[kunci_PekerjaanPP] = dataan.SCODE;
+                    items[key_PekerjaanPP] = item.SDESC;
+                    scode_PekerjaanPP[kunci_PekerjaanPP] = item.SCODE;
 
                     // The saved value is matched through its ToString() against SCODE. A numeric
                     // code only matches when SCODE has the same digits with no padding.
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.POLISPEKERJAAN.ToString()))
                     {
-                        if (App.CurrentTableDaftar.POLISPEKERJAAN.ToString() == dataan.SCODE)
+                        if (App.CurrentTableDaftar.POLISPEKERJAAN.ToString() == item.SCODE)
                         {
                             // If several rows share the saved code, the last matching position
                             // wins.
@@ -90,7 +87,7 @@ namespace SPAJMobile.Droid.Fragments
 
                 // Choosing "LAIN-LAIN" shows a free-text field. The stored text then comes from
                 // that field instead of from the dropdown label.
-                if (((Java.Lang.Object)cboPolisPekerjaan.SelectedItem).ToString() == "LAIN-LAIN")
+                if (cboPolisPekerjaan.SelectedItem.ToString() == "LAIN-LAIN")
                 {
                     polisPekerjaan.Visibility = ViewStates.Visible;
                     // An empty value or the bare "Pilih" value counts as no earlier free text, so
@@ -151,28 +148,25 @@ namespace SPAJMobile.Droid.Fragments
         {
             int selPos = 0;
             scode_PenghasilanPP[0] = "Pilih : ";
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataPenghasilanPP = App.MASTER_DATA["INCOMECD"];
             if (dataPenghasilanPP.Count > 0)
             {
-                dataI = dataPenghasilanPP;
-
                 cboPolisPenghasilan.Adapter = null;
                 string[] items =
                     new string[dataPenghasilanPP.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataPenghasilanPP)
+                foreach (var item in dataPenghasilanPP)
                 {
-                    items[key_PenghasilanPP] = dataan.SDESC;
-                    scode_PenghasilanPP[kunci_PenghasilanPP] = dataan.SCODE;
+                    items[key_PenghasilanPP] = item.SDESC;
+                    scode_PenghasilanPP[kunci_PenghasilanPP] = item.SCODE;
 
                     // The match uses the saved _CODE string, not the numeric field. The
                     // IsNullOrEmpty test on a ToString() result only guards against a null or
                     // empty string form.
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.POLISPENGHASILAN.ToString()) &&
-                        App.CurrentTableDaftar.POLISPENGHASILAN_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.POLISPENGHASILAN_CODE == item.SCODE)
                     {
                         selPos = kunci_PenghasilanPP;
                     }
@@ -196,25 +190,22 @@ namespace SPAJMobile.Droid.Fragments
             int selPos = 0;
             scode_JkCT[0] = "Pilih : ";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
-            List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["GENDER"];
-            if (dataPenghasilanCP.Count > 0)
+            List<TableMaster> dataJkCT = App.MASTER_DATA["GENDER"];
+            if (dataJkCT.Count > 0)
             {
-                dataI = dataPenghasilanCP;
-
                 cboJenisKelaminTertanggung.Adapter = null;
                 string[] items =
-                    new string[dataPenghasilanCP.Count + 1];
+                    new string[dataJkCT.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataPenghasilanCP)
+                foreach (var item in dataJkCT)
                 {
-                    items[key_JkCT] = dataan.SDESC;
-                    scode_JkCT[kunci_JkCT] = dataan.SCODE;
+                    items[key_JkCT] = item.SDESC;
+                    scode_JkCT[kunci_JkCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGJK.ToString()) &&
-                        App.CurrentTableDaftar.TERTANGGUNGJK_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.TERTANGGUNGJK_CODE == item.SCODE)
                     {
                         selPos = kunci_JkCT;
                     }
@@ -250,25 +241,22 @@ namespace SPAJMobile.Droid.Fragments
             int selPos = 0;
             scode_AgamaCT[0] = "Pilih : ";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
-            List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["RELIGION"];
-            if (dataPenghasilanCP.Count > 0)
+            List<TableMaster> dataAgamaCT = App.MASTER_DATA["RELIGION"];
+            if (dataAgamaCT.Count > 0)
             {
-                dataI = dataPenghasilanCP;
-
                 cboAgamaTertanggung.Adapter = null;
                 string[] items =
-                    new string[dataPenghasilanCP.Count + 1];
+                    new string[dataAgamaCT.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataPenghasilanCP)
+                foreach (var item in dataAgamaCT)
                 {
-                    items[key_AgamaCT] = dataan.SDESC;
-                    scode_AgamaCT[kunci_AgamaCT] = dataan.SCODE;
+                    items[key_AgamaCT] = item.SDESC;
+                    scode_AgamaCT[kunci_AgamaCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGAGAMA.ToString()) &&
-                        App.CurrentTableDaftar.TERTANGGUNGAGAMA_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.TERTANGGUNGAGAMA_CODE == item.SCODE)
                     {
                         selPos = kunci_AgamaCT;
                     }
@@ -305,30 +293,27 @@ namespace SPAJMobile.Droid.Fragments
             string jabatanTertanggungText = "";
 
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
-            List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["JABATAN"];
-            if (dataPenghasilanCP.Count > 0)
+            List<TableMaster> dataJabatanCT = App.MASTER_DATA["JABATAN"];
+            if (dataJabatanCT.Count > 0)
             {
-                dataI = dataPenghasilanCP;
-
                 cboTertanggungJabatan.Adapter = null;
                 string[] items =
-                    new string[dataPenghasilanCP.Count + 1];
+                    new string[dataJabatanCT.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataPenghasilanCP)
+                foreach (var item in dataJabatanCT)
                 {
-                    items[key_JabatanCT] = dataan.SDESC;
-                    scode_JabatanCT[kunci_JabatanCT] = dataan.SCODE;
+                    items[key_JabatanCT] = item.SDESC;
+                    scode_JabatanCT[kunci_JabatanCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGJABATAN.ToString()))
                     {
-                        if (App.CurrentTableDaftar.TERTANGGUNGJABATAN.ToString() == dataan.SCODE)
+                        if (App.CurrentTableDaftar.TERTANGGUNGJABATAN.ToString() == item.SCODE)
                         {
                             selPos = kunci_JabatanCT;
                             // The matched description is kept for a draft with no stored text.
-                            jabatanTertanggungText = dataan.SDESC;
+                            jabatanTertanggungText = item.SDESC;
                         }
                     }
                     kunci_JabatanCT = kunci_JabatanCT + 1;
@@ -355,7 +340,7 @@ namespace SPAJMobile.Droid.Fragments
                 // one takes the master description.
                 App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT = App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT ?? jabatanTertanggungText;
 
-                if (((Java.Lang.Object)cboTertanggungJabatan.SelectedItem).ToString() == "LAIN-LAIN")
+                if (cboTertanggungJabatan.SelectedItem.ToString() == "LAIN-LAIN")
                 {
                     tertanggungJabatan.Visibility = ViewStates.Visible;
                     if (App.CurrentTableDaftar.TERTANGGUNGJABATANTEXT != "" &&
@@ -432,31 +417,28 @@ namespace SPAJMobile.Droid.Fragments
             scode_PekerjaanCT[0] = "Pilih : ";
             string pekerjaanTertanggungText = "";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
-            List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["PEKERJAAN"];
-            if (dataPenghasilanCP.Count > 0)
+            List<TableMaster> dataPekerjaanCT = App.MASTER_DATA["PEKERJAAN"];
+            if (dataPekerjaanCT.Count > 0)
             {
-                dataI = dataPenghasilanCP;
-
                 cboTertanggungPekerjaan.Adapter = null;
 
                 string[] items =
-                    new string[dataPenghasilanCP.Count + 1];
+                    new string[dataPekerjaanCT.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataPenghasilanCP)
+                foreach (var item in dataPekerjaanCT)
                 {
-                    items[key_PekerjaanCT] = dataan.SDESC;
-                    scode_PekerjaanCT[kunci_PekerjaanCT] = dataan.SCODE;
+                    items[key_PekerjaanCT] = item.SDESC;
+                    scode_PekerjaanCT[kunci_PekerjaanCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGPEKERJAAN.ToString()))
                     {
-                        if (App.CurrentTableDaftar.TERTANGGUNGPEKERJAAN.ToString() == dataan.SCODE)
+                        if (App.CurrentTableDaftar.TERTANGGUNGPEKERJAAN.ToString() == item.SCODE)
                         {
                             selPos = kunci_PekerjaanCT;
                             // The matched description is kept for a draft with no stored text.
-                            pekerjaanTertanggungText = dataan.SDESC;
+                            pekerjaanTertanggungText = item.SDESC;
                         }
                     }
                     kunci_PekerjaanCT = kunci_PekerjaanCT + 1;
@@ -480,7 +462,7 @@ namespace SPAJMobile.Droid.Fragments
                 // A stored text, such as the one typed for "LAIN-LAIN", is kept; only a draft without
                 // one takes the matched description, or empty when nothing matched.
                 App.CurrentTableDaftar.TERTANGGUNGPEKERJAANTEXT = App.CurrentTableDaftar.TERTANGGUNGPEKERJAANTEXT ?? pekerjaanTertanggungText;
-                if (((Java.Lang.Object)cboTertanggungPekerjaan.SelectedItem).ToString() ==
+                if (cboTertanggungPekerjaan.SelectedItem.ToString() ==
                     "LAIN-LAIN")
                 {
                     tertanggungPekerjaan.Visibility = ViewStates.Visible;
@@ -551,25 +533,22 @@ namespace SPAJMobile.Droid.Fragments
             int selPos = 0;
             scode_PenghasilanCT[0] = "Pilih : ";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
-            List<TableMaster> dataPenghasilanCP = App.MASTER_DATA["INCOMECD"];
-            if (dataPenghasilanCP.Count > 0)
+            List<TableMaster> dataPenghasilanCT = App.MASTER_DATA["INCOMECD"];
+            if (dataPenghasilanCT.Count > 0)
             {
-                dataI = dataPenghasilanCP;
-
                 cboTertanggungPenghasilan.Adapter = null;
                 string[] items =
-                    new string[dataPenghasilanCP.Count + 1];
+                    new string[dataPenghasilanCT.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataPenghasilanCP)
+                foreach (var item in dataPenghasilanCT)
                 {
-                    items[key_PenghasilanCT] = dataan.SDESC;
-                    scode_PenghasilanCT[kunci_PenghasilanCT] = dataan.SCODE;
+                    items[key_PenghasilanCT] = item.SDESC;
+                    scode_PenghasilanCT[kunci_PenghasilanCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGPENGHASILAN.ToString()) &&
-                        App.CurrentTableDaftar.TERTANGGUNGPENGHASILAN_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.TERTANGGUNGPENGHASILAN_CODE == item.SCODE)
                     {
                         selPos = kunci_PenghasilanCT;
                     }
@@ -601,25 +580,22 @@ namespace SPAJMobile.Droid.Fragments
         {
             int selPos = 0;
             scode_IdentitasPP[0] = "Pilih : ";
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataIdentitas = App.MASTER_DATA["REFTYPE_POLIS"];
             if (dataIdentitas.Count > 0)
             {
-                dataI = dataIdentitas;
-
                 cboIdentitas.Adapter = null;
                 string[] items =
                     new string[dataIdentitas.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataIdentitas)
+                foreach (var item in dataIdentitas)
                 {
-                    items[key_IdentitasPP] = dataan.SDESC;
-                    scode_IdentitasPP[kunci_IdentitasPP] = dataan.SCODE;
+                    items[key_IdentitasPP] = item.SDESC;
+                    scode_IdentitasPP[kunci_IdentitasPP] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.POLISIDENTITAS.ToString()) &&
-                        App.CurrentTableDaftar.POLISIDENTITAS_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.POLISIDENTITAS_CODE == item.SCODE)
                     {
                         selPos = kunci_IdentitasPP;
                     }
@@ -645,25 +621,22 @@ namespace SPAJMobile.Droid.Fragments
             int selPos = 0;
             scode_IdentitasCT[0] = "Pilih : ";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataIdentitas = App.MASTER_DATA["REFTYPE"];
             if (dataIdentitas.Count > 0)
             {
-                dataI = dataIdentitas;
-
                 cboIdentitasTertanggung.Adapter = null;
                 string[] items =
                     new string[dataIdentitas.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataIdentitas)
+                foreach (var item in dataIdentitas)
                 {
-                    items[key_IdentitasCT] = dataan.SDESC;
-                    scode_IdentitasCT[kunci_IdentitasCT] = dataan.SCODE;
+                    items[key_IdentitasCT] = item.SDESC;
+                    scode_IdentitasCT[kunci_IdentitasCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGIDENTITAS.ToString()) &&
-                        App.CurrentTableDaftar.TERTANGGUNGIDENTITAS_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.TERTANGGUNGIDENTITAS_CODE == item.SCODE)
                     {
                         selPos = kunci_IdentitasCT;
                     }
@@ -699,25 +672,22 @@ namespace SPAJMobile.Droid.Fragments
             int selPos = 0;
             scode_SumberPenghasilanPP[0] = "Pilih : ";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataSumberPenghasilan = App.MASTER_DATA["FUNDSOURCECD"];
             if (dataSumberPenghasilan.Count > 0)
             {
-                dataI = dataSumberPenghasilan;
-
                 cboSumberPenghasilanPemegangPolis.Adapter = null;
                 string[] items =
                     new string[dataSumberPenghasilan.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataSumberPenghasilan)
+                foreach (var item in dataSumberPenghasilan)
                 {
-                    items[key_SumberPenghasilanPP] = dataan.SDESC;
-                    scode_SumberPenghasilanPP[kunci_SumberPenghasilanPP] = dataan.SCODE;
+                    items[key_SumberPenghasilanPP] = item.SDESC;
+                    scode_SumberPenghasilanPP[kunci_SumberPenghasilanPP] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.POLISSUMBER_PENGHASILAN.ToString()) &&
-                        App.CurrentTableDaftar.POLISSUMBER_PENGHASILAN_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.POLISSUMBER_PENGHASILAN_CODE == item.SCODE)
                     {
                         selPos = kunci_SumberPenghasilanPP;
                     }
@@ -752,25 +722,22 @@ namespace SPAJMobile.Droid.Fragments
             int selPos = 0;
             scode_SumberPenghasilanCT[0] = "Pilih : ";
             int jml_adapter = 0;
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataSumberPenghasilan = App.MASTER_DATA["FUNDSOURCECD"];
             if (dataSumberPenghasilan.Count > 0)
             {
-                dataI = dataSumberPenghasilan;
-
                 cboSumberPenghasilanTertanggung.Adapter = null;
                 string[] items =
                     new string[dataSumberPenghasilan.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataSumberPenghasilan)
+                foreach (var item in dataSumberPenghasilan)
                 {
-                    items[key_SumberPenghasilanCT] = dataan.SDESC;
-                    scode_SumberPenghasilanCT[kunci_SumberPenghasilanCT] = dataan.SCODE;
+                    items[key_SumberPenghasilanCT] = item.SDESC;
+                    scode_SumberPenghasilanCT[kunci_SumberPenghasilanCT] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.TERTANGGUNGSUMBER_PENGHASILAN.ToString()) &&
-                        App.CurrentTableDaftar.TERTANGGUNGSUMBER_PENGHASILAN_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.TERTANGGUNGSUMBER_PENGHASILAN_CODE == item.SCODE)
                     {
                         selPos = kunci_SumberPenghasilanCT;
                     }
@@ -803,25 +770,22 @@ namespace SPAJMobile.Droid.Fragments
         {
             int selPos = 0;
             scode_Hubungan[0] = "Pilih : ";
-            List<TableMaster> dataI = null;
 
-            List<TableMaster> dataSumberPenghasilan = App.MASTER_DATA["RELATIONPH"];
-            if (dataSumberPenghasilan.Count > 0)
+            List<TableMaster> dataHubungan = App.MASTER_DATA["RELATIONPH"];
+            if (dataHubungan.Count > 0)
             {
-                dataI = dataSumberPenghasilan;
-
                 cboHubunganTertanggung.Adapter = null;
                 string[] items =
-                    new string[dataSumberPenghasilan.Count + 1];
+                    new string[dataHubungan.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataSumberPenghasilan)
+                foreach (var item in dataHubungan)
                 {
-                    items[key_Hubungan] = dataan.SDESC;
-                    scode_Hubungan[kunci_Hubungan] = dataan.SCODE;
+                    items[key_Hubungan] = item.SDESC;
+                    scode_Hubungan[kunci_Hubungan] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_INT.ToString()) &&
-                        App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_CODE == item.SCODE)
                     {
                         selPos = kunci_Hubungan;
                     }
@@ -844,25 +808,22 @@ namespace SPAJMobile.Droid.Fragments
         {
             int selPos = 0;
             scode_CaraBayar[0] = "Pilih : ";
-            List<TableMaster> dataI = null;
 
             List<TableMaster> dataCaraBayar = App.MASTER_DATA["PREMMETH"];
             if (dataCaraBayar.Count > 0)
             {
-                dataI = dataCaraBayar;
-
                 cboCaraPembayaran.Adapter = null;
                 string[] items =
                     new string[dataCaraBayar.Count + 1];
                 items[0] = "Pilih : ";
 
-                foreach (var dataan in dataCaraBayar)
+                foreach (var item in dataCaraBayar)
                 {
-                    items[key_CaraBayar] = dataan.SDESC;
-                    scode_CaraBayar[kunci_CaraBayar] = dataan.SCODE;
+                    items[key_CaraBayar] = item.SDESC;
+                    scode_CaraBayar[kunci_CaraBayar] = item.SCODE;
 
                     if (!string.IsNullOrEmpty(App.CurrentTableDaftar.CARABAYARPREMI.ToString()) &&
-                        App.CurrentTableDaftar.CARABAYARPREMI_CODE == dataan.SCODE)
+                        App.CurrentTableDaftar.CARABAYARPREMI_CODE == item.SCODE)
                     {
                         selPos = kunci_CaraBayar;
                     }
