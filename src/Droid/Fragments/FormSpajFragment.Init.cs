@@ -374,8 +374,7 @@ namespace SPAJMobile.Droid.Fragments
                         txtsumberPenghasilanTertanggung.Text = App.CurrentTableDaftar.TERTANGGUNGSUMBER_PENGHASILANTEXT;
                         txttinggiBdnTertanggung.Enabled = false;
                         txtberatBdnTertanggung.Enabled = false;
-                        // HUBUNGAN_CALONPOLIS_INT is passed through Convert.ToInt32 and used as
-                        // the relationship spinner position.
+                        // HUBUNGAN_CALONPOLIS_INT is used as the relationship spinner position.
                         cboHubunganTertanggung.SetSelection(App.CurrentTableDaftar.HUBUNGAN_CALONPOLIS_INT);
                         cboHubunganTertanggung.Visibility = ViewStates.Gone;
                         txtHubunganTertanggung.Visibility = ViewStates.Visible;
